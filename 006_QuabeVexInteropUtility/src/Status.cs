@@ -54,7 +54,43 @@ namespace QuabeVex.Interop.Utility
         /// <summary>
         /// We have bad programming
         /// </summary>
-        MFINT_E_IMPOSSIBLE
+        MFINT_E_IMPOSSIBLE,
+        /// <summary>
+        /// An argument was not valid
+        /// </summary>
+        INTEROPER_INVALID_ARGUMENT,
+        /// <summary>
+        /// A call does not pass the parameters its signature has
+        /// </summary>
+        PARAMETER_COUNT_MISMATCH,
+        /// <summary>
+        /// The compiled COBOL program could not be opened
+        /// </summary>
+        E_DSI_OPEN_COBOL_FAILED = MFINT_E_FILE_OPEN_FAIL,
+        /// <summary>
+        /// The generator NameFactory was used before it was set up
+        /// </summary>
+        CALL_SETUP_FIRST = MFINT_E_GEN_NF_INIT,
+        /// <summary>
+        /// No escaped form of a name avoids the clash
+        /// </summary>
+        COULD_NOT_ESCAPE_NAME = MFINT_E_NAME_CLASH,
+        /// <summary>
+        /// No generated name avoids the clash
+        /// </summary>
+        IDB_CANNOT_MAP_NAME = MFINT_E_NAME_CLASH,
+        /// <summary>
+        /// A requested name was never mapped
+        /// </summary>
+        IDB_UNMAPEQUEST_NAME = MFINT_E_GEN_NAMENOTMAPPED,
+        /// <summary>
+        /// There is no name for the main program
+        /// </summary>
+        IDB_NO_MAIN_SEEN = MFINT_E_GEN_NO_MAIN_PROGNAME,
+        /// <summary>
+        /// A linkage item was declared twice with different layouts
+        /// </summary>
+        IDB_PARAM_MISMATCH = MFINT_E_GEN_DUPLICATE_LINAGE
     }
 
     /// <summary>
@@ -78,7 +114,9 @@ namespace QuabeVex.Interop.Utility
             "MSG_GEN_NAMENOTMAPPED",
             "MSG_GEN_DUPLICATE_LINKAGE",
             "MSG_GEN_NO_MAIN_PROGNAME",
-            "MSG_MFINTEROP_IMPOSSIBLE"
+            "MSG_MFINTEROP_IMPOSSIBLE",
+            "MSG_INVALID_ARGUMENT",
+            "MSG_PARAMETER_COUNT_MISMATCH"
         };
 
         /// <summary>

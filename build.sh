@@ -1,0 +1,10 @@
+#!/bin/bash
+# Builds every part and runs the tests under Mono (window tests need an X display: Xvfb when none is set).
+set -e
+cd "$(dirname "$0")"
+dotnet build QuabeVex.sln -nologo -v q
+RUNNER="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+if [ -z "$DISPLAY" ]; then
+  exec xvfb-run -a mono "$RUNNER" tests/bin/Debug/net48/tests.dll "$@"
+fi
+exec mono "$RUNNER" tests/bin/Debug/net48/tests.dll "$@"
