@@ -26,18 +26,18 @@ public class CDllScanner
             namePtr = new System.IntPtr(nameBuffer);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(namePtr);
         }
-        // The export list is an array of 32-bit name pointers ended by a zero entry. This read
-        // assumes 4-byte pointers, so it suits a 32-bit process only.
-        if (!((nint)0 == (nint)exports) && *(int*)exports != 0)
+        // The export list is an array of name pointers ended by a zero entry; pointers are read
+        // at the process's own pointer size.
+        if (!((nint)0 == (nint)exports) && *(nint*)exports != 0)
         {
             entry = exports;
             do
             {
-                exportPtr = new System.IntPtr(*(int*)entry);
+                exportPtr = new System.IntPtr(*(nint*)entry);
                 exportName = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(exportPtr);
                 listExports.Add(exportName);
-                entry = (sbyte**)((nint)entry + 4);
-            } while (*(int*)entry != 0);
+                entry = (sbyte**)((nint)entry + sizeof(nint));
+            } while (*(nint*)entry != 0);
         }
         // Called even when no exports were returned, after every name has been copied into managed
         // strings.

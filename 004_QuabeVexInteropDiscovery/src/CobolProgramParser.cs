@@ -74,7 +74,7 @@ namespace QuabeVex.Interop.Discovery
                         // by-value flag the Parameter takes.
                         Parameter p = new Parameter(paramName, (COBOL_TYPE)parm.dataType, parm.length, parm.isByRef ? false : true, parm.isRedefines, parm.occurs);
                         parameters.Add(p);
-                        if (COBOL_TYPE.GROUP == (COBOL_TYPE)parm.dataType)
+                        if (COBOL_TYPE.I2T_group == (COBOL_TYPE)parm.dataType)
                         {
                             // The child iterator must be reset before walking a group's fields, or
                             // the walk starts wherever the last group walk left off.
@@ -92,7 +92,7 @@ namespace QuabeVex.Interop.Discovery
                     // handle, with the same group expansion.
                     returnParameter = new Parameter(paramName, (COBOL_TYPE)parm.dataType, parm.length, parm.isByRef ? false : true, parm.isRedefines, parm.occurs);
 
-                    if (COBOL_TYPE.GROUP == (COBOL_TYPE)parm.dataType)
+                    if (COBOL_TYPE.I2T_group == (COBOL_TYPE)parm.dataType)
                     {
                         scanner.ResetChildIterator(ref parms);
                         GetParameterChildren(scanner, returnParameter, ref parms);
@@ -135,7 +135,7 @@ namespace QuabeVex.Interop.Discovery
 									p = new Parameter(paramName, (COBOL_TYPE)parm.dataType, parm.length, parm.isByRef ? false : true, parm.isRedefines, parm.occurs);
 									paramList.Add(p);
 								}
-								if (COBOL_TYPE.GROUP == (COBOL_TYPE)parm.dataType)
+								if (COBOL_TYPE.I2T_group == (COBOL_TYPE)parm.dataType)
 								{
 									scanner.ResetChildIterator(ref parms);
 									GetParameterChildren(scanner, p, ref parms);
@@ -146,13 +146,13 @@ namespace QuabeVex.Interop.Discovery
                         // Call types other than these three are read but not recorded.
                         switch (call.type)
                         {
-                            case CCobScanner.CALL_TYPE.STATIC_CALL:
+                            case CCobScanner.CALL_TYPE.TYPE_CALL:
                                 cobolProgram.AddCall(callName, paramList, returnParameter);
                                 break;
-                            case CCobScanner.CALL_TYPE.INVOKE:
+                            case CCobScanner.CALL_TYPE.TYPE_INVOKE:
                                 cobolProgram.AddInvoke(callName, call.targetName, call.classConnector, call.isStaticInvoke, paramList, returnParameter);
                                 break;
-                            case CCobScanner.CALL_TYPE.ENTRY_POINT:
+                            case CCobScanner.CALL_TYPE.TYPE_ENTRY:
                                 cobolProgram.AddEntryPoint(callName, paramList, returnParameter);
                                 break;
                         }
@@ -189,7 +189,7 @@ namespace QuabeVex.Interop.Discovery
             {
                 Parameter c = new Parameter(childName, (COBOL_TYPE)child.dataType, child.length, p.IsByValue, child.isRedefines, child.occurs);                
                 p.AddChild(c);
-                if (COBOL_TYPE.GROUP == (COBOL_TYPE)child.dataType)
+                if (COBOL_TYPE.I2T_group == (COBOL_TYPE)child.dataType)
                 {
                     // The nested group becomes the parent for the recursive walk of its own
                     // fields.

@@ -73,7 +73,7 @@ namespace QuabeVex.Interop.Gen
                 IntData.Parameter p = call.Returning;
                 // Object references are typed as the proxy class; anything else uses the COBOL
                 // usage text as its type and is marked as COBOL data.
-                if (IntData.COBOL_TYPE.OBJECT_REFERENCE == p.CobType)
+                if (IntData.COBOL_TYPE.I2T_object_reference == p.CobType)
                 {
                     method.ReturnType = new CodeTypeReference(NameFactory.GetName(NameFactory.NameSymbols.DNOBProxy));
                 }
@@ -108,7 +108,7 @@ namespace QuabeVex.Interop.Gen
             // if this is an OBJECT REFERENCE use the proxy object as the type
             // COBOL does not have special or extensible types, other languages
             // will have to write their own dotnet method to unwrap to complex types. 
-            if (IntData.COBOL_TYPE.OBJECT_REFERENCE == p.CobType)
+            if (IntData.COBOL_TYPE.I2T_object_reference == p.CobType)
             {
                 ctr = new CodeTypeReference(NameFactory.GetName(NameFactory.NameSymbols.DNOBProxy));
             }
@@ -263,7 +263,7 @@ namespace QuabeVex.Interop.Gen
                 while (paramEnum.MoveNext())
                 {
                     param = (IntData.Parameter)paramEnum.Current;
-                    if (IntData.COBOL_TYPE.OBJECT_REFERENCE == param.CobType)
+                    if (IntData.COBOL_TYPE.I2T_object_reference == param.CobType)
                     {
                         // Working storage is declared only for the first object found; later
                         // objects reuse the same group item and proxy variable names.
@@ -363,7 +363,7 @@ namespace QuabeVex.Interop.Gen
                         IntData.Parameter p0 = (IntData.Parameter)p2.Current;
                         // Only group items that hold object handles are handled here; bare object
                         // references are left to MakeSingleObjectStatements.
-                        if ((p0.HasObjects) && (p0.CobType != IntData.COBOL_TYPE.OBJECT_REFERENCE))
+                        if ((p0.HasObjects) && (p0.CobType != IntData.COBOL_TYPE.I2T_object_reference))
                         {
                             bHaveSomeObject = true;
                             // make structure(s) for substitution

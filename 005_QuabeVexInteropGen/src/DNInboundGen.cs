@@ -146,20 +146,20 @@ namespace QuabeVex.Interop.Gen
 					cm, 
 					inMove, 
 					inSpecial,
-					out sRealCOBObj, 
-					out sRealCOBRcvr, 
-					out sRealCOBRet, 
-					out bRcvrAdded);
+					ref sRealCOBObj, 
+					ref sRealCOBRcvr, 
+					ref sRealCOBRet, 
+					ref bRcvrAdded);
 
-				// This call overwrites sRealCOBObj, sRealCOBRcvr and bRcvrAdded from
-				// MakeSingleObjectStatements; sRealCOBRet is the only out value set once.
+				// This call goes on from the sRealCOBObj, sRealCOBRcvr and bRcvrAdded that
+				// MakeSingleObjectStatements left, so both share one set of working storage.
 				MakeGroupItemProxyStatements(entry,
 					cm,
 					outMove,
 					outSpecial,
-					out sRealCOBObj, 
-					out sRealCOBRcvr, 
-					out bRcvrAdded);
+					ref sRealCOBObj, 
+					ref sRealCOBRcvr, 
+					ref bRcvrAdded);
 				// The setup statements go before the invoke, and the move statements after it, so
 				// results are moved back once the call has returned.
 				cm.Statements.AddRange(inSpecial);

@@ -127,7 +127,7 @@ namespace QuabeVex.Interop.Gen
 					{
 						// Object references return through the variable made by the proxy method;
 						// any other type uses the fixed "return-item" item.
-						if (ci.Returning.CobType == COBOL_TYPE.OBJECT_REFERENCE)
+						if (ci.Returning.CobType == COBOL_TYPE.I2T_object_reference)
 							sRetVar = sRealCOBJRetVar;
 						else
 							sRetVar = "return-item";
@@ -178,10 +178,10 @@ namespace QuabeVex.Interop.Gen
 					// Represent single object as parameter to call and return value.
 					MakeSingleObjectStatements(ci, cm,
 						inMove, inSpecial,
-						out sMAdd1Var, out sMAdd2Var, out sRealCOBJRetVar, out bRcvrAdded);
+						ref sMAdd1Var, ref sMAdd2Var, ref sRealCOBJRetVar, ref bRcvrAdded);
 					MakeGroupItemProxyStatements(ci, cm,
 						outMove, outSpecial,
-						out sMAdd1Var, out sMAdd2Var, out bRcvrAdded);
+						ref sMAdd1Var, ref sMAdd2Var, ref bRcvrAdded);
 					// Unlike the inbound proxy, the moves come before the call and the special
 					// statements come after it.
 					cm.Statements.AddRange(inMove);
@@ -192,7 +192,7 @@ namespace QuabeVex.Interop.Gen
 					string sRetVar = null;
 					if (null != ci.Returning)
 					{
-						if (ci.Returning.CobType == COBOL_TYPE.OBJECT_REFERENCE)
+						if (ci.Returning.CobType == COBOL_TYPE.I2T_object_reference)
 							sRetVar = sRealCOBJRetVar;
 						else
 							sRetVar = "return-item";
@@ -267,10 +267,10 @@ namespace QuabeVex.Interop.Gen
 					// Represent single object as parameter to call and return value.
 					MakeSingleObjectStatements(ci, cm,
 						inMove, inSpecial,
-						out sMAdd1Var, out sMAdd2Var, out sRealCOBJRetVar, out bRcvrAdded);
+						ref sMAdd1Var, ref sMAdd2Var, ref sRealCOBJRetVar, ref bRcvrAdded);
 					MakeGroupItemProxyStatements(ci, cm,
 						outMove, outSpecial,
-						out sMAdd1Var, out sMAdd2Var, out bRcvrAdded);
+						ref sMAdd1Var, ref sMAdd2Var, ref bRcvrAdded);
 					cm.Statements.AddRange(inMove);
 					cm.Statements.AddRange(outMove);
 
@@ -279,7 +279,7 @@ namespace QuabeVex.Interop.Gen
 					string sRetVar = null;
 					if (null != ci.Returning)
 					{
-						if (ci.Returning.CobType == COBOL_TYPE.OBJECT_REFERENCE)
+						if (ci.Returning.CobType == COBOL_TYPE.I2T_object_reference)
 							sRetVar = sRealCOBJRetVar;
 						else
 							sRetVar = "return-item";

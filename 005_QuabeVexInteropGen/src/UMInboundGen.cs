@@ -226,7 +226,7 @@ namespace QuabeVex.Interop.Gen
 			// is then registered as a linkage item so later escapes avoid it.
 			m_lsProxy = LinkageEscape(m_lsProxy);
 			sb.Replace("%PROXY%", m_lsProxy);
-			AddLinkageItem(new Parameter(m_lsProxy, COBOL_TYPE.OBJ, 4, false, false, 1));
+			AddLinkageItem(new Parameter(m_lsProxy, COBOL_TYPE.I2T_object_reference, 4, false, false, 1));
 			return sb.ToString();
 		}
 
