@@ -543,7 +543,7 @@ namespace QuabeVex.CodeDom
 				}
 				if (type != null)
 				{
-					outString("       01 return-item");
+					outString("       01 return-item ");
 					OutputType(type);
 					newLine(".");
 				}
@@ -566,7 +566,7 @@ namespace QuabeVex.CodeDom
 					{
 						if (bBy) 
 						{
-							outString("by value ");
+							outString(" by value ");
 							bBy = false;
 						}
 					}
@@ -574,7 +574,7 @@ namespace QuabeVex.CodeDom
 					{
 						if (!bBy) 
 						{
-							outString("by reference ");
+							outString(" by reference ");
 							bBy = true;
 						}
 					}

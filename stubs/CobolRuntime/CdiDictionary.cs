@@ -118,9 +118,8 @@ internal class CdiDictionary
                 open->handle = (void*)GCHandle.ToIntPtr(GCHandle.Alloc(new CdiDictionary(path)));
                 return 0;
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                Console.Error.WriteLine("CDI2OPEN: " + e.Message);
                 return 1;
             }
         }

@@ -1,0 +1,209 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using QuabeVex.Interop.DB;
+using QuabeVex.Interop.Discovery;
+using QuabeVex.Interop.Gen;
+using QuabeVex.Interop.Utility;
+using Xunit;
+
+namespace QuabeVex.Tests
+{
+    public class EngineTests
+    {
+        static readonly string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+        static readonly string Data = Path.Combine(Repo, "tests/data/engine");
+
+        // Compiles a test program with the compiler stand-in and parses its .idy.
+        static CobolProgram CompileAndParse(string source, ref Status status)
+        {
+            string idyDir = Path.Combine(Path.GetTempPath(), "engine-idy-" + Guid.NewGuid().ToString("N"));
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Repo, "toolchain/bin/cobol.exe") + "\" \""
+                + Path.Combine(Data, source) + "\" ANIM COBIDY\"" + idyDir + "\" NOINT NOOBJ;");
+            psi.UseShellExecute = false;
+            psi.RedirectStandardError = true;
+            psi.RedirectStandardOutput = true;
+            psi.EnvironmentVariables["COBCPY"] = Path.Combine(Data, "copy");
+            using (Process p = Process.Start(psi))
+            {
+                string errors = p.StandardError.ReadToEnd();
+                p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                Assert.True(p.ExitCode == 0, errors);
+            }
+            try
+            {
+                return new CobolProgramParser().Parse(Path.Combine(idyDir, Path.ChangeExtension(source, ".idy")), ref status);
+            }
+            finally
+            {
+                Directory.Delete(idyDir, true);
+            }
+        }
+
+        static CallSignature Only(IEnumerator e, string name)
+        {
+            CallSignature found = null;
+            while (e.MoveNext())
+                if (((CallSignature)e.Current).Name == name)
+                    found = (CallSignature)e.Current;
+            Assert.NotNull(found);
+            return found;
+        }
+
+        static void AssertParam(Parameter p, string name, COBOL_TYPE type, int length, int occurs = 1)
+        {
+            Assert.Equal(name, p.Name);
+            Assert.Equal(type, p.CobType);
+            Assert.Equal(length, p.UsageLength);
+            Assert.Equal(occurs, p.Occurs);
+        }
+
+        static MFAssembly Assembly(params CobolProgram[] programs)
+        {
+            MFAssembly assembly = new MFAssembly("TempName", "./bin/Debug");
+            foreach (CobolProgram p in programs)
+                assembly.AddProgram(p);
+            return assembly;
+        }
+
+        [Fact]
+        public void CompiledProgramParsesIntoItsEntriesCallsAndInvokes()
+        {
+            Status status = new Status();
+            CobolProgram prog = CompileAndParse("orders.cbl", ref status);
+            Assert.True(status.OK);
+            Assert.Equal("ORDERS", prog.Name);
+
+            CallSignature pd = Only(prog.GetEntryPointsEnumerator(), "ORDERS");
+            Assert.Equal(2, pd.ParameterCount);
+            Parameter order = (Parameter)pd.Parameters[0];
+            AssertParam(order, "LK-ORDER", COBOL_TYPE.I2T_group, 41);
+            Assert.False(order.IsByValue);
+            ArrayList children = new ArrayList();
+            IEnumerator e = order.GetChildren();
+            while (e.MoveNext())
+                children.Add(e.Current);
+            Assert.Equal(4, children.Count);
+            AssertParam((Parameter)children[0], "LK-ORDER-NO", COBOL_TYPE.I2T_numeric_display, 6);
+            Parameter lines = (Parameter)children[1];
+            AssertParam(lines, "LK-LINES", COBOL_TYPE.I2T_group, 10, 3);
+            e = lines.GetChildren();
+            Assert.True(e.MoveNext());
+            AssertParam((Parameter)e.Current, "LK-ITEM", COBOL_TYPE.I2T_alphanumeric, 8);
+            Assert.True(e.MoveNext());
+            AssertParam((Parameter)e.Current, "LK-QTY", COBOL_TYPE.I2T_comp_x, 2);
+            Assert.False(e.MoveNext());
+            AssertParam((Parameter)children[2], "LK-TOTAL", COBOL_TYPE.I2T_comp_3, 5);
+            Assert.False(((Parameter)children[2]).Redefines);
+            AssertParam((Parameter)children[3], "LK-TOTAL-X", COBOL_TYPE.I2T_alphanumeric, 5);
+            Assert.True(((Parameter)children[3]).Redefines);
+            Parameter count = (Parameter)pd.Parameters[1];
+            AssertParam(count, "LK-COUNT", COBOL_TYPE.I2T_comp, 2);
+            Assert.True(count.IsByValue);
+            AssertParam(pd.Returning, "LK-STATUS", COBOL_TYPE.I2T_alphanumeric, 2);
+
+            CallSignature call = Only(prog.GetCallsEnumerator(), "PRICEIT");
+            Assert.Equal(2, call.ParameterCount);
+            Parameter rec = (Parameter)call.Parameters[0];
+            AssertParam(rec, "CUST-REC", COBOL_TYPE.I2T_group, 6);
+            Assert.True(rec.HasChildren);
+            Assert.True(((Parameter)call.Parameters[1]).IsByValue);
+            AssertParam(call.Returning, "WS-RESULT", COBOL_TYPE.I2T_comp_5, 4);
+
+            CobolInvoke trim = (CobolInvoke)Only(prog.GetInvokesEnumerator(), "Trim");
+            Assert.Equal("WS-NAME", trim.Target);
+            Assert.False(trim.IsStatic);
+            Assert.Equal(0, trim.ParameterCount);
+            AssertParam(trim.Returning, "WS-TEXT", COBOL_TYPE.I2T_object_reference, 4);
+
+            e = prog.GetClasses();
+            Assert.True(e.MoveNext());
+            Assert.Equal("System.String", e.Current);
+            CobolInvoke concat = (CobolInvoke)Only(prog.GetStaticInvokes("System.String"), "Concat");
+            Assert.Equal("SYSSTRING", concat.Target);
+            Assert.Equal(2, concat.ParameterCount);
+
+            CallSignature entry = Only(prog.GetEntryPointsEnumerator(), "ORDLINE");
+            Assert.Equal(1, entry.ParameterCount);
+            Assert.Null(entry.Returning);
+        }
+
+        [Fact]
+        public void MissingDictionaryGivesNullAndItsStatus()
+        {
+            Status status = new Status();
+            string path = Path.Combine(Data, "none.idy");
+            Assert.Null(new CobolProgramParser().Parse(path, ref status));
+            Assert.False(status.OK);
+            Assert.Equal(INTEROP_ERROR_CODE.E_DSI_OPEN_COBOL_FAILED, status.error);
+            Assert.Contains(path, status.Message);
+        }
+
+        [Fact]
+        public void DllExportsAreListedAndMarkTheMatchingCall()
+        {
+            MFDll dll = new MFDll("pricing");
+            dll.Parse(Path.Combine(Data, "pricing.dll"));
+            Assert.True(dll.Contains("PRICEIT"));
+            Assert.True(dll.Contains("Discount"));
+            Assert.Equal(1, dll.NumberOfDlls);
+
+            Status status = new Status();
+            MFAssembly assembly = Assembly(CompileAndParse("orders.cbl", ref status));
+            assembly.MatchCalls(dll);
+            CobolCall call = (CobolCall)Only(assembly.GetCallsEnumerator(), "PRICEIT");
+            Assert.True(call.IsInDll);
+            Assert.True(call.IsProxied);
+        }
+
+        [Fact]
+        public void SameCallWithAnotherObjectLayoutBecomesAnAlias()
+        {
+            Status status = new Status();
+            MFAssembly assembly = Assembly(CompileAndParse("orders.cbl", ref status), CompileAndParse("ship.cbl", ref status));
+            CallSignature call = Only(assembly.GetCallsEnumerator(), "PRICEIT");
+            Assert.True(call.HasAlias);
+            IEnumerator aliases = call.GetAliases();
+            Assert.True(aliases.MoveNext());
+            Assert.Equal("SHIP", ((CallSignature)aliases.Current).Parent.Name);
+        }
+
+        [Fact]
+        public void GeneratorWritesTheFiveOutputs()
+        {
+            Status status = new Status();
+            MFAssembly assembly = Assembly(CompileAndParse("orders.cbl", ref status));
+            MFDll dll = new MFDll("pricing");
+            dll.Parse(Path.Combine(Data, "pricing.dll"));
+            assembly.MatchCalls(dll);
+            CobolInteropGenerator gen = new CobolInteropGenerator();
+            gen.SetAssembly(assembly);
+            gen.SetDll(dll);
+            gen.AppNamespace = "Orders";
+            gen.MainProgramName = "ORDERS";
+            MemoryStream[] streams = new MemoryStream[5];
+            StreamWriter[] writers = new StreamWriter[5];
+            for (int i = 0; i < 5; i++)
+                writers[i] = new StreamWriter(streams[i] = new MemoryStream());
+            gen.SetOutputStreams(writers[0], writers[1], writers[2], writers[3], writers[4]);
+            gen.Generate();
+            string[] text = new string[5];
+            for (int i = 0; i < 5; i++)
+            {
+                writers[i].Flush();
+                text[i] = System.Text.Encoding.UTF8.GetString(streams[i].ToArray());
+            }
+            Assert.Contains("MOBProxy", text[0]);
+            Assert.Contains("System.String", text[0]);
+            Assert.Contains("MIBProxy", text[1]);
+            Assert.Contains("ORDLINE", text[1]);
+            Assert.Contains("AddPPToUM", text[2]);
+            Assert.Contains("UMInbound", text[3]);
+            Assert.Contains("\"PRICEIT\"", text[3]);
+            Assert.Contains("pricing", text[3]);
+            Assert.Contains("\"ORDERS\"", text[4]);
+        }
+    }
+}

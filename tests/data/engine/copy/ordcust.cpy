@@ -1,0 +1,3 @@
+       01  CUST-REC.
+           05  CUST-ID          PIC 9(4) COMP-5.
+           05  CUST-REF         OBJECT REFERENCE.

@@ -1,0 +1,14 @@
+       IDENTIFICATION DIVISION.
+       PROGRAM-ID. SHIP.
+       DATA DIVISION.
+       WORKING-STORAGE SECTION.
+       01  WS-RESULT            PIC S9(9) COMP-5.
+       01  SHIP-REC.
+           05  SHIP-REF         OBJECT REFERENCE.
+           05  SHIP-ID          PIC 9(4) COMP-5.
+       LINKAGE SECTION.
+       01  LK-COUNT             PIC 9(4) COMP.
+       PROCEDURE DIVISION USING BY VALUE LK-COUNT.
+           CALL "PRICEIT" USING SHIP-REC BY VALUE LK-COUNT
+                          RETURNING WS-RESULT
+           GOBACK.
