@@ -8,6 +8,8 @@ namespace SqlAssistCtrl
 {
 	public partial class frmSqlAssistCtrl : System.Windows.Forms.UserControl
 	{
+		private string CRLF = "\r\n";
+
 		/// <summary>
 		/// Rebuilds the list as a checkable grid with six headings, each sized to its measured
 		/// title plus padding.
