@@ -71,9 +71,8 @@ namespace SqlAssistCtrl
         {
           System.Drawing.SizeF str_size = new System.Drawing.SizeF();
           str_size = g.MeasureString(InfoMsg, lvResults.Font);
-          // The column width is a quarter of the measured header text width. For example, a header
-          // measuring 120 pixels gives a column 30 pixels wide.
-          lvResults.Columns.Add(InfoMsg, System.Convert.ToInt16(str_size.Width) / 4, System.Windows.Forms.HorizontalAlignment.Left);
+          // The column width is four times the measured header text width, room for the data.
+          lvResults.Columns.Add(InfoMsg, System.Convert.ToInt16(str_size.Width) * 4, System.Windows.Forms.HorizontalAlignment.Left);
         }
       }
 
