@@ -49,7 +49,7 @@ namespace OpenESQLAssistant
 			{
 			    object[] contextGUIDS = new object[]{};
 			    Commands commands = applicationObject.Commands;
-			    _CommandBars commandBarss = applicationObject.CommandBars;
+			    _CommandBars commandBarss = (_CommandBars)applicationObject.CommandBars;
 			    try
 			    {
 			        // Texts are loaded before any menu work because controls are found again later
@@ -152,7 +152,7 @@ namespace OpenESQLAssistant
             if (disconnectMode == ext_DisconnectMode.ext_dm_UserClosed)
             {
                 Commands commands = applicationObject.Commands;
-                _CommandBars commandBarss = applicationObject.CommandBars;
+                _CommandBars commandBarss = (_CommandBars)applicationObject.CommandBars;
                 Microsoft.Office.Core.CommandBar toolBar = commandBarss["Tools"];
 
                 //delete the command
