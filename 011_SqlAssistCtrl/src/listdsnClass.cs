@@ -1144,19 +1144,156 @@ namespace cbllistdsn
 
 		// ---------------------------------------------------------------- Aux code
 
+		/// <summary>
+		/// The COBOL picture of a column ("Use SQLTYPE" declares dates and times as SQL TYPE).
+		/// </summary>
+		private string Pic(QCol c, bool sqlType)
+		{
+			int p = c.Precision, sc = c.Scale;
+			switch (c.SqlType)
+			{
+				case "SMALLINT": case "TINYINT": case "BIT": return "PIC S9(4) COMP-5";
+				case "INTEGER": return "PIC S9(9) COMP-5";
+				case "BIGINT": return "PIC S9(18) COMP-5";
+				case "DECIMAL": case "NUMERIC":
+					if (p <= 0) p = 18;
+					return "PIC S9(" + (p - sc) + ")" + (sc > 0 ? "V9(" + sc + ")" : "") + " COMP-3";
+				case "REAL": return "COMP-1";
+				case "FLOAT": case "DOUBLE": return "COMP-2";
+				case "DATE": return sqlType ? "SQL TYPE IS DATE" : "PIC X(10)";
+				case "TIME": return sqlType ? "SQL TYPE IS TIME" : "PIC X(8)";
+				case "TIMESTAMP": return sqlType ? "SQL TYPE IS TIMESTAMP" : "PIC X(26)";
+			}
+			return "PIC X(" + (p > 0 ? p : 1) + ")";
+		}
+
+		private static string Item(int level, string name, string clause)
+		{
+			return new string(' ', 7 + (level == 1 ? 0 : 4)) + level.ToString("00") + " " + name + (clause.Length > 0 ? " " + clause : "") + ".\r\n";
+		}
+
+		/// <summary>
+		/// Writes the host-variable copybook of the index-th query table to path, shaped by the
+		/// Dclgen settings; 0 when written.
+		/// </summary>
 		public int DoDCLGEN(ref int index, ref string path, ref int arraySize)
 		{
-			throw new NotImplementedException();
+			if (index < 1 || index > tables.Count)
+				return 1;
+			QTable t = (QTable)tables[index - 1];
+			RegistryKey rk = Registry.CurrentUser.OpenSubKey(SettingsKey);
+			bool tableSection = GetInt(rk, "Generate Table Section", 1) == 1;
+			bool groupName = GetInt(rk, "Generate Group Name", 1) == 1;
+			bool declare = GetInt(rk, "Generate Declare Section", 0) == 1;
+			bool valueClause = GetInt(rk, "Generate Value Clause", 0) == 1;
+			bool sqlType = GetInt(rk, "Use SQLTYPE", 0) == 1;
+			bool use49 = GetInt(rk, "Use 49", 0) == 1 || GetInt(rk, "Gen Lth Field for Varchar", 0) == 1;
+			int longVarchar = GetInt(rk, "Long Varchar Size", 1);
+			int level = GetInt(rk, "Group Level", 1);
+			int incr = GetInt(rk, "Level Increment", 2);
+			string group = GetStr(rk, "Group Name", "DCL-&TBL").Replace("&TBL", t.Name);
+			string prefix = GetStr(rk, "Host Variable Prefix", "&TBL").Replace("&TBL", t.Name);
+			int ind = GetInt(rk, "Generate Indicator Vars", 0);
+			if (rk != null)
+				rk.Close();
+
+			StringBuilder sb = new StringBuilder();
+			if (tableSection)
+			{
+				sb.Append("       EXEC SQL DECLARE ").Append(TableRef(t)).Append(" TABLE\r\n");
+				for (int i = 0; i < t.Cols.Count; i++)
+				{
+					QCol c = (QCol)t.Cols[i];
+					string type = c.SqlType + (c.TypeClass == 1 || c.SqlType == "DECIMAL" || c.SqlType == "NUMERIC" ? "(" + c.Precision + (c.Scale > 0 ? "," + c.Scale : "") + ")" : "");
+					sb.Append(i == 0 ? "           ( " : "           , ").Append(Name(c.Name).PadRight(20)).Append(" ").Append(type).Append(c.Nullable ? "" : " NOT NULL").Append("\r\n");
+				}
+				sb.Append("           )\r\n       END-EXEC.\r\n");
+			}
+			if (declare)
+				sb.Append("       EXEC SQL BEGIN DECLARE SECTION END-EXEC.\r\n");
+			int lvl = level;
+			if (groupName)
+			{
+				sb.Append(Item(level, CobolName(group, maxHvLen), arraySize > 1 ? "OCCURS " + arraySize : ""));
+				lvl = level + incr;
+			}
+			foreach (QCol c in t.Cols)
+			{
+				string hv = CobolName(prefix + "-" + c.Name, maxHvLen);
+				string value = valueClause ? (c.TypeClass == 3 ? " VALUE ZERO" : " VALUE SPACES") : "";
+				if (c.SqlType == "VARCHAR" && use49 || c.SqlType == "LONGVARCHAR" && longVarchar == 1)
+				{
+					sb.Append(Item(lvl, hv, ""));
+					sb.Append(Item(49, CobolName(hv, maxHvLen - 4) + "-LEN", "PIC S9(4) COMP-5" + value.Replace("SPACES", "ZERO")));
+					sb.Append(Item(49, CobolName(hv, maxHvLen - 5) + "-TEXT", "PIC X(" + c.Precision + ")" + value));
+				}
+				else
+					sb.Append(Item(lvl, hv, Pic(c, sqlType) + (value.Length > 0 && !Pic(c, sqlType).StartsWith("SQL") && !Pic(c, sqlType).StartsWith("COMP") ? value : "")));
+				if (ind == 2 || (ind == 1 && c.Nullable))
+					sb.Append(Item(lvl, CobolName(hv, maxHvLen - indSuffix.Length - 1) + "-" + indSuffix, "PIC S9(4) COMP-5"));
+			}
+			if (declare)
+				sb.Append("       EXEC SQL END DECLARE SECTION END-EXEC.\r\n");
+			try
+			{
+				System.IO.File.WriteAllText(path, sb.ToString());
+			}
+			catch (Exception)
+			{
+				return 1;
+			}
+			return 0;
 		}
 
+		/// <summary>
+		/// The EXEC ADO declaration of the index-th query table as a data table.
+		/// </summary>
 		public int DoDATATABLE(ref int index, ref string text)
 		{
-			throw new NotImplementedException();
+			if (index < 1 || index > tables.Count)
+				return 1;
+			QTable t = (QTable)tables[index - 1];
+			StringBuilder sb = new StringBuilder("EXEC ADO\r\n    DECLARE " + CobolName(t.Name, maxHvLen) + " DATATABLE\r\n");
+			for (int i = 0; i < t.Cols.Count; i++)
+			{
+				QCol c = (QCol)t.Cols[i];
+				string type = c.SqlType + (c.TypeClass == 1 || c.SqlType == "DECIMAL" || c.SqlType == "NUMERIC" ? "(" + c.Precision + (c.Scale > 0 ? "," + c.Scale : "") + ")" : "");
+				sb.Append(i == 0 ? "      (" : "      ,").Append(Name(c.Name).PadRight(20)).Append(" ").Append(type).Append("\r\n");
+			}
+			sb.Append("      )\r\nEND-EXEC\r\n");
+			text = sb.ToString();
+			return 0;
 		}
 
+		/// <summary>
+		/// Interface variables of the query: 1 input (the host variables its criteria compare
+		/// with), 2 output (the selected columns, rows times; also written to the copybook buf).
+		/// </summary>
 		public string BuildInterfaceVars(ref int inOut, ref int rows, ref string buf)
 		{
-			throw new NotImplementedException();
+			StringBuilder sb = new StringBuilder();
+			if (inOut == 1)
+			{
+				sb.Append(Item(1, "INPUT-INTERFACE", ""));
+				foreach (QCriterion cr in criteria)
+					if (cr.Target == 0)
+						sb.Append(Item(3, cr.Value, Pic(cr.Col, false)));
+				return sb.ToString();
+			}
+			sb.Append(Item(1, "OUTPUT-INTERFACE", ""));
+			sb.Append(Item(3, "OUTPUT-ROW-COUNT", "PIC S9(9) COMP-5"));
+			sb.Append(Item(3, "OUTPUT-ROW", rows > 1 ? "OCCURS " + rows : ""));
+			foreach (QCol c in Selected())
+				sb.Append("    ").Append(Item(5, c.HostVar, Pic(c, false)));
+			try
+			{
+				System.IO.File.WriteAllText(buf, sb.ToString());
+			}
+			catch (Exception ex)
+			{
+				return ex.Message;
+			}
+			return sb.ToString();
 		}
 	}
 }
