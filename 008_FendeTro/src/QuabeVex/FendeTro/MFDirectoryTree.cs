@@ -128,7 +128,7 @@ namespace QuabeVex.FendeTro
  			this.BeginUpdate();
  			this.Nodes.Clear();
 
-			// Drive roots come back as "C:\", so Substring(0,2) below gives "C:".
+			// Drive roots come back as "C:\" (TrimEnd below gives "C:"), or "/" on Linux.
 			string[] _strArray = Directory.GetLogicalDrives();
 			string _strTemp = "";
 			foreach(string _strDrive in _strArray)
@@ -176,7 +176,7 @@ namespace QuabeVex.FendeTro
         		    
         		    if (node != null)
 			        {
- 			            node.Text = _strVolumeName + " (" + _strDrive.Substring(0,2) + ")";
+ 			            node.Text = _strVolumeName + " (" + _strDrive.TrimEnd('\\') + ")";
 			            node.Tag = new DirectoryNodeTag(driveType, _strDrive);
 			        }
 		            

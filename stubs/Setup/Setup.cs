@@ -1,0 +1,27 @@
+// Stands in for the setup of the COBOL toolchain: writes the install keys (HKLM; Mono keeps them in
+// files) that the product reads to find the tools, all pointing at the stand-in toolchain.
+// Usage: mono Setup.exe <toolchain folder>   (build.sh passes <repo>/toolchain)
+using System;
+using System.IO;
+using Microsoft.Win32;
+
+class Setup
+{
+	static void SetRootDir(string key, string rootDir)
+	{
+		RegistryKey rk = Registry.LocalMachine.CreateSubKey(key);
+		rk.SetValue("RootDir", rootDir);
+		rk.Close();
+		Console.WriteLine("HKLM\\" + key + " RootDir = " + rootDir);
+	}
+
+	static int Main(string[] args)
+	{
+		string rootDir = Path.GetFullPath(args.Length > 0 ? args[0] : "toolchain");
+		// COBOL install: FendeTroDlg.GetCOBOLBin() = RootDir\bin
+		SetRootDir("Software\\QuabeVex\\NetExpress\\4.5\\Setup", rootDir);
+		// Dialog System: the key itself marks the install; its Setup RootDir leads to dswin
+		SetRootDir("SOFTWARE\\QuabeVex\\NetExpress\\4.0\\Dialog System\\4.0\\Setup", rootDir);
+		return 0;
+	}
+}
