@@ -7,6 +7,7 @@ using QuabeVex.FendeTro;
 class FolderPage : FendeTroIntPage
 {
 	public MFDirectoryTree Tree = new MFDirectoryTree();
+	public string Chosen = "";
 
 	public FolderPage()
 	{
@@ -14,6 +15,11 @@ class FolderPage : FendeTroIntPage
 		SubHeadingText = "Expand the drive and pick a folder, then click Finish.";
 		Tree.Location = new System.Drawing.Point(16, 72);
 		Tree.Size = new System.Drawing.Size(465, 228);
+		Tree.AfterSelect += delegate(object sender, TreeViewEventArgs e)
+		{
+			MFDirectoryTree.DirectoryNodeTag tag = e.Node.Tag as MFDirectoryTree.DirectoryNodeTag;
+			Chosen = tag != null ? tag.strPath : "";
+		};
 		Controls.Add(Tree);
 		Tree.InitializeTree();
 	}
@@ -33,7 +39,6 @@ class Program
 		FolderPage folders = new FolderPage();
 		dlg.AddFendeTroPage(folders);
 		DialogResult result = dlg.ShowDialog();
-		MFDirectoryTree.DirectoryNodeTag tag = folders.Tree.SelectedNode == null ? null : folders.Tree.SelectedNode.Tag as MFDirectoryTree.DirectoryNodeTag;
-		Console.WriteLine(result + (tag != null ? " " + tag.strPath : ""));
+		Console.WriteLine(result + " " + folders.Chosen);
 	}
 }
