@@ -7,9 +7,9 @@ using System.Runtime.InteropServices; // for [DllImport...]
 using EnvDTE;
 using VSLangProj;
 
-using QuabeVex.Interop.Database;
+using QuabeVex.Interop.DB;
 using QuabeVex.Interop.Discovery;
-using QuabeVex.Interop.Generate;
+using QuabeVex.Interop.Gen;
 using QuabeVex.Interop.Utility;
 using QuabeVex.Interop;
 
@@ -30,7 +30,7 @@ namespace QuabeVex.Interop.Wizard {
 		private System.Windows.Forms.Label lblInfoHeading2;
 
 		private System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(CWizProjectTypePage));
-		private System.Globalization.CultureInfo ci = Thread.CurrentThread.CurrentCulture;
+		private System.Globalization.CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
 
 		private System.ComponentModel.IContainer components = null;
 	

@@ -20,7 +20,7 @@ namespace QuabeVex.Interop.Wizard
 		private EnvDTE.AddIn addInInstance ;
         private System.Resources.ResourceManager resources = new System.Resources.ResourceManager
             ("QuabeVex.Interop.Wizard.MFInteropWizard", Assembly.GetExecutingAssembly());
-		private System.Globalization.CultureInfo ci = Thread.CurrentThread.CurrentCulture;
+		private System.Globalization.CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
 		/// <summary>Implements the constructor for the Add-in object.</summary>
 		public Connect()
 		{
@@ -41,7 +41,7 @@ namespace QuabeVex.Interop.Wizard
                 // with no context GUIDs.
                 object []contextGUIDS = new object[] { };
                 Commands commands = applicationObject.Commands ;
-                Microsoft.Office.Core._CommandBars commandBars = applicationObject.CommandBars;	
+                Microsoft.Office.Core._CommandBars commandBars = (Microsoft.Office.Core._CommandBars)applicationObject.CommandBars;	
                 try
                 {   // at top-level (the menu bar)
                     Microsoft.Office.Core.CommandBar menuBar =
@@ -142,7 +142,7 @@ namespace QuabeVex.Interop.Wizard
 			if (disconnectMode == Extensibility.ext_DisconnectMode.ext_dm_UserClosed)
 			{
 				Commands commands = applicationObject.Commands;
-			Microsoft.Office.Core._CommandBars commandBars = applicationObject.CommandBars;
+			Microsoft.Office.Core._CommandBars commandBars = (Microsoft.Office.Core._CommandBars)applicationObject.CommandBars;
 			Microsoft.Office.Core.CommandBar menuBar = (Microsoft.Office.Core.CommandBar)commandBars["Tools"];
 			EnvDTE.Command command = null;
 			foreach (EnvDTE.Command tempCommand in commands)
