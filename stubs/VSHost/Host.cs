@@ -15,6 +15,7 @@ namespace VSHost
 		private ArrayList addIns = new ArrayList();
 		private HostCommands commands;
 		private HostCommandBars commandBars = new HostCommandBars();
+		private HostSolution solution;
 
 		public Host()
 		{
@@ -84,6 +85,7 @@ namespace VSHost
 		}
 
 		public Commands Commands { get { return commands; } }
+		public Solution Solution { get { if (solution == null) solution = new HostSolution(this); return solution; } }
 		public object CommandBars { get { return commandBars; } }
 		public string Name { get { return "VSHost"; } }
 		public DTE DTE { get { return this; } }
@@ -103,7 +105,6 @@ namespace VSHost
 		public Window MainWindow { get { throw new NotImplementedException(); } }
 		public Window ActiveWindow { get { throw new NotImplementedException(); } }
 		public vsDisplay DisplayMode { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-		public Solution Solution { get { throw new NotImplementedException(); } }
 		public Properties get_Properties(string Category, string Page) { throw new NotImplementedException(); }
 		public SelectedItems SelectedItems { get { throw new NotImplementedException(); } }
 		public string CommandLineArguments { get { throw new NotImplementedException(); } }
