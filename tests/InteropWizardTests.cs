@@ -1,0 +1,157 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using QuabeVex.FendeTro;
+using QuabeVex.Interop.DB;
+using QuabeVex.Interop.Discovery;
+using QuabeVex.Interop.Utility;
+using QuabeVex.Interop.Wizard;
+using Xunit;
+
+namespace QuabeVex.Tests
+{
+	// The Interop Wizard's data and actions (CWizConfig) and its discriminator page, over the sample
+	// solution examples/InteropWizard compiled by the compiler stand-in.
+	public class InteropWizardTests : IDisposable
+	{
+		static readonly string Sample = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(
+			new Uri(typeof(InteropWizardTests).Assembly.CodeBase).LocalPath), "../../../../examples/InteropWizard"));
+		readonly string work = Path.Combine(Path.GetTempPath(), "iwtest" + Guid.NewGuid().ToString("N"));
+
+		public InteropWizardTests()
+		{
+			Directory.CreateDirectory(work);
+		}
+
+		public void Dispose()
+		{
+			Directory.Delete(work, true);
+		}
+
+		// The project as the Project Select page takes it from the host, and the model the DLL
+		// Select page builds from the compiled sources and the DLL.
+		CWizConfig Discover(params string[] sources)
+		{
+			VSHost.Host host = new VSHost.Host();
+			host.Solution.Open(Path.Combine(Sample, "Billing.sln"));
+			CWizConfig config = new CWizConfig();
+			config.VSproject = host.Solution.Item(1);
+			MFAssembly assembly = new MFAssembly("TempName", "./bin/Debug");
+			foreach (string source in sources)
+			{
+				string output = "";
+				int exit = CWizConfig.CallCompiler(Path.Combine(Sample, "Billing", source) + " COBIDY\"" + work + "\" ANIM NOINT NOOBJ;",
+					ref output, Path.Combine(Sample, "Billing", "copy"));
+				Assert.True(exit == 0, output);
+				Status status = new Status();
+				assembly.AddProgram(new CobolProgramParser().Parse(Path.Combine(work, Path.ChangeExtension(source, ".idy")), ref status));
+				Assert.True(status.OK);
+			}
+			MFDll dll = new MFDll("taxcalc.dll");
+			dll.Parse(Path.Combine(Sample, "Tax", "taxcalc.dll"));
+			config.Application.DLL = dll;
+			config.Application.Assembly = assembly;
+			assembly.MatchCalls(dll);
+			string output2 = Path.Combine(work, "out");
+			config.project.strMIBPath = Path.Combine(output2, "MIBProxy/MIBProxy.cbl");
+			config.project.strMOBPath = Path.Combine(output2, "MOBProxy/MOBProxy.cbl");
+			config.project.strMGDTriggerPath = Path.Combine(output2, "Trigger/Trigger.cbl");
+			config.project.strUIBPath = Path.Combine(output2, "UnmanagedProxy/UIBProxy.cbl");
+			config.project.strUOBPath = Path.Combine(output2, "UnmanagedProxy/UOBProxy.cbl");
+			return config;
+		}
+
+		static void Generate(CWizConfig config)
+		{
+			FendeTroDlg.ProgressBarCtl progress = new FendeTroDlg.ProgressBarCtl();
+			progress.ProgBar.Maximum = 32;
+			progress.ProgBar.Step = 1;
+			CWizConfig.Generate(ref config, ref progress);
+			Assert.Equal(10, progress.ProgBar.Value);
+			progress.Close();
+		}
+
+		[Fact]
+		public void GenerateWritesTheFiveProxySources()
+		{
+			CWizConfig config = Discover("invoice.cbl");
+			Generate(config);
+			string mib = File.ReadAllText(config.project.strMIBPath);
+			Assert.Contains("\"Billing.INVOICE\"", mib);
+			Assert.Contains("\"REPRINT\"", mib);
+			Assert.Contains("method-id. CALCTAX", File.ReadAllText(config.project.strMOBPath));
+			Assert.Contains("Call \"INVOICE\"", File.ReadAllText(config.project.strMGDTriggerPath));
+			Assert.Contains("CALL \"CALCTAX\"", File.ReadAllText(config.project.strUIBPath));
+			Assert.Contains("ENTRY \"INVOICE\"", File.ReadAllText(config.project.strUOBPath));
+		}
+
+		[Fact]
+		public void SavedSettingsLoadBackForTheirProject()
+		{
+			CWizConfig config = Discover();
+			config.project.strCOBOLProjectName = config.VSproject.Name;
+			config.project.strCOBOLProjectPath = config.VSproject.FileName;
+			config.dlls = new CDLLInfo[] { new CDLLInfo("taxcalc.dll", Path.Combine(Sample, "Tax", "taxcalc.dll")) };
+			config.project.arrCalls = new string[] { "CALCTAX@X2" };
+			string file = Path.Combine(work, "settings.xml");
+			config.Serialize(file);
+
+			CWizConfig loaded = CWizConfig.DeSerialize(file, true);
+			Assert.Equal(file, loaded.project.strPersistPath);
+			Assert.Equal(config.dlls[0].strDLLPath, loaded.dlls[0].strDLLPath);
+			Assert.Equal(config.project.arrCalls, loaded.project.arrCalls);
+			Assert.True(loaded.VerifyConfigProject(config.VSproject));
+			loaded.project.strCOBOLProjectName = "Other";
+			Assert.False(loaded.VerifyConfigProject(config.VSproject));
+			File.WriteAllText(file, "<settings/>");
+			Assert.Null(CWizConfig.DeSerialize(file, true));
+		}
+
+		static T Field<T>(object page, string name)
+		{
+			return (T) page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+		}
+
+		[Fact]
+		public void DiscriminatorChosenOnThePageReachesTheEvaluate()
+		{
+			CWizConfig config = Discover("invoice.cbl", "refund.cbl");
+			FendeTroDlg dlg = new FendeTroDlg();
+			dlg.UserData = config;
+			CWizDescriminatorPage page = new CWizDescriminatorPage(dlg);
+			dlg.AddFendeTroPage(page);
+			Assert.True(page.FindCalls());
+			dlg.Show();
+			ComboBox field = Field<ComboBox>(page, "comboField");
+			ListBox forms = Field<ListBox>(page, "lstForms");
+			TextBox value = Field<TextBox>(page, "txtValue");
+			foreach (object item in field.Items)
+				if (item.ToString().StartsWith("CUST-KIND"))
+					field.SelectedItem = item;
+			Assert.Equal(2, forms.Items.Count);
+			forms.SelectedIndex = 0;
+			value.Text = "IN";
+			forms.SelectedIndex = 1;
+			value.Text = "RF";
+			Assert.NotSame(page, page.OnNextClick());
+
+			Generate(config);
+			string mob = File.ReadAllText(config.project.strMOBPath);
+			Assert.Contains("EVALUATE CUST-REC(1:2)", mob);
+			Assert.Contains("when \"IN\"", mob);
+			Assert.Contains("when \"RF\"", mob);
+			dlg.Dispose();
+		}
+
+		[Fact]
+		public void FindCallsIsFalseWithoutAliases()
+		{
+			FendeTroDlg dlg = new FendeTroDlg();
+			dlg.UserData = Discover("invoice.cbl");
+			CWizDescriminatorPage page = new CWizDescriminatorPage(dlg);
+			Assert.False(page.FindCalls());
+			dlg.Dispose();
+		}
+	}
+}
