@@ -8,6 +8,6 @@ dotnet build QuabeVex.sln -nologo -v q
 mono stubs/Setup/bin/Debug/net48/Setup.exe "$PWD/toolchain"
 RUNNER="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 if [ -z "$DISPLAY" ]; then
-  exec xvfb-run -a mono "$RUNNER" tests/bin/Debug/net48/tests.dll "$@"
+  exec xvfb-run -a mono "$RUNNER" tests/bin/Debug/net48/tests.dll -noshadow "$@"
 fi
-exec mono "$RUNNER" tests/bin/Debug/net48/tests.dll "$@"
+exec mono "$RUNNER" tests/bin/Debug/net48/tests.dll -noshadow "$@"

@@ -157,7 +157,7 @@ namespace QuabeVex.Interop.Wizard
 			xw.WriteAttributeString ("OutputPath", strOutputPath != null && strOutputPath != "" ? strOutputPath : "bin") ;
 			xw.WriteAttributeString ("CopybookPath", "") ;
 			xw.WriteAttributeString ("BuildArguments", "") ;
-			xw.WriteAttributeString ("SOURCEFORMAT", "FIXED") ;
+			xw.WriteAttributeString ("SOURCEFORMAT", "VARIABLE") ;
 			xw.WriteEndElement () ;
 			xw.WriteStartElement ("Item") ;
 			xw.WriteAttributeString ("Include", strSource) ;

@@ -33,18 +33,18 @@ namespace QuabeVex.Interop.Wizard
 			HeadingText = resources.GetString("IDS_HEADER", ci);
 			SubHeadingText = resources.GetString("IDS_SUBHEADER", ci);
 
-			AddLabel("IDS_CALLS", 24, 76, 260);
-			lstCalls.Bounds = new Rectangle(24, 94, 260, 108);
+			AddLabel("IDS_CALLS", 24, 68, 210);
+			lstCalls.Bounds = new Rectangle(24, 86, 210, 95);
 			lstCalls.SelectedIndexChanged += new EventHandler(lstCalls_SelectedIndexChanged);
-			AddLabel("IDS_FIELD", 300, 76, 276);
-			comboField.Bounds = new Rectangle(300, 94, 276, 21);
+			AddLabel("IDS_FIELD", 246, 68, 227);
+			comboField.Bounds = new Rectangle(246, 86, 227, 21);
 			comboField.DropDownStyle = ComboBoxStyle.DropDownList;
 			comboField.SelectedIndexChanged += new EventHandler(comboField_SelectedIndexChanged);
-			AddLabel("IDS_FORMS", 24, 212, 396);
-			lstForms.Bounds = new Rectangle(24, 230, 396, 95);
+			AddLabel("IDS_FORMS", 24, 192, 300);
+			lstForms.Bounds = new Rectangle(24, 210, 300, 95);
 			lstForms.SelectedIndexChanged += new EventHandler(lstForms_SelectedIndexChanged);
-			AddLabel("IDS_VALUE", 432, 212, 144);
-			txtValue.Bounds = new Rectangle(432, 230, 144, 20);
+			AddLabel("IDS_VALUE", 336, 192, 137);
+			txtValue.Bounds = new Rectangle(336, 210, 137, 20);
 			txtValue.TextChanged += new EventHandler(txtValue_TextChanged);
 			Controls.AddRange(new Control[] { lstCalls, comboField, lstForms, txtValue });
 			VisibleChanged += new EventHandler(CWizDescriminatorPage_VisibleChanged);
