@@ -442,6 +442,7 @@ namespace QuabeVex.Interop.Wizard
 			{
 				return this;
 			}
+			config = wiz.UserData as CWizConfig;	// the settings just loaded, if any
 			
 			string DefaultNamespace = proj.Properties.Item("DefaultNamespace").Value as string;
 			string EntryPoint = proj.Properties.Item("EntryPoint").Value as string;

@@ -282,7 +282,9 @@ namespace QuabeVex.Interop.Wizard
 						CWizFinalPage wpFinish = new CWizFinalPage () ;
 						dlgWizard.AddFendeTroPage (wpFinish) ;
 
-						if (dlgWizard.ShowDialog () == DialogResult.OK)
+						DialogResult result = dlgWizard.ShowDialog () ;
+						wizData = dlgWizard.UserData as CWizConfig ;	// saved settings loaded on the way replace it
+						if (result == DialogResult.OK)
 						{	// everything done, progress bar not shown - show it now.
 							// Find the calling window (Screen 'Primary' in case of diagnostics).
 							progDlg.StartPosition = FormStartPosition.CenterParent;
