@@ -1,6 +1,9 @@
 using QuabeVex.Interop.Utility;
 using Xunit;
 
+// Window tests share one WinForms thread under Mono: the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace QuabeVex.Tests
 {
     public class UtilityTests
