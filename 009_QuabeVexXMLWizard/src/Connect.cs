@@ -22,7 +22,7 @@ namespace QuabeVex.XML.Wizard
 		private _DTE applicationObject;
 		private AddIn addInInstance;
 		private ResourceManager resources = new ResourceManager(typeof(CBL2XMLWz));
-        private CultureInfo ci = Thread.CurrentThread.CurrentCulture;
+        private CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
 
 		/// <summary>Implements the constructor for the Add-in object.</summary>
 		public Connect()
@@ -44,7 +44,7 @@ namespace QuabeVex.XML.Wizard
 				object []contextGUIDS = new object[] { };
 
 				Commands commands = applicationObject.Commands;
-				_CommandBars commandBars = applicationObject.CommandBars;
+				_CommandBars commandBars = (_CommandBars) applicationObject.CommandBars;
 
                 /* Get Tools Menu */
                 try
@@ -150,7 +150,7 @@ namespace QuabeVex.XML.Wizard
 			{
                 /* Ref to the Net Express Project Menu and Dev Studio */
                 Commands commands = applicationObject.Commands;
-                _CommandBars commandBars = applicationObject.CommandBars;
+                _CommandBars commandBars = (_CommandBars) applicationObject.CommandBars;
                 CommandBar NetExpr = commandBars ["Tools"];
                 
                 // Only the first command with the matching name is deleted.

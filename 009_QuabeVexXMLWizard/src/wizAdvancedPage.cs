@@ -29,7 +29,7 @@ namespace QuabeVex.XML.Wizard
    
          private ResourceManager resources = new ResourceManager(typeof(WizAdvancedPage));
                   // get the Culture Info (for the strings)
-        CultureInfo ci = Thread.CurrentThread.CurrentCulture; 
+        CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture; 
         private System.Windows.Forms.Button btnBrowseMapping;
         private System.Windows.Forms.Button btnBrowseDirective;
         private System.Windows.Forms.Label lblMapping;
