@@ -37,9 +37,11 @@ namespace QuabeVex.XML.Wizard
 		{
             applicationObject = (_DTE) application;
 			addInInstance = (AddIn) addInInst;
-			// The command and menu are built only at UI setup or startup; other connect modes just
-			// store the host references.
-			if(connectMode == ext_ConnectMode.ext_cm_UISetup || connectMode == ext_ConnectMode.ext_cm_Startup)
+			// The command and menu are built at UI setup, at startup and when the add-in is loaded
+			// again after startup (OnDisconnection deleted them); other connect modes just store
+			// the host references.
+			if(connectMode == ext_ConnectMode.ext_cm_UISetup || connectMode == ext_ConnectMode.ext_cm_Startup
+				|| connectMode == ext_ConnectMode.ext_cm_AfterStartup)
 			{
 				object []contextGUIDS = new object[] { };
 

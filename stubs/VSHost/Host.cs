@@ -1,5 +1,6 @@
 // Stand-in for the development environment's root automation object (EnvDTE.DTE): keeps the
-// add-ins, their named commands and the command bars they build.
+// add-ins, their named commands and the command bars they build. _DTE is named beside DTE:
+// Mono does not find it through DTE when an add-in casts to it.
 using System;
 using System.Collections;
 using System.IO;
@@ -10,7 +11,7 @@ using Extensibility;
 
 namespace VSHost
 {
-	public class Host : DTE
+	public class Host : _DTE, DTE
 	{
 		private ArrayList addIns = new ArrayList();
 		private HostCommands commands;
