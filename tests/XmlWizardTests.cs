@@ -109,7 +109,9 @@ namespace QuabeVex.Tests
             Assert.Equal(0, host.Commands.Count);
             addIn.Connected = true;
             Assert.Equal("Tools>QuabeVex COBOL>XML Wizard", menu());
-            host.Shutdown();
+            MainForm window = new MainForm(host, null);
+            window.Show();
+            window.Close();
             Assert.False(addIn.Connected);
         }
 
