@@ -22,7 +22,7 @@ namespace QuabeVex.XML.Wizard
 		private _DTE applicationObject;
 		private AddIn addInInstance;
 		private ResourceManager resources = new ResourceManager(typeof(CBL2XMLWz));
-        private CultureInfo ci = Thread.CurrentThread.CurrentCulture;
+        private CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
 
 		/// <summary>Implements the constructor for the Add-in object.</summary>
 		public Connect()
@@ -37,14 +37,16 @@ namespace QuabeVex.XML.Wizard
 		{
             applicationObject = (_DTE) application;
 			addInInstance = (AddIn) addInInst;
-			// The command and menu are built only at UI setup or startup; other connect modes just
-			// store the host references.
-			if(connectMode == ext_ConnectMode.ext_cm_UISetup || connectMode == ext_ConnectMode.ext_cm_Startup)
+			// The command and menu are built at UI setup, at startup and when the add-in is loaded
+			// again after startup (OnDisconnection deleted them); other connect modes just store
+			// the host references.
+			if(connectMode == ext_ConnectMode.ext_cm_UISetup || connectMode == ext_ConnectMode.ext_cm_Startup
+				|| connectMode == ext_ConnectMode.ext_cm_AfterStartup)
 			{
 				object []contextGUIDS = new object[] { };
 
 				Commands commands = applicationObject.Commands;
-				_CommandBars commandBars = applicationObject.CommandBars;
+				_CommandBars commandBars = (_CommandBars) applicationObject.CommandBars;
 
                 /* Get Tools Menu */
                 try
@@ -150,7 +152,7 @@ namespace QuabeVex.XML.Wizard
 			{
                 /* Ref to the Net Express Project Menu and Dev Studio */
                 Commands commands = applicationObject.Commands;
-                _CommandBars commandBars = applicationObject.CommandBars;
+                _CommandBars commandBars = (_CommandBars) applicationObject.CommandBars;
                 CommandBar NetExpr = commandBars ["Tools"];
                 
                 // Only the first command with the matching name is deleted.
