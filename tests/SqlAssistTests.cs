@@ -10,6 +10,7 @@ using Xunit;
 namespace QuabeVex.Tests
 {
     // Runs against the sample database of db/setup.sh (data source QuabeVexSample).
+    [Collection("Windows")]
     public class SqlAssistTests
     {
         const string Dsn = "QuabeVexSample";

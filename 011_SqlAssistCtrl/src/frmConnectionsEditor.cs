@@ -909,7 +909,7 @@ namespace SqlAssistCtrl {
             path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
             // Append our own folder otherwise, our files could be put in the wrong place.
 
-            path = path + @"\QuabeVex\";
+            path = System.IO.Path.Combine(path, "QuabeVex") + System.IO.Path.DirectorySeparatorChar;
             fs = path + "MfDSNInfo.xml";
 
             FoundXML = false;
@@ -932,7 +932,7 @@ namespace SqlAssistCtrl {
 
                 try {
                     string rootDir = (string)OurKey.GetValue("RootDir", " ");
-                    sourceFile = rootDir + "\\Packages\\MfDSNTemp.xml";
+                    sourceFile = System.IO.Path.Combine(System.IO.Path.Combine(rootDir, "Packages"), "MfDSNTemp.xml");
                 } catch (Exception) {
                     pbAdd.Enabled = false;
                     pbRemove.Enabled = false;
@@ -974,8 +974,11 @@ namespace SqlAssistCtrl {
         private void frmConnectionsEditor_Load(object sender, System.EventArgs e) {
             InitDSNs(false);
             if (FoundXML == true) {
+                // A new catalog (the template) has no source to select or bind (Mono throws on both).
+                if (lbDSN.Items.Count > 0) {
                 lbDSN.SelectedIndex = 0;
                 dgConnectInfo.SetDataBinding(dsDSNInfo, "DataSource.DataSourceDSConnectionStringItem");
+                }
                 pbTest.Enabled = true;
             }
         }

@@ -1030,6 +1030,10 @@ namespace SqlAssistCtrl
       {
         DBMS = "XDB";
       }
+      else if (PaddedWord.IndexOf("POSTGRESQL") > 0)
+      {
+        DBMS = "PGSQL";
+      }
       else
       {
         // An unrecognized driver is not cataloged.

@@ -1,5 +1,5 @@
-// Stands in for Windows' ADODB.Connection (only its ConnectionString is used).
-// Compile-ready start only: issue 10.
+// Stands in for Windows' ADODB.Connection (ADO): holds the connection string a data link gives it
+// (only ConnectionString is used).
 namespace ADODB
 {
 	public class Connection
