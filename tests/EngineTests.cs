@@ -19,8 +19,21 @@ namespace QuabeVex.Tests
         static CobolProgram CompileAndParse(string source, ref Status status)
         {
             string idyDir = Path.Combine(Path.GetTempPath(), "engine-idy-" + Guid.NewGuid().ToString("N"));
+            Compile(Path.Combine(Data, source), idyDir);
+            try
+            {
+                return new CobolProgramParser().Parse(Path.Combine(idyDir, Path.ChangeExtension(source, ".idy")), ref status);
+            }
+            finally
+            {
+                Directory.Delete(idyDir, true);
+            }
+        }
+
+        static void Compile(string source, string idyDir)
+        {
             ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Repo, "toolchain/bin/cobol.exe") + "\" \""
-                + Path.Combine(Data, source) + "\" ANIM COBIDY\"" + idyDir + "\" NOINT NOOBJ;");
+                + source + "\" ANIM COBIDY\"" + idyDir + "\" NOINT NOOBJ;");
             psi.UseShellExecute = false;
             psi.RedirectStandardError = true;
             psi.RedirectStandardOutput = true;
@@ -31,14 +44,6 @@ namespace QuabeVex.Tests
                 p.StandardOutput.ReadToEnd();
                 p.WaitForExit();
                 Assert.True(p.ExitCode == 0, errors);
-            }
-            try
-            {
-                return new CobolProgramParser().Parse(Path.Combine(idyDir, Path.ChangeExtension(source, ".idy")), ref status);
-            }
-            finally
-            {
-                Directory.Delete(idyDir, true);
             }
         }
 
@@ -170,11 +175,8 @@ namespace QuabeVex.Tests
             Assert.Equal("SHIP", ((CallSignature)aliases.Current).Parent.Name);
         }
 
-        [Fact]
-        public void GeneratorWritesTheFiveOutputs()
+        static CobolInteropGenerator Generator(MFAssembly assembly)
         {
-            Status status = new Status();
-            MFAssembly assembly = Assembly(CompileAndParse("orders.cbl", ref status));
             MFDll dll = new MFDll("pricing");
             dll.Parse(Path.Combine(Data, "pricing.dll"));
             assembly.MatchCalls(dll);
@@ -183,6 +185,42 @@ namespace QuabeVex.Tests
             gen.SetDll(dll);
             gen.AppNamespace = "Orders";
             gen.MainProgramName = "ORDERS";
+            return gen;
+        }
+
+        // An aliased call without a discriminator gets no WHEN; an entry's result goes to return-item.
+        [Fact]
+        public void GeneratedProxiesCompile()
+        {
+            Status status = new Status();
+            CobolInteropGenerator gen = Generator(Assembly(CompileAndParse("orders.cbl", ref status), CompileAndParse("ship.cbl", ref status)));
+            string dir = Path.Combine(Path.GetTempPath(), "engine-gen-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string[] names = { "MOBProxy.cbl", "MIBProxy.cbl", "UMOutbound.cbl", "UMInbound.cbl", "Trigger.cbl" };
+            StreamWriter[] writers = new StreamWriter[5];
+            for (int i = 0; i < 5; i++)
+                writers[i] = new StreamWriter(Path.Combine(dir, names[i]));
+            gen.SetOutputStreams(writers[0], writers[1], writers[2], writers[3], writers[4]);
+            gen.Generate();
+            try
+            {
+                for (int i = 0; i < 5; i++)
+                {
+                    writers[i].Close();
+                    Compile(Path.Combine(dir, names[i]), dir);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void GeneratorWritesTheFiveOutputs()
+        {
+            Status status = new Status();
+            CobolInteropGenerator gen = Generator(Assembly(CompileAndParse("orders.cbl", ref status)));
             MemoryStream[] streams = new MemoryStream[5];
             StreamWriter[] writers = new StreamWriter[5];
             for (int i = 0; i < 5; i++)

@@ -374,7 +374,7 @@ namespace QuabeVex.Interop.Gen
                             }
                             // At most one WHEN per signature, written before its first grouped
                             // object, so every handle of that alias falls under the same branch.
-                            if ((call.HasAlias) && !bEmitedWhen)
+                            if ((null != aliasEnum) && !bEmitedWhen)
                             {
                                 // The same statement object is added to both collections, so the
                                 // pre-call and post-call code branch on the same discriminator

@@ -186,9 +186,8 @@ namespace QuabeVex.Interop.Gen
 				}
 				if (null != entry.Returning)
 				{
-					// The call result is assigned to a variable named after the Returning item,
-					// which the method is expected to declare.
-					CodeVariableReferenceExpression rhsInvoke = new CodeVariableReferenceExpression(entry.Returning.Name); 
+					// The call result is assigned to the method's return item.
+					CodeVariableReferenceExpression rhsInvoke = new CodeVariableReferenceExpression("return-item"); 
 					cm.Statements.Add(new CodeAssignStatement(rhsInvoke, inv));
 				}
 				else

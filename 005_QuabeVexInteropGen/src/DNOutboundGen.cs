@@ -44,7 +44,7 @@ namespace QuabeVex.Interop.Gen
 			opts.BlankLinesBetweenMembers = true;
 			gen.GenerateCodeFromStatement(new CodeCommentStatement(string.Format("DNOoutboundProxy for {0}", prog.AmalgamatedProgram)), writer, opts);
 
-			CodeNamespace cns = new CodeNamespace(NameFactory.GetIBNamespace());
+			CodeNamespace cns = new CodeNamespace(NameFactory.GetOBNamespace());
 			CodeTypeDeclaration cDeclDNOB = new CodeTypeDeclaration(Name);
 			cDeclDNOB.IsClass = true;
 			cns.Types.Add(cDeclDNOB);

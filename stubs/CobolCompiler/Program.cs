@@ -3,6 +3,8 @@
 // which the dictionary stand-in (stubs/CobolRuntime/CdiDictionary.cs) serves to CCobScanner.
 //   cobol.exe <file.cbl> [directives] COBIDY"<folder>" [SOURCEFORMAT"FREE"] ANIM NOINT NOOBJ;
 // Copybooks are looked up beside the source, then in the folders of the COBCPY variable.
+// A source is a program (PROGRAM-ID) or a class (CLASS-ID, its methods and delegates); the .idy
+// names the program or class.
 using System;
 using System.Collections;
 using System.IO;
@@ -26,7 +28,7 @@ class Item
 {
     public int Id, Level, Parent, Occurs = 1, Length, Type;
     public string Name, Picture, Usage;
-    public bool Redefines, HasChildren;
+    public bool Redefines, HasChildren, Hidden;
 }
 
 class CobolCompiler
@@ -37,10 +39,12 @@ class CobolCompiler
     const int BY_REFERENCE = 0, BY_CONTENT = 1, BY_VALUE = 2, RETURNING = 3;
 
     bool free;
+    int width = 65;
     ArrayList tokens = new ArrayList();
     int pos;
     ArrayList items = new ArrayList();
     Hashtable classes = new Hashtable();
+    ArrayList conventions = new ArrayList();
     StringBuilder idy = new StringBuilder();
 
     static int Main(string[] args)
@@ -92,11 +96,16 @@ class CobolCompiler
         for (int n = 0; n < lines.Length; n++)
         {
             string line = lines[n];
+            if (line.IndexOf('\t') >= 0)
+                line = Tabs(line);
             string trimmed = line.Trim();
             if (trimmed.StartsWith("$SET", StringComparison.OrdinalIgnoreCase) || (!free && line.Length > 6 && line[6] == '$'))
             {
                 if (trimmed.ToUpperInvariant().Contains("SOURCEFORMAT"))
+                {
                     free = trimmed.ToUpperInvariant().Contains("FREE");
+                    width = trimmed.ToUpperInvariant().Contains("VARIABLE") ? 243 : 65;
+                }
                 continue;
             }
             if (!free)
@@ -104,7 +113,7 @@ class CobolCompiler
                 if (line.Length <= 7 || "*/Dd".IndexOf(line[6]) >= 0)
                     continue;
                 bool continued = line[6] == '-';
-                line = line.Substring(7, Math.Min(65, line.Length - 7));
+                line = line.Substring(7, Math.Min(width, line.Length - 7));
                 if (continued && text.Count > 0)
                 {
                     string previous = (string)text[text.Count - 1];
@@ -123,6 +132,18 @@ class CobolCompiler
         }
         for (int i = 0; i < text.Count; i++)
             Tokenize((string)text[i], path, (int)numbers[i], depth);
+    }
+
+    // Tab stops every 8 columns.
+    static string Tabs(string s)
+    {
+        StringBuilder b = new StringBuilder();
+        foreach (char ch in s)
+            if (ch == '\t')
+                b.Append(' ', 8 - b.Length % 8);
+            else
+                b.Append(ch);
+        return b.ToString();
     }
 
     static bool QuoteOpen(string s)
@@ -236,54 +257,147 @@ class CobolCompiler
         return pos < tokens.Count;
     }
 
+    // A program (PROGRAM-ID) or a class (CLASS-ID): a class's methods and delegates each have
+    // their own data and procedure division, whose items are out of sight after END METHOD.
     string Compile(string source)
     {
-        if (!Find("PROGRAM-ID"))
-            throw new CompileError(null, source + ": PROGRAM-ID missing");
-        pos++;
+        while (pos < tokens.Count && PeekUpper() != "PROGRAM-ID" && PeekUpper() != "CLASS-ID")
+            pos++;
+        if (pos >= tokens.Count)
+            throw new CompileError(null, source + ": PROGRAM-ID or CLASS-ID missing");
+        bool isClass = Next().Upper == "CLASS-ID";
         if (PeekUpper() == ".")
             pos++;
         string program = Next().Text;
         idy.Append("IDY\t1\n");
         idy.Append("PROGRAM\t" + program + "\t" + Path.GetFullPath(source) + "\t" + (free ? "FREE" : "FIXED") + "\n");
-        while (pos < tokens.Count && !(PeekUpper() == "PROCEDURE" && PeekUpper(1) == "DIVISION"))
+        StringBuilder all = idy;
+        idy = new StringBuilder();
+        bool procedure = false, first = true;
+        int scope = 0, evaluates = 0;
+        while (pos < tokens.Count)
         {
-            string word = Next().Upper;
-            if (word == "CLASS" && Peek() != null && !Peek().Literal && PeekUpper() != ".")
-                Repository();
-            else if (word == "FD" || word == "SD")
-                Find(".");
-            else if (IsLevel(word) && (pos < 2 || ((Token)tokens[pos - 2]).Text == "."))
-                DataEntry(int.Parse(word));
+            Token t = Next();
+            string word = t.Upper;
+            if (word == "METHOD-ID" || word == "DELEGATE-ID")
+            {
+                scope = items.Count;
+                procedure = false;
+            }
+            else if (word == "END" && (PeekUpper() == "METHOD" || PeekUpper() == "DELEGATE"))
+            {
+                for (int i = scope; i < items.Count; i++)
+                    ((Item)items[i]).Hidden = true;
+                procedure = false;
+                pos++;
+            }
+            else if (word == "END" && PeekUpper() == "PROGRAM")
+                break;
+            else if (word == "PROCEDURE" && PeekUpper() == "DIVISION")
+            {
+                pos++;
+                procedure = true;
+                evaluates = 0;
+                ProcedureDivision(!isClass && first);
+                first = false;
+            }
+            else if (!procedure)
+            {
+                if ((word == "CLASS" || word == "DELEGATE") && Peek() != null && !Peek().Literal && PeekUpper() != ".")
+                    Repository();
+                else if (word == "CLASS" && Peek() != null && Peek().Literal && pos >= 3 && ((Token)tokens[pos - 2]).Upper == "IS")
+                    classes[((Token)tokens[pos - 3]).Upper] = Next().Text;
+                else if (word == "CALL-CONVENTION")
+                {
+                    pos++;
+                    if (PeekUpper() == "IS")
+                        pos++;
+                    conventions.Add(Next().Upper);
+                }
+                else if (word == "FD" || word == "SD")
+                    Find(".");
+                else if (IsLevel(word) && (pos < 2 || ((Token)tokens[pos - 2]).Text == "."))
+                    DataEntry(int.Parse(word));
+            }
+            else if (word == "CALL" || word == "INVOKE" || word == "ENTRY")
+                CallSite(t);
+            else if (word == "SET")
+                SetStatement();
+            else if (word == "EVALUATE" || word == "SEARCH")
+                evaluates++;
+            else if (word == "END-EVALUATE" || word == "END-SEARCH")
+                evaluates--;
+            else if (word == ".")
+                evaluates = 0;
+            else if (word == "WHEN" && evaluates <= 0)
+                throw new CompileError(t, "WHEN outside EVALUATE");
         }
         Lengths();
         foreach (Item it in items)
-            idy.Append("ITEM\t" + it.Id + "\t" + it.Level + "\t" + it.Name + "\t" + it.Parent + "\t" + it.Type + "\t" + it.Length + "\t" + it.Occurs + "\t" + (it.Redefines ? 1 : 0) + "\n");
-        if (pos >= tokens.Count)
-            return program;
-        pos += 2;
+            all.Append("ITEM\t" + it.Id + "\t" + it.Level + "\t" + it.Name + "\t" + it.Parent + "\t" + it.Type + "\t" + it.Length + "\t" + it.Occurs + "\t" + (it.Redefines ? 1 : 0) + "\n");
+        idy = all.Append(idy.ToString());
+        return program;
+    }
+
+    // USING and RETURNING of a procedure division; a program's first one is its entry's prototype.
+    void ProcedureDivision(bool prototype)
+    {
         ArrayList parms = new ArrayList();
         if (PeekUpper() == "USING")
         {
             pos++;
             parms = Parameters();
         }
-        foreach (int[] p in parms)
-            idy.Append("PD\t" + p[0] + "\t" + p[1] + "\n");
+        if (prototype)
+            foreach (int[] p in parms)
+                idy.Append("PD\t" + p[0] + "\t" + p[1] + "\n");
         if (PeekUpper() == "RETURNING")
         {
             pos++;
-            idy.Append("RETURNING\t" + Lookup(Next()) + "\n");
+            int returning = Lookup(Next());
+            if (prototype)
+                idy.Append("RETURNING\t" + returning + "\n");
         }
-        while (pos < tokens.Count)
+    }
+
+    // SET targets TO value: the targets must be data-names (condition-names go TO TRUE/FALSE).
+    void SetStatement()
+    {
+        ArrayList targets = new ArrayList();
+        while (Peek() != null && PeekUpper() != "TO" && PeekUpper() != "UP" && PeekUpper() != "DOWN" && PeekUpper() != ".")
+            targets.Add(Next());
+        if (PeekUpper() != "TO")
+            return;
+        pos++;
+        if (PeekUpper() == "TRUE" || PeekUpper() == "FALSE")
+            return;
+        foreach (Token target in targets)
+            if (target.Upper != "ADDRESS" && target.Upper != "OF")
+                Lookup(target);
+        if (Peek() != null && Peek().Text.EndsWith("::"))
+        {
+            pos += 2;
+            Arguments();
+        }
+    }
+
+    // The parenthesized arguments of an inline invocation, object::"method"(arguments).
+    ArrayList Arguments()
+    {
+        ArrayList list = new ArrayList();
+        int depth = 0;
+        while (Peek() != null && (depth > 0 || Peek().Text.StartsWith("(")))
         {
             Token t = Next();
-            if (t.Upper == "END" && PeekUpper() == "PROGRAM")
-                break;
-            if (t.Upper == "CALL" || t.Upper == "INVOKE" || t.Upper == "ENTRY")
-                CallSite(t);
+            if (t.Literal)
+                continue;
+            depth += t.Text.Split('(').Length - t.Text.Split(')').Length;
+            string word = t.Text.Trim('(', ')');
+            double number;
+            if (word != "" && !word.EndsWith("::") && !double.TryParse(word, out number) && !classes.ContainsKey(word.ToUpperInvariant()))
+                list.Add(new int[] { Lookup(new Token { Text = word, File = t.File, Line = t.Line }), BY_REFERENCE });
         }
-        return program;
+        return list;
     }
 
     // CLASS name [AS] "external name" in the REPOSITORY paragraph.
@@ -453,7 +567,7 @@ class CobolCompiler
         if (name.IndexOf('(') > 0)
             name = name.Substring(0, name.IndexOf('('));
         for (int i = items.Count - 1; i >= 0; i--)
-            if (string.Compare(((Item)items[i]).Name, name, true) == 0)
+            if (!((Item)items[i]).Hidden && string.Compare(((Item)items[i]).Name, name, true) == 0)
                 return ((Item)items[i]).Id;
         throw new CompileError(t, "undefined data-name " + t.Text);
     }
@@ -468,7 +582,7 @@ class CobolCompiler
 
     // What may end a USING list: the phrases after it and the statements that can follow.
     static readonly string[] Followers = { ".", "RETURNING", "GIVING", "ON", "NOT", "EXCEPTION", "OVERFLOW", "END-CALL", "END-INVOKE",
-        "ACCEPT", "ADD", "CALL", "CANCEL", "CLOSE", "COMPUTE", "CONTINUE", "DELETE", "DISPLAY", "DIVIDE", "ELSE", "END-EVALUATE", "END-IF",
+        "ACCEPT", "ADD", "CALL", "CANCEL", "CLOSE", "COMPUTE", "CONTINUE", "DELETE", "DISPLAY", "DIVIDE", "ELSE", "END", "END-EVALUATE", "END-IF",
         "END-PERFORM", "ENTRY", "EVALUATE", "EXIT", "GO", "GOBACK", "IF", "INITIALIZE", "INSPECT", "INVOKE", "MOVE", "MULTIPLY", "OPEN",
         "PERFORM", "READ", "RELEASE", "RETURN", "REWRITE", "SEARCH", "SET", "SORT", "START", "STOP", "STRING", "SUBTRACT", "UNSTRING", "WHEN", "WRITE" };
 
@@ -507,9 +621,13 @@ class CobolCompiler
         int type = verb.Upper == "INVOKE" ? 0 : verb.Upper == "CALL" ? 1 : 2;
         string target = "", cls = "";
         bool isStatic = false;
+        if (type == 1 && conventions.Contains(PeekUpper()))
+            pos++;
         if (type == 0)
         {
             Token obj = Next();
+            if (obj.Text.EndsWith("::"))
+                obj = new Token { Text = obj.Text.Substring(0, obj.Text.Length - 2), File = obj.File, Line = obj.Line };
             target = obj.Text;
             if (classes.ContainsKey(obj.Upper))
             {
@@ -526,7 +644,7 @@ class CobolCompiler
         bool variable = !name.Literal;
         if (variable)
             Lookup(name);
-        ArrayList parms = new ArrayList();
+        ArrayList parms = Arguments();
         if (PeekUpper() == "USING")
         {
             pos++;
