@@ -360,7 +360,7 @@ namespace QuabeVex.Interop.Wizard
 					}
 
 					// Convert a .gs file into a .cpy file
-					procStartInfo.Arguments = "/ga \"" + strPath + "\" \"" + strCPB;
+					procStartInfo.Arguments = "/ga \"" + strPath + "\" \"" + strCPB + "\"";
 					try 
 					{
 						Process dswinProc = Process.Start(procStartInfo);

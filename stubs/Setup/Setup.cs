@@ -22,6 +22,14 @@ class Setup
 		SetRootDir("Software\\QuabeVex\\NetExpress\\4.5\\Setup", rootDir);
 		// Dialog System: the key itself marks the install; its Setup RootDir leads to dswin
 		SetRootDir("SOFTWARE\\QuabeVex\\NetExpress\\4.0\\Dialog System\\4.0\\Setup", rootDir);
+		// The Screenset page runs RootDir + @"BIN\dswin.exe"; Mono's Process reads it as BIN/dswin.exe,
+		// and off Windows BIN is not bin
+		string dswin = Path.Combine(rootDir, "bin", "dswin.exe");
+		if (File.Exists(dswin) && Path.DirectorySeparatorChar == '/')
+		{
+			Directory.CreateDirectory(Path.Combine(rootDir, "BIN"));
+			File.Copy(dswin, Path.Combine(rootDir, "BIN", "dswin.exe"), true);
+		}
 		return 0;
 	}
 }
