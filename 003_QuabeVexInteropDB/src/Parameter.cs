@@ -373,7 +373,7 @@ namespace QuabeVex.Interop.DB
 									sbUsage.Append( "comp-2") ;
 									break;
 								case COBOL_TYPE.I2T_comp_3 :
-									sbUsage.Append( "comp-3.") ;
+									sbUsage.Append( "comp-3") ;
 									break;
 								case COBOL_TYPE.I2T_comp_5 :
 									sbUsage.Append( "comp-5") ;
