@@ -49,6 +49,14 @@ class Setup
 		SetRootDir("SOFTWARE\\QuabeVex\\NetExpress\\4.0\\Dialog System\\4.0\\Setup", rootDir);
 		ListOdbcSources("/etc/odbc.ini");
 		ListOdbcSources(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".odbc.ini"));
+		// The Screenset page runs RootDir + @"BIN\dswin.exe"; Mono's Process reads it as BIN/dswin.exe,
+		// and off Windows BIN is not bin
+		string dswin = Path.Combine(rootDir, "bin", "dswin.exe");
+		if (File.Exists(dswin) && Path.DirectorySeparatorChar == '/')
+		{
+			Directory.CreateDirectory(Path.Combine(rootDir, "BIN"));
+			File.Copy(dswin, Path.Combine(rootDir, "BIN", "dswin.exe"), true);
+		}
 		return 0;
 	}
 }
