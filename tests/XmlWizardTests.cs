@@ -98,7 +98,7 @@ namespace QuabeVex.Tests
             HostAddIn addIn = (HostAddIn)host.AddInList[0];
             Func<string> menu = () =>
             {
-                ToolStripMenuItem tools = (ToolStripMenuItem)new MainForm(host, null).Menu.Items[0];
+                ToolStripMenuItem tools = (ToolStripMenuItem)new MainForm(host, null).Menu.Items[1];
                 ToolStripMenuItem popup = (ToolStripMenuItem)tools.DropDownItems[0];
                 return tools.Text + ">" + popup.Text + ">" + string.Join(",", popup.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text + (i.Enabled ? "" : "(off)")));
             };

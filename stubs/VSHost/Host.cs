@@ -17,11 +17,21 @@ namespace VSHost
 		private HostCommands commands;
 		private HostCommandBars commandBars = new HostCommandBars();
 		private HostSolution solution;
+		private HostWindows windows;
+		private HostEditor editor;
+		private HostUndoContext undo;
 
 		public Host()
 		{
 			commands = new HostCommands(this);
+			windows = new HostWindows(this);
+			editor = new HostEditor(this);
+			undo = new HostUndoContext(this);
 		}
+
+		/// <summary>The main window, set when it is made.</summary>
+		public MainForm Frame;
+		public HostEditor Editor { get { return editor; } }
 
 		public ArrayList AddInList { get { return addIns; } }
 		public HostCommandBars Bars { get { return commandBars; } }
@@ -91,6 +101,10 @@ namespace VSHost
 		public string Name { get { return "VSHost"; } }
 		public DTE DTE { get { return this; } }
 		public DTE Application { get { return this; } }
+		public Windows Windows { get { return windows; } }
+		public Window MainWindow { get { return windows.Main; } }
+		public Document ActiveDocument { get { return editor.Active; } }
+		public UndoContext UndoContext { get { return undo; } }
 		public void ExecuteCommand(string CommandName, string CommandArgs)
 		{
 			if (!Run(CommandName))
@@ -100,10 +114,8 @@ namespace VSHost
 		// Members nothing calls.
 		public string FileName { get { throw new NotImplementedException(); } }
 		public string Version { get { throw new NotImplementedException(); } }
-		public Windows Windows { get { throw new NotImplementedException(); } }
 		public Events Events { get { throw new NotImplementedException(); } }
 		public AddIns AddIns { get { throw new NotImplementedException(); } }
-		public Window MainWindow { get { throw new NotImplementedException(); } }
 		public Window ActiveWindow { get { throw new NotImplementedException(); } }
 		public vsDisplay DisplayMode { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
 		public Properties get_Properties(string Category, string Page) { throw new NotImplementedException(); }
@@ -113,7 +125,6 @@ namespace VSHost
 		public int LocaleID { get { throw new NotImplementedException(); } }
 		public WindowConfigurations WindowConfigurations { get { throw new NotImplementedException(); } }
 		public Documents Documents { get { throw new NotImplementedException(); } }
-		public Document ActiveDocument { get { throw new NotImplementedException(); } }
 		public Globals Globals { get { throw new NotImplementedException(); } }
 		public StatusBar StatusBar { get { throw new NotImplementedException(); } }
 		public string FullName { get { throw new NotImplementedException(); } }
@@ -122,7 +133,6 @@ namespace VSHost
 		public Find Find { get { throw new NotImplementedException(); } }
 		public vsIDEMode Mode { get { throw new NotImplementedException(); } }
 		public ItemOperations ItemOperations { get { throw new NotImplementedException(); } }
-		public UndoContext UndoContext { get { throw new NotImplementedException(); } }
 		public Macros Macros { get { throw new NotImplementedException(); } }
 		public object ActiveSolutionProjects { get { throw new NotImplementedException(); } }
 		public DTE MacrosIDE { get { throw new NotImplementedException(); } }

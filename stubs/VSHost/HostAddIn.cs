@@ -23,6 +23,7 @@ namespace VSHost
 		}
 
 		public IDTExtensibility2 Instance { get { return instance; } }
+		public Type Type { get { return type; } }
 
 		/// <summary>Creates the Connect object and calls OnConnection.</summary>
 		public void Connect(ext_ConnectMode mode)

@@ -19,12 +19,21 @@ namespace VSHost
 			Text = "VSHost";
 			Size = new Size(800, 600);
 			MainMenuStrip = menu;
+			host.Frame = this;
+			Controls.Add(host.Editor.Tabs);
 			Controls.Add(menu);
 			BuildMenu();
 			host.Bars.Changed += delegate { BuildMenu(); };
 		}
 
 		public MenuStrip Menu { get { return menu; } }
+
+		/// <summary>Lays out the menu bar first, the docked tool windows next, the documents last.</summary>
+		public void Arrange()
+		{
+			menu.SendToBack();
+			host.Editor.Tabs.BringToFront();
+		}
 
 		protected override void OnShown(EventArgs e)
 		{
@@ -45,10 +54,17 @@ namespace VSHost
 		private void BuildMenu()
 		{
 			menu.Items.Clear();
+			menu.Items.Add(host.Editor.Menu());
 			foreach (HostCommandBar bar in host.Bars.Bars)
 			{
 				ToolStripMenuItem item = new ToolStripMenuItem(bar.Name);
 				AddControls(item, bar.Controls);
+				if (bar.Name == "Tools")
+				{
+					ToolStripMenuItem options = new ToolStripMenuItem("Options...");
+					options.Click += delegate { new HostOptions(host).ShowDialog(this); };
+					item.DropDownItems.Add(options);
+				}
 				menu.Items.Add(item);
 			}
 			ToolStripMenuItem addIns = new ToolStripMenuItem("Add-ins");
