@@ -59,6 +59,7 @@ namespace VSHost
 		private Splitter splitter;
 		private Form frame;
 		private object hosted;
+		private int width = 420;
 
 		public HostWindow(Host host, HostWindows windows, string caption, bool isMain)
 		{
@@ -90,6 +91,8 @@ namespace VSHost
 		/// <summary>The user control the window hosts, or null.</summary>
 		public object Hosted { get { return hosted; } set { hosted = value; } }
 		public bool Docked { get { return splitter != null; } }
+		/// <summary>The width the window takes when docked or floating.</summary>
+		public int PanelWidth { get { return width; } set { width = value; } }
 
 		/// <summary>Docks the tool window into the main window as a panel at its left.</summary>
 		internal void Dock()
@@ -98,7 +101,7 @@ namespace VSHost
 			if (frame != null)
 				frame.Controls.Remove(panel);
 			panel.Dock = DockStyle.Left;
-			panel.Width = 420;
+			panel.Width = width;
 			splitter = new Splitter();
 			splitter.Dock = DockStyle.Left;
 			splitter.Visible = panel.Visible;
@@ -124,7 +127,7 @@ namespace VSHost
 				{
 					frame = new Form();
 					frame.Text = caption;
-					frame.Size = new Size(420, 600);
+					frame.Size = new Size(width, 600);
 					frame.Owner = host.Frame;
 					panel.Dock = DockStyle.Fill;
 					frame.Controls.Add(panel);
@@ -220,6 +223,7 @@ namespace VSHost
 			Control control = (Control) System.Reflection.Assembly.LoadFrom(Assembly).CreateInstance(TypeName, false);
 			if (control == null)
 				throw new ArgumentException("No type " + TypeName + " in " + Assembly);
+			window.PanelWidth = Math.Max(window.PanelWidth, control.Width);
 			control.Dock = DockStyle.Fill;
 			window.Content.Controls.Add(control);
 			window.Hosted = control;

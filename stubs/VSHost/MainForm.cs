@@ -17,7 +17,7 @@ namespace VSHost
 			this.host = host;
 			this.startCommand = startCommand;
 			Text = "VSHost";
-			Size = new Size(800, 600);
+			Size = new Size(1100, 700);
 			MainMenuStrip = menu;
 			host.Frame = this;
 			Controls.Add(host.Editor.Tabs);
