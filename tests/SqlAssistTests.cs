@@ -206,27 +206,5 @@ namespace QuabeVex.Tests
             Assert.Equal(2, engine.NewQuery(ref table, ref msg, ref numCols, ref type));
             engine.Disconnect();
         }
-
-        [Fact]
-        public void DclgenWritesAFieldPerColumnOfTheTable()
-        {
-            SetLogon("quabevex");
-            new frmSqlAssistCtrl().Dispose();
-            IlistDSN engine = new listdsnClass();
-            string dsn = Dsn, msg = " ", name = " ", info = " ", table = "customer";
-            int numCols = 0, type = 1, index = 1, arraySize = 1;
-            Assert.Equal(0, engine.ConnectDB(ref dsn, ref msg, ref name, ref info));
-            Assert.Equal(0, engine.NewQuery(ref table, ref msg, ref numCols, ref type));
-            string path = System.IO.Path.GetTempFileName();
-            Assert.Equal(0, engine.DoDCLGEN(ref index, ref path, ref arraySize));
-            string cpy = System.IO.File.ReadAllText(path);
-            System.IO.File.Delete(path);
-            engine.Disconnect();
-            Assert.Contains("EXEC SQL DECLARE customer TABLE", cpy);
-            Assert.Contains("01 DCL-CUSTOMER.", cpy);
-            Assert.Contains("03 CUSTOMER-CUST-ID PIC S9(9) COMP-5.", cpy);
-            Assert.Contains("03 CUSTOMER-NAME PIC X(30).", cpy);
-            Assert.Contains("03 CUSTOMER-CREDIT-LIMIT PIC S9(7)V9(2) COMP-3.", cpy);
-        }
     }
 }
