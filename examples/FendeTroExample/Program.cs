@@ -14,7 +14,7 @@ class FolderPage : FendeTroIntPage
 		HeadingText = "Choose a folder";
 		SubHeadingText = "Expand the drive and pick a folder, then click Finish.";
 		Tree.Location = new System.Drawing.Point(16, 72);
-		Tree.Size = new System.Drawing.Size(465, 228);
+		Tree.Size = new System.Drawing.Size(568, 262);
 		Tree.AfterSelect += delegate(object sender, TreeViewEventArgs e)
 		{
 			MFDirectoryTree.DirectoryNodeTag tag = e.Node.Tag as MFDirectoryTree.DirectoryNodeTag;

@@ -90,13 +90,13 @@ namespace QuabeVex.FendeTro
 			// lblLine
 			// 
 			this.lblLine.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-			this.lblLine.Location = new System.Drawing.Point(0, 313);
+			this.lblLine.Location = new System.Drawing.Point(0, 350);
 			this.lblLine.Name = "lblLine";
-			this.lblLine.Size = new System.Drawing.Size(497, 2);
+			this.lblLine.Size = new System.Drawing.Size(600, 2);
 			// 
 			// btnHelp
 			// 
-			this.btnHelp.Location = new System.Drawing.Point(8, 325);
+			this.btnHelp.Location = new System.Drawing.Point(8, 362);
 			this.btnHelp.Name = "btnHelp";
 			this.btnHelp.Size = new System.Drawing.Size(75, 23);
 			this.btnHelp.TabIndex = 4;
@@ -105,7 +105,7 @@ namespace QuabeVex.FendeTro
 			// 
 			// btnBack
 			// 
-			this.btnBack.Location = new System.Drawing.Point(244, 325);
+			this.btnBack.Location = new System.Drawing.Point(347, 362);
 			this.btnBack.Name = "btnBack";
 			this.btnBack.Size = new System.Drawing.Size(75, 23);
 			this.btnBack.TabIndex = 0;
@@ -114,7 +114,7 @@ namespace QuabeVex.FendeTro
 			// 
 			// btnNext
 			// 
-			this.btnNext.Location = new System.Drawing.Point(319, 325);
+			this.btnNext.Location = new System.Drawing.Point(422, 362);
 			this.btnNext.Name = "btnNext";
 			this.btnNext.Size = new System.Drawing.Size(75, 23);
 			this.btnNext.TabIndex = 1;
@@ -123,7 +123,7 @@ namespace QuabeVex.FendeTro
 			// 
 			// btnFinish
 			// 
-			this.btnFinish.Location = new System.Drawing.Point(319, 325);
+			this.btnFinish.Location = new System.Drawing.Point(422, 362);
 			this.btnFinish.Name = "btnFinish";
 			this.btnFinish.Size = new System.Drawing.Size(75, 23);
 			this.btnFinish.TabIndex = 2;
@@ -133,7 +133,7 @@ namespace QuabeVex.FendeTro
 			// 
 			// btnCancel
 			// 
-			this.btnCancel.Location = new System.Drawing.Point(410, 325);
+			this.btnCancel.Location = new System.Drawing.Point(513, 362);
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.Size = new System.Drawing.Size(75, 23);
 			this.btnCancel.TabIndex = 3;
@@ -142,7 +142,7 @@ namespace QuabeVex.FendeTro
 			// 
 			// FendeTroDlg
 			// 
-			this.ClientSize = new System.Drawing.Size(497, 358);
+			this.ClientSize = new System.Drawing.Size(600, 395);
 			this.Controls.Add(this.lblLine);
 			this.Controls.Add(this.btnHelp);
 			this.Controls.Add(this.btnBack);
