@@ -773,7 +773,7 @@ namespace SqlAssistCtrl
       rbESQL.Show();
       rbEADO_disc.Show();
       rbEADO_con.Show();
-      this.cbStatements.SelectedItem = 0;
+      this.cbStatements.SelectedIndex = 0;
       cbStatements.Show();
       tbAux.Show();
       tbArraySize.Show();
