@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using SqlAssistCtrl;
 using Xunit;
+using static QuabeVex.Tests.SqlAssistTests;
 
 namespace QuabeVex.Tests
 {
@@ -31,11 +32,6 @@ namespace QuabeVex.Tests
                 File.WriteAllBytes(Catalog, saved);
             else
                 File.Delete(Catalog);
-        }
-
-        static T F<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
         // Answers the next message box with result and returns nothing; Mono's message box is a Form of its own.
@@ -177,37 +173,16 @@ namespace QuabeVex.Tests
         [Fact]
         public void ConnectWithAutoCatalogAddsTheDataSource()
         {
-            RegistryKey rk = Registry.LocalMachine.CreateSubKey("Software\\Microsoft\\VisualStudio\\7.1\\Addins\\OpenESQLAssistant.Connect\\Options");
-            rk.SetValue("Userid", "quabevex");
-            rk.SetValue("Use", "quabevex");
-            rk.SetValue("Prompt on Exit", 0);
-            rk.SetValue("Auto catalog", 1);
-            rk.Close();
-            Exception err = null;
-            Thread th = new Thread(() =>
+            SetLogon("quabevex");
+            Registry.LocalMachine.CreateSubKey("Software\\Microsoft\\VisualStudio\\7.1\\Addins\\OpenESQLAssistant.Connect\\Options").SetValue("Auto catalog", 1);
+            try
             {
-                Form host = new Form();
-                try
-                {
-                    frmSqlAssistCtrl ctl = new frmSqlAssistCtrl();
-                    host.Controls.Add(ctl);
-                    host.Show();
-                    foreach (TreeNode n in F<TreeView>(ctl, "tv").Nodes)
-                        if (n.Text == Dsn)
-                            n.Checked = true;
-                }
-                catch (Exception ex)
-                {
-                    err = ex;
-                }
-                host.Close();
-            });
-            th.SetApartmentState(ApartmentState.STA);
-            th.Start();
-            th.Join();
-            Registry.LocalMachine.CreateSubKey("Software\\Microsoft\\VisualStudio\\7.1\\Addins\\OpenESQLAssistant.Connect\\Options").SetValue("Auto catalog", 0);
-            if (err != null)
-                throw new Exception(err.ToString());
+                WithControl(ctl => Node(F<TreeView>(ctl, "tv").Nodes, Dsn).Checked = true);
+            }
+            finally
+            {
+                Registry.LocalMachine.CreateSubKey("Software\\Microsoft\\VisualStudio\\7.1\\Addins\\OpenESQLAssistant.Connect\\Options").SetValue("Auto catalog", 0);
+            }
             DataSet ds = new DataSet();
             ds.ReadXml(Catalog);
             DataRow src = ds.Tables["DataSource"].Select("DataSourceName = '" + Dsn + "'")[0];

@@ -9,6 +9,7 @@ using OpenESQLAssistant;
 using SqlAssistCtrl;
 using VSHost;
 using Xunit;
+using static QuabeVex.Tests.SqlAssistTests;
 
 namespace QuabeVex.Tests
 {
@@ -19,11 +20,6 @@ namespace QuabeVex.Tests
         const string Command = "OpenESQLAssistant.Connect.OpenESQLAssistant";
         const string OptionsKey = "Software\\Microsoft\\VisualStudio\\7.1\\Addins\\OpenESQLAssistant.Connect\\Options";
         const string AssistantKey = "Software\\QuabeVex\\NetExpress\\4.0\\IDE\\SQLAssistant";
-
-        static T F<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
 
         // Runs steps with the add-in loaded in the host and its main window shown.
         static void InHost(Action<Host, MainForm> steps)
@@ -61,16 +57,6 @@ namespace QuabeVex.Tests
             key.Close();
         }
 
-
-        static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
-        static TreeNode Node(TreeNodeCollection nodes, string text)
-        {
-            return nodes.Cast<TreeNode>().First(n => n.Text == text);
-        }
 
         static Control Find(Control parent, Func<Control, bool> match)
         {

@@ -15,7 +15,7 @@ namespace QuabeVex.Tests
     {
         const string Dsn = "QuabeVexSample";
 
-        static void SetLogon(string password)
+        internal static void SetLogon(string password)
         {
             RegistryKey rk = Registry.LocalMachine.CreateSubKey("Software\\Microsoft\\VisualStudio\\7.1\\Addins\\OpenESQLAssistant.Connect\\Options");
             rk.SetValue("Userid", "quabevex");
@@ -28,17 +28,17 @@ namespace QuabeVex.Tests
             rk.Close();
         }
 
-        static T F<T>(object o, string name)
+        internal static T F<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
-        static object Call(object o, string name, params object[] args)
+        internal static object Call(object o, string name, params object[] args)
         {
             return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
 
-        static TreeNode Node(TreeNodeCollection nodes, string text)
+        internal static TreeNode Node(TreeNodeCollection nodes, string text)
         {
             foreach (TreeNode n in nodes)
                 if (n.Text == text)
@@ -67,7 +67,7 @@ namespace QuabeVex.Tests
         }
 
         // Runs the window steps on a thread of their own with the control in a form.
-        static void WithControl(Action<frmSqlAssistCtrl> steps)
+        internal static void WithControl(Action<frmSqlAssistCtrl> steps)
         {
             Exception err = null;
             Thread th = new Thread(() =>
