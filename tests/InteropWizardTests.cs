@@ -18,6 +18,7 @@ namespace QuabeVex.Tests
 		static readonly string Sample = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(
 			new Uri(typeof(InteropWizardTests).Assembly.CodeBase).LocalPath), "../../../../examples/InteropWizard"));
 		readonly string work = Path.Combine(Path.GetTempPath(), "iwtest" + Guid.NewGuid().ToString("N"));
+		VSHost.Host host;
 
 		public InteropWizardTests()
 		{
@@ -33,7 +34,7 @@ namespace QuabeVex.Tests
 		// Select page builds from the compiled sources and the DLL.
 		CWizConfig Discover(params string[] sources)
 		{
-			VSHost.Host host = new VSHost.Host();
+			host = new VSHost.Host();
 			host.Solution.Open(Path.Combine(Sample, "Billing.sln"));
 			CWizConfig config = new CWizConfig();
 			config.VSproject = host.Solution.Item(1);
@@ -86,19 +87,58 @@ namespace QuabeVex.Tests
 			Assert.Contains("ENTRY \"INVOICE\"", File.ReadAllText(config.project.strUOBPath));
 		}
 
+		// Next on the Project Select page as the wizard joins it, with a settings name typed and Save
+		// ticked or not: "does not exist" is answered Yes and the build warning Cancel, so the page
+		// stays and the wizard's data is what Next left in UserData.
+		CWizConfig NextOnProjectSelect(CWizConfig config, string file, bool save)
+		{
+			EnvDTE._DTE app = host;
+			FendeTroDlg dlg = new FendeTroDlg(ref app);
+			dlg.UserData = config;
+			CWizProjectSelectPage page = new CWizProjectSelectPage(ref dlg);
+			dlg.AddFendeTroPage(page);
+			Field<TextBox>(page, "txtWizConfigFilename").Text = file;
+			Field<CheckBox>(page, "chkOverwriteSettings").Checked = save;
+			// Mono's message box is a Form of its own; each one shown gets the next answer
+			System.Collections.Generic.Queue<DialogResult> answers = new System.Collections.Generic.Queue<DialogResult>();
+			if (!File.Exists(file))
+				answers.Enqueue(DialogResult.Yes);
+			answers.Enqueue(DialogResult.Cancel);
+			Form answered = null;
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f.GetType().Name == "MessageBoxForm" && f.Visible && f != answered && answers.Count > 0)
+					{
+						answered = f;
+						f.DialogResult = answers.Dequeue();
+						return;
+					}
+			};
+			timer.Start();
+			Assert.Same(page, page.OnNextClick());
+			timer.Stop();
+			Assert.Empty(answers);
+			dlg.Dispose();
+			return dlg.UserData as CWizConfig;
+		}
+
 		[Fact]
 		public void SavedSettingsLoadBackForTheirProject()
 		{
-			CWizConfig config = Discover();
+			string file = Path.Combine(work, "settings.xml");
+			CWizConfig config = NextOnProjectSelect(Discover("invoice.cbl"), file, true);
 			config.project.strCOBOLProjectName = config.VSproject.Name;
 			config.project.strCOBOLProjectPath = config.VSproject.FileName;
 			config.dlls = new CDLLInfo[] { new CDLLInfo("taxcalc.dll", Path.Combine(Sample, "Tax", "taxcalc.dll")) };
 			config.project.arrCalls = new string[] { "CALCTAX@X2" };
-			string file = Path.Combine(work, "settings.xml");
-			config.Serialize(file);
+			Generate(config);
 
-			CWizConfig loaded = CWizConfig.DeSerialize(file, true);
+			CWizConfig loaded = NextOnProjectSelect(new CWizConfig(), file, false);
 			Assert.Equal(file, loaded.project.strPersistPath);
+			Assert.False(loaded.project.bOverWritePersistFile);
 			Assert.Equal(config.dlls[0].strDLLPath, loaded.dlls[0].strDLLPath);
 			Assert.Equal(config.project.arrCalls, loaded.project.arrCalls);
 			Assert.True(loaded.VerifyConfigProject(config.VSproject));

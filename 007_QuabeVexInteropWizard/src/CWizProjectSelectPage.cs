@@ -443,6 +443,7 @@ namespace QuabeVex.Interop.Wizard
 				return this;
 			}
 			config = wiz.UserData as CWizConfig;	// the settings just loaded, if any
+			config.project.bOverWritePersistFile = chkOverwriteSettings.Checked;	// Save as ticked now, not as the file had it
 			
 			string DefaultNamespace = proj.Properties.Item("DefaultNamespace").Value as string;
 			string EntryPoint = proj.Properties.Item("EntryPoint").Value as string;
@@ -1033,6 +1034,8 @@ namespace QuabeVex.Interop.Wizard
 				{
 					if (MessageBox.Show(string.Format( this.resources.GetString("IDS_NO_PROJ", ci), Path.GetFileName(strNewConfigFilename)), this.resources.GetString("IDS_ERROR", ci), MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
 					{
+						// a ticked Save creates the file at Finish
+						((Parent as FendeTroDlg).UserData as CWizConfig).project.strPersistPath = strNewConfigFilename;
 						return true;
 					}
 				}
