@@ -135,6 +135,11 @@ namespace QuabeVex.Tests
 			config.dlls = new CDLLInfo[] { new CDLLInfo("taxcalc.dll", Path.Combine(Sample, "Tax", "taxcalc.dll")) };
 			config.project.arrCalls = new string[] { "CALCTAX@X2" };
 			Generate(config);
+			EnvDTE._DTE app = host;	// the proxy projects, then the save after Finish
+			FendeTroDlg.ProgressBarCtl progress = new FendeTroDlg.ProgressBarCtl();
+			progress.ProgBar.Maximum = 32;
+			CWizConfig.BuildProxys(ref config, ref app, ref progress);
+			progress.Close();
 
 			CWizConfig loaded = NextOnProjectSelect(new CWizConfig(), file, false);
 			Assert.Equal(file, loaded.project.strPersistPath);
