@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Reflection;
@@ -34,22 +35,28 @@ namespace QuabeVex.Tests
                 File.Delete(Catalog);
         }
 
-        // Answers the next message box with result and returns nothing; Mono's message box is a Form of its own.
-        static void AnswerMessage(DialogResult result)
+        // Answers the next message boxes with results, one each, and returns the answers not yet
+        // given; Mono's message box is a Form of its own.
+        internal static Queue<DialogResult> AnswerMessage(params DialogResult[] results)
         {
+            Queue<DialogResult> answers = new Queue<DialogResult>(results);
+            Form answered = null;
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
             t.Interval = 50;
             t.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                    if (f.GetType().Name == "MessageBoxForm" && f.Visible && f != answered)
                     {
-                        t.Stop();
-                        f.DialogResult = result;
+                        answered = f;
+                        f.DialogResult = answers.Dequeue();
+                        if (answers.Count == 0)
+                            t.Stop();
                         return;
                     }
             };
             t.Start();
+            return answers;
         }
 
         // Shows the editor modally, as the SQL assistant's DSN button does, runs steps in it and

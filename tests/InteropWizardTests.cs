@@ -99,27 +99,10 @@ namespace QuabeVex.Tests
 			dlg.AddFendeTroPage(page);
 			Field<TextBox>(page, "txtWizConfigFilename").Text = file;
 			Field<CheckBox>(page, "chkOverwriteSettings").Checked = save;
-			// Mono's message box is a Form of its own; each one shown gets the next answer
-			System.Collections.Generic.Queue<DialogResult> answers = new System.Collections.Generic.Queue<DialogResult>();
-			if (!File.Exists(file))
-				answers.Enqueue(DialogResult.Yes);
-			answers.Enqueue(DialogResult.Cancel);
-			Form answered = null;
-			Timer timer = new Timer();
-			timer.Interval = 50;
-			timer.Tick += (s, e) =>
-			{
-				foreach (Form f in Application.OpenForms)
-					if (f.GetType().Name == "MessageBoxForm" && f.Visible && f != answered && answers.Count > 0)
-					{
-						answered = f;
-						f.DialogResult = answers.Dequeue();
-						return;
-					}
-			};
-			timer.Start();
+			System.Collections.Generic.Queue<DialogResult> answers = File.Exists(file)
+				? ConnectionsEditorTests.AnswerMessage(DialogResult.Cancel)
+				: ConnectionsEditorTests.AnswerMessage(DialogResult.Yes, DialogResult.Cancel);
 			Assert.Same(page, page.OnNextClick());
-			timer.Stop();
 			Assert.Empty(answers);
 			dlg.Dispose();
 			return dlg.UserData as CWizConfig;
