@@ -146,6 +146,24 @@ namespace QuabeVex.Tests
             Assert.Contains(path, status.Message);
         }
 
+        class LiteralScanner : CCobScanner
+        {
+            public bool Literal(string line, ref string chunk)
+            {
+                return NextLiteral(line, 0, ref chunk);
+            }
+        }
+
+        [Fact]
+        public void ScannerReadsALiteralOnlyBetweenQuotes()
+        {
+            LiteralScanner scanner = new LiteralScanner();
+            string chunk = null;
+            Assert.True(scanner.Literal("       CALL \"PRICEIT\" USING CUST-REC", ref chunk));
+            Assert.Equal("PRICEIT", chunk);
+            Assert.False(scanner.Literal("       CALL PRICEIT USING CUST-REC", ref chunk));
+        }
+
         [Fact]
         public void DllExportsAreListedAndMarkTheMatchingCall()
         {

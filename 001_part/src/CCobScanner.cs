@@ -207,8 +207,11 @@ public partial class CCobScanner
                 }
             }
         }
-        // Steps past the opening quote. If no quote was found, index can become Length + 1, and
-        // Substring would then throw.
+        // With no opening quote there is no literal. Otherwise steps past the opening quote.
+        if (index >= line.Length)
+        {
+            return false;
+        }
         index = index + 1;
         begin = index;
         if (index < line.Length)
