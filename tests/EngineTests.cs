@@ -164,6 +164,39 @@ namespace QuabeVex.Tests
             Assert.False(scanner.Literal("       CALL PRICEIT USING CUST-REC", ref chunk));
         }
 
+        static int[] Positions(Parameter p)
+        {
+            ArrayList list = new ArrayList();
+            IEnumerator e = p.GetObjectPositions();
+            while (e != null && e.MoveNext())
+                list.Add(e.Current);
+            return (int[])list.ToArray(typeof(int));
+        }
+
+        // 01 REC. 05 REC-ID PIC 9(4) COMP-5. 05 REC-INNER. 10 REC-REFS OBJECT REFERENCE OCCURS 2.
+        [Fact]
+        public void HandBuiltSignatureGivesObjectPositionsUsageAndNames()
+        {
+            Parameter rec = new Parameter("REC", COBOL_TYPE.I2T_group, 10, false, false, 1);
+            rec.AddChild(new Parameter("REC-ID", COBOL_TYPE.I2T_comp_5, 2, false, false, 1));
+            Parameter inner = new Parameter("REC-INNER", COBOL_TYPE.I2T_group, 8, false, false, 1);
+            rec.AddChild(inner);
+            Parameter refs = new Parameter("REC-REFS", COBOL_TYPE.I2T_object_reference, 4, false, false, 2);
+            inner.AddChild(refs);
+            Assert.Equal(new[] { 3, 7 }, Positions(rec));
+            Assert.Equal(new[] { 1, 5 }, Positions(inner));
+            Assert.Equal(3, rec.Locate(refs));
+            Assert.Equal(0, rec.Locate(new Parameter("LK-COUNT", COBOL_TYPE.I2T_comp, 2, true, false, 1)));
+            Assert.Equal("pic x(2) comp-5 occurs 3", new Parameter("LK-TOTALS", COBOL_TYPE.I2T_comp_5, 2, false, false, 3).Usage);
+
+            CallSignature call = new CallSignature("PRICEIT", null, new ArrayList(new object[] { rec }));
+            Assert.True(call.IsNameClash("REC"));
+            Assert.False(call.IsNameClash("wsProxy"));
+            CallSignature bare = new CallSignature("ORDLINE", null);
+            Assert.Equal("ORDLINE@", bare.Signature);
+            Assert.True(bare.Equivalent(new CallSignature("ORDLINE", null, new ArrayList())));
+        }
+
         [Fact]
         public void DllExportsAreListedAndMarkTheMatchingCall()
         {

@@ -129,8 +129,11 @@ namespace QuabeVex.Interop.DB
 		{
 			get
 			{
-				// Throws when the signature was built without a parameter list, because m_params
-				// is then null.
+				// A signature built without a parameter list has none.
+				if ( null == m_params )
+				{
+					return 0 ;
+				}
 				return m_params.Count ;
 			}
 		}
@@ -442,7 +445,11 @@ namespace QuabeVex.Interop.DB
 			// Example: one by-reference alphanumeric parameter gives "@R_P_", and a name of "PROG"
 			// makes the full signature "PROG@R_P_".
 			StringBuilder sbSig = new StringBuilder( "@" ) ;
-			// Throws when the parameter list is null; the empty-list case yields just "@".
+			// A null parameter list, like an empty one, yields just "@".
+			if ( null == m_params )
+			{
+				return sbSig.ToString() ;
+			}
 			IEnumerator iter = m_params.GetEnumerator() ;
 			iter.Reset() ;
 			while ( iter.MoveNext() )
@@ -546,11 +553,17 @@ namespace QuabeVex.Interop.DB
 		/// </returns>
 		public bool IsNameClash(string name)
 		{
-			// The list holds Parameter objects, so checking it for a string argument does not
-			// match by parameter name.
-			if ( null != m_params && m_params.Contains( name ) )
+			// Each parameter and its subfields are matched by name, without regard to case.
+			IEnumerator iter = GetParameterEnumerator() ;
+			if ( null != iter )
 			{
-				return true ;
+				while( iter.MoveNext() )
+				{
+					if ( null != ((Parameter) iter.Current).Find( name ) )
+					{
+						return true ;
+					}
+				}
 			}
 			return false ;
 		}

@@ -138,15 +138,15 @@ namespace QuabeVex.Interop.DB
 		/// <returns>
 		/// Position found.
 		/// </returns>
-		protected int CalculateObjectArray( Parameter p, int position )
+		protected int CalculateObjectArray( Parameter p, int position, ArrayList list )
 		{
 			// One position per occurrence, 1-based. Example: a 4-byte reference that occurs 3
 			// times from offset 0 records 1, 5, 9.
 			for ( int i = 0 ; i < p.Occurs ; i++ )
 			{
-				// Positions are always stored on the top-level item, whichever nested parameter is
-				// walked.
-				this.UltimateAncestor().m_listObjects.Add( position + 1 ) ;
+				// Positions go to the list of the item whose positions are being calculated,
+				// whichever nested parameter is walked.
+				list.Add( position + 1 ) ;
 				position += p.UsageLength ;
 			}
 			return position ;
@@ -165,7 +165,7 @@ namespace QuabeVex.Interop.DB
 				m_listObjects = new ArrayList() ;
 				if ( COBOL_TYPE.I2T_object_reference == this.CobType )
 				{
-					CalculateObjectArray( this, 0 ) ;
+					CalculateObjectArray( this, 0, m_listObjects ) ;
 				}
 				else if ( this.HasChildren )
 				{
@@ -243,13 +243,14 @@ namespace QuabeVex.Interop.DB
 				while( iter.MoveNext() )
 				{
 					// Each occurrence of a child is walked again, so a group repeated 2 times adds
-					// its offsets twice.
+					// its offsets twice. An object reference records all its occurrences at once.
 					for ( int i = 0 ; i < ((Parameter)iter.Current).Occurs ; i++ )
 					{
 						Parameter inner = iter.Current as Parameter ;
 						if ( COBOL_TYPE.I2T_object_reference == inner.CobType )
 						{
-							position = CalculateObjectArray( inner, position ) ;
+							position = CalculateObjectArray( inner, position, list ) ;
+							break ;
 						}
 						else if ( COBOL_TYPE.I2T_group == inner.CobType )
 						{
@@ -357,9 +358,9 @@ namespace QuabeVex.Interop.DB
 							break ;
 						case COBOL_TYPE.I2T_BLL_cell :
 						default:
-							// Uses Length, which includes occurs and is zero for redefines, so a
-							// 4-byte comp-5 gives "pic x(4) comp-5".
-							sbUsage.Append( "pic x("+this.Length.ToString()+") " );
+							// Uses the length of one occurrence, so a 4-byte comp-5 gives "pic x(4)
+							// comp-5".
+							sbUsage.Append( "pic x("+this.UsageLength.ToString()+") " );
 							switch ( this.CobType )
 							{
 									
@@ -387,8 +388,7 @@ namespace QuabeVex.Interop.DB
 							}
 							break;
 					}
-					// Example: a 4-byte comp-5 with occurs 3 gives "pic x(12) comp-5 occurs 3",
-					// since the length already includes occurs.
+					// Example: a 4-byte comp-5 with occurs 3 gives "pic x(4) comp-5 occurs 3".
 					if ( 1 != Occurs )
 					{
 						sbUsage.Append( " occurs " + Occurs.ToString() ) ;
@@ -803,11 +803,14 @@ namespace QuabeVex.Interop.DB
 				return 1 ;
 			}
 
-			// The counter is 1-based and adds the full Length of each leaf before the match; when
-			// no match is found it still holds the summed length plus one, not 0.
+			// The counter is 1-based and adds the full Length of each leaf before the match. A walk
+			// that runs to the end found no match.
 			m_posCounter = 1 ;
 			GroupWalker fn = new GroupWalker( LocateHelper ) ;
-			WalkDown( this.GetChildren(), fn, p ) ;
+			if ( WalkDown( this.GetChildren(), fn, p ) )
+			{
+				return 0 ;
+			}
 
 			return m_posCounter ;
 		}
