@@ -307,11 +307,10 @@ namespace QuabeVex.Interop.DB
 			m_children.Add( p ) ;
 			p.Parent = this ;
 			m_dirty = true ;
-			if ( null != this.Parent )
+			// Every ancestor is marked dirty, so none keeps stale cached object positions.
+			for ( Parameter ancestor = this.Parent ; null != ancestor ; ancestor = ancestor.Parent )
 			{
-				// Only the direct parent is marked dirty, so ancestors higher up keep their cached
-				// object positions.
-				this.Parent.m_dirty = true ;
+				ancestor.m_dirty = true ;
 			}
 		}
 
