@@ -272,6 +272,7 @@ namespace QuabeVex.Tests
         {
             Status status = new Status();
             CobolInteropGenerator gen = Generator(Assembly(CompileAndParse("orders.cbl", ref status)));
+            gen.IBNamespace = "Orders.Proxies";
             MemoryStream[] streams = new MemoryStream[5];
             StreamWriter[] writers = new StreamWriter[5];
             for (int i = 0; i < 5; i++)
@@ -293,6 +294,11 @@ namespace QuabeVex.Tests
             Assert.Contains("\"PRICEIT\"", text[3]);
             Assert.Contains("pricing", text[3]);
             Assert.Contains("\"ORDERS\"", text[4]);
+            // MOBProxy goes in the outbound namespace; no entry returns an object, so MIBProxy
+            // has no object return slot; the trigger names the inbound proxy in its namespace.
+            Assert.Contains("Namespace: MOBProxy", text[0]);
+            Assert.DoesNotContain("returnObj", text[1]);
+            Assert.Contains("\"Orders.Proxies.MIBProxy\"", text[4]);
         }
     }
 }

@@ -269,7 +269,7 @@ namespace QuabeVex.Interop.Gen
                         // objects reuse the same group item and proxy variable names.
                         if (!bAddedProxyWs)
                         {
-                            AddProxyWorkingStorage(cm, call, ref strGrpItem, ref strObjRef, ref strRetRef, (null != call.Returning));
+                            AddProxyWorkingStorage(cm, call, ref strGrpItem, ref strObjRef, ref strRetRef, (null != call.Returning && IntData.COBOL_TYPE.I2T_object_reference == call.Returning.CobType));
                             bAddedProxyWs = true;
                         }
                         // Unwrapping goes in before the call and rewrapping after it, so the COBOL
@@ -289,7 +289,7 @@ namespace QuabeVex.Interop.Gen
             // we need nested foo-rtn declarations
             // and we need to move from foo-rtn to foo
             // in the return statements. 
-            if (call.Returning != null)
+            if (call.Returning != null && IntData.COBOL_TYPE.I2T_object_reference == call.Returning.CobType)
             {
                 if (!bAddedProxyWs)
                 {
@@ -369,7 +369,7 @@ namespace QuabeVex.Interop.Gen
                             // make structure(s) for substitution
                             if (!bAddedProxyWs)
                             {
-                                AddProxyWorkingStorage(cm, call, ref strGrpItem, ref strObjRef, ref strRetRef, (null != call.Returning));
+                                AddProxyWorkingStorage(cm, call, ref strGrpItem, ref strObjRef, ref strRetRef, (null != call.Returning && IntData.COBOL_TYPE.I2T_object_reference == call.Returning.CobType));
                                 bAddedProxyWs = true;
                             }
                             // At most one WHEN per signature, written before its first grouped

@@ -48,7 +48,7 @@ namespace QuabeVex.Interop.Gen
 		protected const string COBOL_PROGRAM =
 		    @"			CLASS-ID. %NAME% AS ""%NAME%"".
 		REPOSITORY.
-			CLASS DNIBProxy as ""MIBProxy.MIBProxy""
+			CLASS DNIBProxy as ""%MIBPROXY%.%DNIBPROXY%""
 		CLASS STATHREAD as ""System.STAThreadAttribute""
 		. 
 		STATIC.
