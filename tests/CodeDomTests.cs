@@ -30,5 +30,39 @@ namespace QuabeVex.Tests
             Assert.Contains("RW-display", cobol);
             Assert.Contains("method-id. Deposit", cobol);
         }
+
+        static string Generate(CodeTypeDeclaration cls)
+        {
+            CodeNamespace ns = new CodeNamespace("Bank");
+            ns.Types.Add(cls);
+            CodeCompileUnit unit = new CodeCompileUnit();
+            unit.Namespaces.Add(ns);
+            StringWriter w = new StringWriter();
+            new COBOLCodeProvider().CreateGenerator(w).GenerateCodeFromCompileUnit(unit, w, new CodeGeneratorOptions());
+            return w.ToString();
+        }
+
+        [Fact]
+        public void SnippetMemberWritesItsNameDeclarationsAndProcedureLine()
+        {
+            CodeTypeDeclaration cls = new CodeTypeDeclaration("Counter");
+            COBOLCodeSnippetTypeMember tick = new COBOLCodeSnippetTypeMember("Tick");
+            tick.Attributes = MemberAttributes.Public;
+            tick.Statements.Add(new COBOLCodeVariableDeclaration("pic x(4) comp-5", "wsCount"));
+            tick.Statements.Add(new CodeSnippetStatement("           add 1 to wsCount"));
+            cls.Members.Add(tick);
+            COBOLCodeSnippetTypeMember total = new COBOLCodeSnippetTypeMember("Total");
+            total.Attributes = MemberAttributes.Public;
+            total.ReturnType = new CodeParameterDeclarationExpression("pic x(4) comp-5", "lnkTotal");
+            cls.Members.Add(total);
+
+            string cobol = Generate(cls);
+            Assert.Contains("method-id. Tick as \"Tick\".", cobol);
+            Assert.Contains("01 wsCount pic x(4) comp-5.", cobol);
+            Assert.Contains("procedure division.", cobol);
+            Assert.DoesNotContain("%", cobol);
+            Assert.Contains("01 lnkTotal pic x(4) comp-5.", cobol);
+            Assert.Contains("procedure division returning lnkTotal.", cobol);
+        }
     }
 }

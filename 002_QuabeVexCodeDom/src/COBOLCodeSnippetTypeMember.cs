@@ -81,7 +81,7 @@ namespace QuabeVex.CodeDom
 		/// <returns></returns>
 		protected string GetText()
 		{
-			StringBuilder buf = new StringBuilder(@"        method-id. %NAME% as %NAME%. 
+			StringBuilder buf = new StringBuilder(@"        method-id. %NAME% as ""%NAME%"". 
        %WORKING-STORAGE%
        %LINKAGE% 
        procedure division %PARAMS% %RETURNING%. 
@@ -104,10 +104,9 @@ namespace QuabeVex.CodeDom
 								new StringBuilder("returning ");
 				if (null != this.ReturnType)
 				{
-					// The returning item is written to linkage before the parameters and uses the
-					// Type object's own text rather than BaseType as the parameters do.
+					// The returning item is written to linkage before the parameters.
 					lsbuf.Append("        01 " + this.ReturnType.Name
-									+ " " + this.ReturnType.Type + ".\n");
+									+ " " + this.ReturnType.Type.BaseType + ".\n");
 					returnbuf.Append(this.ReturnType.Name);
 				}
 				IEnumerator enumerator = this.Parameters.GetEnumerator();
@@ -155,9 +154,10 @@ namespace QuabeVex.CodeDom
 			}
 			else
 			{
-				// In this branch %PARAMS% and %RETURNING% are never replaced, so the literal
-				// tokens remain in the output.
+				// With neither, the procedure division line is left with no using or returning.
 				buf.Replace("%LINKAGE%", "");
+				buf.Replace(" %PARAMS%", "");
+				buf.Replace(" %RETURNING%", "");
 			}
 			StringBuilder wsbuf = new StringBuilder();
 			StringBuilder procbuf = new StringBuilder();
@@ -167,10 +167,9 @@ namespace QuabeVex.CodeDom
 			while (stenum.MoveNext())
 			{
 				CodeStatement cs = (CodeStatement)stenum.Current;
-                // This is an exact type match, so subclasses such as COBOLCodeVariableDeclaration
-                // fall through to the placeholder comment, and their children are not emitted
-                // here.
-                if (cs.GetType() == typeof(CodeVariableDeclarationStatement))
+                // Subclasses such as COBOLCodeVariableDeclaration are written the same way, as one
+                // 01 line; a group's children are not emitted here.
+                if (cs is CodeVariableDeclarationStatement)
 				{
                     CodeVariableDeclarationStatement csvds = (CodeVariableDeclarationStatement)cs;
 					wsbuf.Append("01 " + csvds.Name + " " +
