@@ -42,6 +42,42 @@ namespace QuabeVex.Tests
             return w.ToString();
         }
 
+        static CodeAssignStatement Set(string name, object value)
+        {
+            return new CodeAssignStatement(new CodeVariableReferenceExpression(name), new CodePrimitiveExpression(value));
+        }
+
+        [Fact]
+        public void BasesPropertySetterSnippetsAndLiteralsComeOutWhole()
+        {
+            CodeTypeDeclaration cls = new CodeTypeDeclaration("Rate");
+            cls.BaseTypes.Add("System.Object");
+            cls.BaseTypes.Add("System.IComparable");
+            CodeMemberProperty prop = new CodeMemberProperty();
+            prop.Name = "Percent";
+            prop.Type = new CodeTypeReference(typeof(string));
+            prop.Attributes = MemberAttributes.Public;
+            prop.HasSet = true;
+            cls.Members.Add(prop);
+            CodeMemberMethod m = new CodeMemberMethod();
+            m.Name = "Reset";
+            m.Attributes = MemberAttributes.Public;
+            m.Statements.Add(new CodeSnippetStatement("           display \"resetting\""));
+            m.Statements.Add(Set("wsRate", 1.5));
+            m.Statements.Add(Set("wsFlag", true));
+            m.Statements.Add(Set("wsChar", 'Y'));
+            m.Statements.Add(Set("wsDec", 2.25m));
+            cls.Members.Add(m);
+
+            string cobol = Generate(cls);
+            Assert.Contains("inherits REPOS-0 REPOS-1.", cobol);
+            Assert.Matches(@"01 x-value +object reference REPOS-2\.", cobol);
+            Assert.Matches(@"display ""resetting""\r?\n +set wsRate to 1\.5\r?\n", cobol);
+            Assert.Contains("set wsFlag to B\"1\"", cobol);
+            Assert.Contains("set wsChar to \"Y\"", cobol);
+            Assert.Contains("set wsDec to 2.25", cobol);
+        }
+
         [Fact]
         public void SnippetMemberWritesItsNameDeclarationsAndProcedureLine()
         {

@@ -499,7 +499,10 @@ namespace QuabeVex.CodeDom
 					}
 				}
 			}
+			// A snippet that does not end its own line is ended here, so the next statement starts
+			// on a line of its own.
 			if (s is CodeSnippetStatement) outString(((CodeSnippetStatement)s).Value);
+			if (s is CodeSnippetStatement && !((CodeSnippetStatement)s).Value.EndsWith("\n")) newLine();
 		}
 
 		protected void RecurseVariableDeclarationAssignments(CodeVariableDeclarationStatement cvds)
@@ -665,7 +668,7 @@ namespace QuabeVex.CodeDom
 			genLinkage(prop.Parameters, prop.Type);
 			if (!isGet) 
 			{
-				outString("       01 x-value object reference ");
+				outString("       01 x-value ");
 				OutputType(prop.Type);
 				newLine(".");
 			}
@@ -770,9 +773,10 @@ namespace QuabeVex.CodeDom
 				outString("       class-id. " + typedecl.Name + "Class as \"" + typedecl.Name + "\"");
 				if (typedecl.BaseTypes.Count != 0)
 				{
-					outString(" inherits ");
+					outString(" inherits");
 					foreach (CodeTypeReference base_item in typedecl.BaseTypes)
 					{
+						outSpace();
 						OutputTypeReference(base_item);
 					}
 				}
@@ -866,14 +870,19 @@ namespace QuabeVex.CodeDom
 				outString(NullToken);
 				return;
 			}
-			else if (val is string) 
+			else if (val is string || val is char) 
 			{
 				outString("\"" + val.ToString() + "\"");
 				return;
 			}
-			else if (val is short || val is int || val is long) 
+			else if (val is short || val is int || val is long || val is float || val is double || val is decimal) 
 			{
-				outString(val.ToString());
+				outString(Convert.ToString(val, System.Globalization.CultureInfo.InvariantCulture));
+				return;
+			}
+			else if (val is bool) 
+			{
+				outString((bool)val ? "B\"1\"" : "B\"0\"");
 				return;
 			}
 			else 
