@@ -338,7 +338,7 @@ namespace QuabeVex.CodeDom
 
 		protected override void GenerateEvent(CodeMemberEvent mevent, CodeTypeDeclaration type)
 		{
-			newLine("Cannot generate event " + mevent.Name);
+			newLine("      * Cannot generate event " + mevent.Name);
 		}
 
 		protected override void GenerateEventReferenceExpression(CodeEventReferenceExpression exp)
@@ -858,7 +858,7 @@ namespace QuabeVex.CodeDom
 			{
 				sb.Append(" ");
 			}
-			sb.Append("0" + level.ToString() + " ");
+			sb.Append(level.ToString("00") + " ");
 			return sb.ToString();
 		}
 
@@ -872,7 +872,7 @@ namespace QuabeVex.CodeDom
 			}
 			else if (val is string || val is char) 
 			{
-				outString("\"" + val.ToString() + "\"");
+				outString("\"" + val.ToString().Replace("\"", "\"\"") + "\"");
 				return;
 			}
 			else if (val is short || val is int || val is long || val is float || val is double || val is decimal) 
@@ -1009,10 +1009,9 @@ namespace QuabeVex.CodeDom
 		}
 
 		/// <summary>
-		/// This is static, so every generator instance shares one phase. newLine and correctPhase
-		/// both read it.
+		/// Each generator instance has its own phase. newLine and correctPhase both read it.
 		/// </summary>
-		private static int phase = PHASE_ALL;
+		private int phase = PHASE_ALL;
 
 		// output functions
 
