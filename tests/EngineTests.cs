@@ -188,6 +188,12 @@ namespace QuabeVex.Tests
             Assert.Equal(3, rec.Locate(refs));
             Assert.Equal(0, rec.Locate(new Parameter("LK-COUNT", COBOL_TYPE.I2T_comp, 2, true, false, 1)));
             Assert.Equal("pic x(2) comp-5 occurs 3", new Parameter("LK-TOTALS", COBOL_TYPE.I2T_comp_5, 2, false, false, 3).Usage);
+            // 01 PRICE-REC. 05 PRICE-CODE PIC X(4). 05 PRICE-NUM REDEFINES PRICE-CODE PIC 9(4). 05 PRICE-REF OBJECT REFERENCE.
+            Parameter price = new Parameter("PRICE-REC", COBOL_TYPE.I2T_group, 8, false, false, 1);
+            price.AddChild(new Parameter("PRICE-CODE", COBOL_TYPE.I2T_alphanumeric, 4, false, false, 1));
+            price.AddChild(new Parameter("PRICE-NUM", COBOL_TYPE.I2T_numeric_display, 4, false, true, 1));
+            price.AddChild(new Parameter("PRICE-REF", COBOL_TYPE.I2T_object_reference, 4, false, false, 1));
+            Assert.Equal(new[] { 5 }, Positions(price));
 
             CallSignature call = new CallSignature("PRICEIT", null, new ArrayList(new object[] { rec }));
             Assert.True(call.IsNameClash("REC"));

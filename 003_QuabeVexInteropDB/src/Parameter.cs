@@ -247,6 +247,12 @@ namespace QuabeVex.Interop.DB
 					for ( int i = 0 ; i < ((Parameter)iter.Current).Occurs ; i++ )
 					{
 						Parameter inner = iter.Current as Parameter ;
+						// A redefines shares the storage of an item before it, so it takes no room
+						// of its own.
+						if ( inner.Redefines )
+						{
+							break ;
+						}
 						if ( COBOL_TYPE.I2T_object_reference == inner.CobType )
 						{
 							position = CalculateObjectArray( inner, position, list ) ;
@@ -260,8 +266,7 @@ namespace QuabeVex.Interop.DB
 						}
 						else
 						{
-							// Plain items add their single-item length each time; redefines are
-							// not skipped here.
+							// Plain items add their single-item length each time.
 							position = position + inner.UsageLength ;
 						}
 					}
