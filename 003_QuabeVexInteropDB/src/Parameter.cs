@@ -135,6 +135,9 @@ namespace QuabeVex.Interop.DB
 		/// <param name="position">
 		/// Position to start looking from.
 		/// </param>
+		/// <param name="list">
+		/// List the positions are added to.
+		/// </param>
 		/// <returns>
 		/// Position found.
 		/// </returns>
