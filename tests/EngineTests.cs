@@ -194,6 +194,14 @@ namespace QuabeVex.Tests
             price.AddChild(new Parameter("PRICE-NUM", COBOL_TYPE.I2T_numeric_display, 4, false, true, 1));
             price.AddChild(new Parameter("PRICE-REF", COBOL_TYPE.I2T_object_reference, 4, false, false, 1));
             Assert.Equal(new[] { 5 }, Positions(price));
+            // 01 TBL. 05 TBL-ROW OCCURS 3. 10 TBL-CODE PIC X(2). 05 TBL-KIND PIC X(2).
+            Parameter tbl = new Parameter("TBL", COBOL_TYPE.I2T_group, 8, false, false, 1);
+            Parameter row = new Parameter("TBL-ROW", COBOL_TYPE.I2T_group, 2, false, false, 3);
+            tbl.AddChild(row);
+            row.AddChild(new Parameter("TBL-CODE", COBOL_TYPE.I2T_alphanumeric, 2, false, false, 1));
+            Parameter kind = new Parameter("TBL-KIND", COBOL_TYPE.I2T_alphanumeric, 2, false, false, 1);
+            tbl.AddChild(kind);
+            Assert.Equal(7, tbl.Locate(kind));
 
             CallSignature call = new CallSignature("PRICEIT", null, new ArrayList(new object[] { rec }));
             Assert.True(call.IsNameClash("REC"));

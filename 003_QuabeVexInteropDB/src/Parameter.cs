@@ -887,9 +887,21 @@ namespace QuabeVex.Interop.DB
 			}
 			if ( !p.HasChildren )
 			{
-				// Groups add nothing themselves, because their leaves are counted as the walk
-				// reaches them.
 				m_posCounter += p.Length ;
+			}
+			else
+			{
+				// The walk counts a group's leaves once, so a group that does not hold the item
+				// adds the rest of its length: its further occurrences, or less for a redefines.
+				Parameter up = p2.Parent ;
+				while ( null != up && !up.Equals( p ) )
+				{
+					up = up.Parent ;
+				}
+				if ( null == up )
+				{
+					m_posCounter += p.Length - p.UsageLength ;
+				}
 			}
 			return true;
 		}
