@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using QuabeVex.FendeTro;
@@ -7,6 +9,7 @@ using QuabeVex.Interop.DB;
 using QuabeVex.Interop.Discovery;
 using QuabeVex.Interop.Utility;
 using QuabeVex.Interop.Wizard;
+using VSHost;
 using Xunit;
 
 namespace QuabeVex.Tests
@@ -134,6 +137,139 @@ namespace QuabeVex.Tests
 			Assert.False(loaded.VerifyConfigProject(config.VSproject));
 			File.WriteAllText(file, "<settings/>");
 			Assert.Null(CWizConfig.DeSerialize(file, true));
+		}
+
+		// Answers every message box with answer while the wizard runs; the texts shown are kept.
+		static Timer Answer(DialogResult answer, List<string> shown)
+		{
+			Timer t = new Timer();
+			t.Interval = 50;
+			t.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None)
+					{
+						shown.Add(f.Text);
+						f.DialogResult = answer;
+						return;
+					}
+			};
+			t.Start();
+			return t;
+		}
+
+		[Fact]
+		public void MissingSettingsFileAnsweredNoStaysOnProjectSelect()
+		{
+			host = new VSHost.Host();
+			host.Solution.Open(Path.Combine(Sample, "Billing.sln"));
+			EnvDTE._DTE app = host;
+			FendeTroDlg dlg = new FendeTroDlg(ref app);
+			dlg.UserData = new CWizConfig();
+			CWizProjectSelectPage page = new CWizProjectSelectPage(ref dlg);
+			dlg.AddFendeTroPage(page);
+			Field<TextBox>(page, "txtWizConfigFilename").Text = Path.Combine(work, "none.xml");
+			List<string> shown = new List<string>();
+			Timer t = Answer(DialogResult.No, shown);
+			try
+			{
+				Assert.Same(page, page.OnNextClick());
+			}
+			finally
+			{
+				t.Stop();
+			}
+			Assert.Single(shown);	// "does not exist", and no build warning after it
+			dlg.Dispose();
+		}
+
+		// Next on the DLL page over saved settings: a saved DLL that is gone is left out and the
+		// application is built from the rest; with none left the page reports it and stays.
+		[Fact]
+		public void DllPageBuildsFromTheSavedDllsStillThere()
+		{
+			CWizConfig config = Discover("invoice.cbl");
+			string tax = Path.Combine(Sample, "Tax", "taxcalc.dll");
+			config.project.arrIdyFiles = new string[] { Path.Combine(work, "invoice.idy") };
+			config.project.strPersistPath = Path.Combine(work, "settings.xml");
+			config.dlls = new CDLLInfo[] { new CDLLInfo("gone.dll", Path.Combine(work, "gone.dll")), new CDLLInfo("taxcalc.dll", tax) };
+			EnvDTE._DTE app = host;
+			FendeTroDlg dlg = new FendeTroDlg(ref app);
+			dlg.UserData = config;
+			CWizDllSelectPage page = new CWizDllSelectPage(ref dlg);
+			dlg.AddFendeTroPage(page);
+			FendeTroPage next = new FendeTroPage();
+			dlg.AddFendeTroPage(next);
+			List<string> shown = new List<string>();
+			Timer t = Answer(DialogResult.OK, shown);
+			try
+			{
+				dlg.Show();
+				Assert.Same(next, page.OnNextClick());
+				Assert.Empty(shown);
+				Assert.Equal(tax, Assert.Single(config.dlls).strDLLPath);
+				Assert.Equal("taxcalc.dll", config.Application.DLL.DllName);
+				Assert.Equal(1, config.Application.DLL.NumberOfDlls);
+
+				config.dlls = new CDLLInfo[] { new CDLLInfo("gone.dll", Path.Combine(work, "gone.dll")) };
+				page.Visible = false;
+				page.Visible = true;
+				Assert.Same(page, page.OnNextClick());
+				Assert.Single(shown);
+			}
+			finally
+			{
+				t.Stop();
+				dlg.Dispose();
+			}
+		}
+
+		// The entry point page shown a second time (Back, then Next) and its saved choices.
+		[Fact]
+		public void SelectPageShownAgainKeepsItsColumnsAndSavesAnEmptyChoice()
+		{
+			CWizConfig config = Discover("invoice.cbl");
+			FendeTroDlg dlg = new FendeTroDlg();
+			dlg.UserData = config;
+			CWizSelectPage page = new CWizSelectPage(CWizSelectPage.ViewListType.ENTRY);
+			dlg.AddFendeTroPage(page);
+			dlg.Show();
+			ListView list = Field<ListView>(page, "listView");
+			Assert.Equal(2, list.Columns.Count);
+			foreach (ListViewItem item in list.Items)
+				item.Checked = true;
+			page.OnNextClick();
+			Assert.Equal(list.Items.Count, config.project.arrEntries.Length);
+
+			config.project.strPersistPath = Path.Combine(work, "settings.xml");
+			page.Visible = false;
+			page.Visible = true;
+			Assert.Equal(2, list.Columns.Count);
+			Assert.All(list.Items.Cast<ListViewItem>(), item => Assert.Equal(2, item.SubItems.Count));
+			Assert.All(list.Items.Cast<ListViewItem>(), item => Assert.True(item.Checked));
+			foreach (ListViewItem item in list.Items)
+				item.Checked = false;
+			page.OnNextClick();
+			Assert.Null(config.project.arrEntries);
+			page.Visible = false;
+			page.Visible = true;
+			Assert.All(list.Items.Cast<ListViewItem>(), item => Assert.False(item.Checked));
+			dlg.Dispose();
+		}
+
+		// A host that keeps the command and its menu over a normal shutdown, as the development
+		// environment does, starts the add-in again.
+		[Fact]
+		public void StartupAfterANormalShutdownShowsTheCommandOnce()
+		{
+			Host host = new Host();
+			host.LoadAddIns(typeof(Connect).Assembly.Location);
+			HostAddIn addIn = (HostAddIn)host.AddInList[0];
+			addIn.Disconnect(Extensibility.ext_DisconnectMode.ext_dm_HostShutdown);
+			addIn.Connect(Extensibility.ext_ConnectMode.ext_cm_Startup);
+			ToolStripMenuItem tools = (ToolStripMenuItem)new MainForm(host, null).Menu.Items[1];
+			ToolStripMenuItem popup = (ToolStripMenuItem)tools.DropDownItems[0];
+			Assert.Equal("QuabeVex COBOL>Interop Wizard", popup.Text + ">" + string.Join(",", popup.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
 		}
 
 		static T Field<T>(object page, string name)

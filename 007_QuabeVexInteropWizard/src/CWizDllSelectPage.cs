@@ -84,7 +84,7 @@ namespace QuabeVex.Interop.Wizard
             listView.FullRowSelect = true;
             listView.GridLines = true;
             // No sorting keeps rows in the order they were added. OnNextClick copies that order
-            // into config.dlls, so the first row names the MFDll in BuildApplication.
+            // into config.dlls, so the first row whose file exists names the MFDll in BuildApplication.
             listView.Sorting = SortOrder.None;
 
             // Create columns for the items and subitems.
@@ -391,25 +391,25 @@ namespace QuabeVex.Interop.Wizard
             {
                 try
                 {
-                    // One slot per row. A row whose Tag reads "FILE NOT FOUND", in any case,
-                    // leaves its slot null because count still advances.
-                    config.dlls = new CDLLInfo[listView.Items.Count];
-                    int count = 0;
+                    // One entry per row, except a row whose Tag reads "FILE NOT FOUND", in any
+                    // case: a saved DLL that is gone is left out.
+                    ArrayList dlls = new ArrayList();
                     string path;
                     foreach (ListViewItem item in listView.Items)
                     {
                         path = item.Tag as string;
                         if (path.ToUpper() != "FILE NOT FOUND")
-                            config.dlls[count] = new CDLLInfo(System.IO.Path.GetFileName(path), path);
-                        count++;
+                            dlls.Add(new CDLLInfo(System.IO.Path.GetFileName(path), path));
                     }
+                    config.dlls = (CDLLInfo[]) dlls.ToArray(typeof(CDLLInfo));
                     BuildApplication(ref config);
                 }
                 catch (Exception e)
                 {
-                    // Any failure while collecting or building is shown, and the wizard still
-                    // moves on to NextPage.
+                    // Any failure while collecting or building is shown, and the wizard stays
+                    // on this page.
                     MessageBox.Show(e.Message);
+                    return this;
                 }
 
                 //return the next page as this operation has been completed.

@@ -580,7 +580,7 @@ namespace QuabeVex.Interop.Wizard
 					return this;
 				}
 
-				// Delete Empty interop projects - shouldn't be any at this point.  Directory.Delete throws an exception if not empty
+				// Delete leftover interop project folders - no projects in them at this point.  Their subfolders go with them
 
 				if (Directory.Exists(strLocation)) 
 				{
@@ -591,15 +591,15 @@ namespace QuabeVex.Interop.Wizard
 							// These folders hold no project files at this point, but each deletion
 							// still asks the user first. A declined or failed deletion does not
 							// stop the wizard from moving on.
-							DeleteDirectory(strMIBTestDir, false, true);
+							DeleteDirectory(strMIBTestDir, true, true);
 						}
 						if (Directory.Exists(strMOBTestDir) == true)
 						{
-							DeleteDirectory(strMOBTestDir, false, true);
+							DeleteDirectory(strMOBTestDir, true, true);
 						}
 						if (Directory.Exists(strTriggerTestDir) == true)
 						{
-							DeleteDirectory(strTriggerTestDir, false, true);
+							DeleteDirectory(strTriggerTestDir, true, true);
 						}
 						// This is reached even if the user declined every deletion, because
 						// DeleteDirectory reports its own errors and returns false rather than

@@ -712,8 +712,10 @@ namespace QuabeVex.Interop.Wizard
 				if (Directory.Exists(idyFiles.BasePath) == false)
 					Directory.CreateDirectory(idyFiles.BasePath);
 			}
-			catch(Exception)
+			catch(Exception exc)
 			{
+				MessageBox.Show(exc.Message);
+				return false;
 			}
 			string strCopyBookPath = CWizConfig.ProcessSpaceyFilename(active.Properties.Item("CopybookPath").Value as string, true);
 			
@@ -1038,6 +1040,7 @@ namespace QuabeVex.Interop.Wizard
 						((Parent as FendeTroDlg).UserData as CWizConfig).project.strPersistPath = strNewConfigFilename;
 						return true;
 					}
+					return false;
 				}
 			}
 			return true;

@@ -367,6 +367,7 @@ namespace QuabeVex.Interop.Wizard
 						dswinProc.WaitForExit();
 						if (dswinProc.ExitCode != 0)
 							MessageBox.Show("An error code was returned");						
+						dswinProc.Dispose();
 						// The item is marked clean even when the tool returns a nonzero exit code,
 						// so a later Next will not convert it again unless its target path is
 						// changed.
@@ -464,12 +465,12 @@ namespace QuabeVex.Interop.Wizard
 			{
 				foreach (ListViewItem  lvi in listView.SelectedItems)
 				{
-					// Before removal, selection moves to the previous item, or to the first item
+					// Before removal, selection moves to the previous item, or to the next item
 					// when index 0 is removed and others remain.
 					if (lvi.Index != 0)
 						listView.Items[lvi.Index - 1].Selected = true;
 					else if (listView.Items.Count -1 > 0)
-						listView.Items[0].Selected = true;
+						listView.Items[1].Selected = true;
 
 					listView.Items.Remove(lvi);
 				}

@@ -211,8 +211,9 @@ namespace QuabeVex.Interop.Wizard
 			// The program column takes one fifth of the width and the name column four fifths,
 			// e.g. 110 and 440 for a width of 552.
 			listView.Columns.Add(resources.GetString("IDS_PROGRAM", ci), listView.Width/5, System.Windows.Forms.HorizontalAlignment.Left); // program name
-			// InitializeList runs on every show, so this handler and the column headers above are
-			// added again each time the page becomes visible.
+			// InitializeList runs on every show: the page clears the columns before it, and the
+			// handler is taken off before it is added again.
+			listView.DoubleClick -= new EventHandler(listView_DoubleClick);
 			listView.DoubleClick += new EventHandler(listView_DoubleClick);
 
 			switch(listType) 
@@ -372,8 +373,8 @@ namespace QuabeVex.Interop.Wizard
 				if (item.Checked) 
 					++iInclude;
 			}
-			// With nothing checked the caller's array is left as it was, so an earlier saved
-			// selection survives an all-unchecked page.
+			// With nothing checked the caller's array is cleared, as a saved file without any of
+			// these entries reads back.
 			if (iInclude > 0)
 			{
 				arrItems = new string [iInclude];
@@ -387,6 +388,8 @@ namespace QuabeVex.Interop.Wizard
 					}
 				}
 			}
+			else
+				arrItems = null;
 		}
 
 
@@ -502,9 +505,9 @@ namespace QuabeVex.Interop.Wizard
 				else if(listType == ViewListType.INVOKE) HelpID = 131180;
 				HelpPath = System.IO.Path.Combine(FendeTroDlg.GetCOBOLBin(), "dsiopwz.hlp");
 
-				// Clearing first keeps items from a previous visit from being added twice, since
-				// InitializeList appends on each show.
-				listView.Items.Clear();
+				// Clearing the items and columns first keeps those of a previous visit from being
+				// added twice, since InitializeList appends on each show.
+				listView.Clear();
 				InitializeList();
 				// Must run after InitializeList: it overwrites the Checked state that
 				// PopulateNodes set from the assembly, so saved choices win once a persist path

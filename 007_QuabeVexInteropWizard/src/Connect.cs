@@ -47,6 +47,7 @@ namespace QuabeVex.Interop.Wizard
                     Microsoft.Office.Core.CommandBar menuBar =
                         (Microsoft.Office.Core.CommandBar)commandBars["Tools"];
                     EnvDTE.Command command = null;
+                    bool bKept = false;	// the command, and its menu item, kept from an earlier session
                     try
                     {
                         // Adding a command that is already registered from an earlier session
@@ -71,6 +72,7 @@ namespace QuabeVex.Interop.Wizard
                                 tempCommand.Name == "MFInteropWizard.Connect.MFInteropWizard")
                             {
                                 command = tempCommand;
+                                bKept = true;
                                 break;
                             }
                         }
@@ -105,10 +107,11 @@ namespace QuabeVex.Interop.Wizard
                         // popup; the catch then reports the error instead of losing the whole
                         // connection.
                         Microsoft.Office.Core.CommandBarPopup ExpressMenu = (Microsoft.Office.Core.CommandBarPopup)NetExpressMenu;	
-                        // Puts the command at position 1 of the popup. If both the lookup and
-                        // AddNamedCommand failed, command is null here and the error message below
-                        // is shown.
-                        command.AddControl(ExpressMenu.CommandBar, 1);
+                        // Puts the command at position 1 of the popup, unless it was kept with
+                        // its item. If both the lookup and AddNamedCommand failed, command is null
+                        // here and the error message below is shown.
+                        if (!bKept)
+                            command.AddControl(ExpressMenu.CommandBar, 1);
                         try
                         {   // remove any existing 'Empty" main menu item
                             // The "Empty" placeholder is only present when an earlier disconnect
@@ -284,6 +287,7 @@ namespace QuabeVex.Interop.Wizard
 
 						DialogResult result = dlgWizard.ShowDialog () ;
 						wizData = dlgWizard.UserData as CWizConfig ;	// saved settings loaded on the way replace it
+						dlgWizard.Dispose () ;	// and its pages with it
 						if (result == DialogResult.OK)
 						{	// everything done, progress bar not shown - show it now.
 							// Find the calling window (Screen 'Primary' in case of diagnostics).
@@ -302,6 +306,7 @@ namespace QuabeVex.Interop.Wizard
 							{
 								System.Windows.Forms.Cursor curCursor = Cursor.Current ;
 								Cursor newCursor = Cursors.WaitCursor ;
+								Cursor.Current = newCursor ;
 								// generate everything
 								CWizConfig.Generate (ref wizData, ref progDlg);
 								// and build the protoys
@@ -311,6 +316,7 @@ namespace QuabeVex.Interop.Wizard
 								MessageBox.Show (resources.GetString("IDS_SUCCESS", ci),resources.GetString("IDS_OP_COMPLETE", ci),
 								MessageBoxButtons.OK,MessageBoxIcon.Information);
 								Cursor defaultCursor = Cursors.Default;
+								Cursor.Current = defaultCursor ;
 							}
 							catch (Exception topExc)
 							{	// some other exceptions not caught by the routine below.
