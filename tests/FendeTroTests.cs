@@ -54,6 +54,32 @@ namespace QuabeVex.Tests
             Assert.False(p1.Visible);
         }
 
+        // Pages made with the constructors that take the wizard: an interior page's texts, and the
+        // last page's Finish button.
+        [Fact]
+        public void PagesMadeForTheWizardShowTheirTextsAndButtons()
+        {
+            FendeTroDlg dlg = new FendeTroDlg();
+            FendeTroIntPage p1 = new FendeTroIntPage(ref dlg);
+            p1.HeadingText = "Heading";
+            p1.SubHeadingText = "Subheading";
+            FendeTroPage p2 = new FendeTroPage(ref dlg);
+            dlg.AddFendeTroPage(p1);
+            dlg.AddFendeTroPage(p2);
+            string trace = "";
+            dlg.Shown += delegate
+            {
+                Click(dlg, "btnNext");
+                trace = (dlg.CurrentPage == p2 ? "2" : "1") + (dlg.Controls["btnFinish"].Visible ? "F" : "N")
+                    + (dlg.Controls["btnBack"].Enabled ? "B" : "");
+                Click(dlg, "btnCancel");
+            };
+            dlg.ShowDialog();
+            Assert.Equal("2FB", trace);
+            Assert.Equal("Heading", p1.HeadingText);
+            Assert.Equal("Subheading", p1.SubHeadingText);
+        }
+
         [Fact]
         public void CancelClosesWithCancel()
         {

@@ -229,6 +229,9 @@ namespace QuabeVex.FendeTro
 				System.Drawing.Image img=Image.FromFile(strPath);
 				if (img!=null)
 				{
+					// The image shown before is released, and with it a file it was loaded from.
+					if (picWatermark.Image!=null)
+						picWatermark.Image.Dispose();
 					picWatermark.Image=img;
 					strWatermarkPath=strPath;
 				}

@@ -32,8 +32,7 @@ namespace QuabeVex.FendeTro
 		{
 			try
 			{
-				// Only this constructor builds the child controls. A failure while reading the
-				// resources is shown to the user and not rethrown.
+				// A failure while reading the resources is shown to the user and not rethrown.
 				InitializeComponent();
 			}
 			catch(Exception e)
@@ -47,7 +46,9 @@ namespace QuabeVex.FendeTro
 		//----------------------------------------------------------------------
 		public FendeTroIntPage(ref FendeTroDlg wizard)
 			: base(ref wizard)
-		{}
+		{
+			InitializeComponent();
+		}
 
 		protected override void Dispose( bool disposing )
 		{
@@ -245,6 +246,9 @@ namespace QuabeVex.FendeTro
 				
 				if(imgTemp != null)
 				{
+					// The image shown before is released, and with it a file it was loaded from.
+					if(picWatermark.Image != null)
+						picWatermark.Image.Dispose();
 					picWatermark.Image = imgTemp;
 					// The path is stored only after its image loaded, so the getter always names
 					// the picture shown.

@@ -34,6 +34,7 @@ namespace QuabeVex.FendeTro
 		/// <param name="wizard">The wizard dialog parent.</param>
 		public FendeTroPage(ref FendeTroDlg wizard)
 		{
+			InitializeComponent();
 			if (wizard!=null)
 			{
 				this.Parent=(Control)wizard;
