@@ -115,6 +115,58 @@ namespace QuabeVex.Tests
             Assert.False(addIn.Connected);
         }
 
+        // A host that keeps the command and its menu over a normal shutdown, as the development
+        // environment does, starts the add-in again.
+        [Fact]
+        public void StartupAfterANormalShutdownShowsTheCommandOnce()
+        {
+            Host host = new Host();
+            host.LoadAddIns(typeof(Connect).Assembly.Location);
+            HostAddIn addIn = (HostAddIn)host.AddInList[0];
+            addIn.Disconnect(Extensibility.ext_DisconnectMode.ext_dm_HostShutdown);
+            addIn.Connect(Extensibility.ext_ConnectMode.ext_cm_Startup);
+            ToolStripMenuItem tools = (ToolStripMenuItem)new MainForm(host, null).Menu.Items[1];
+            ToolStripMenuItem popup = (ToolStripMenuItem)tools.DropDownItems[0];
+            Assert.Equal("QuabeVex COBOL>XML Wizard", popup.Text + ">" + string.Join(",", popup.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
+        }
+
+        // Back stores the boxes unchecked; Next after coming back checks them again: a missing
+        // directives file, and an output copybook that exists (the overwrite question, answered No).
+        [Fact]
+        public void NextAfterBackChecksTheDirectivesAndOutputFilesAgain()
+        {
+            string dir = NewDir();
+            File.WriteAllText(Path.Combine(dir, "cust.cpy"), Copybook);
+            File.WriteAllText(Path.Combine(dir, "out.cpy"), "old");
+            FendeTroPage afterDirectives = null, afterOutput = null;
+            string captions = RunWizard(dir, dlg =>
+            {
+                Click(dlg, "btnNext");
+                Click(dlg, "btnNext");
+                Type(Page<WizSourcePage>(dlg), "txtEditFilename", Path.Combine(dir, "cust.cpy"));
+                Click(dlg, "btnNext");
+                Type(Page<WizAdvancedPage>(dlg), "txtDirectivesFilename", Path.Combine(dir, "none.dir"));
+                Click(dlg, "btnBack");
+                Click(dlg, "btnNext");
+                Click(dlg, "btnNext");
+                afterDirectives = dlg.CurrentPage;
+                Type(Page<WizAdvancedPage>(dlg), "txtDirectivesFilename", "");
+                Click(dlg, "btnNext");
+                Type(Page<WizOutputPage>(dlg), "txtCopyFilename", Path.Combine(dir, "out.cpy"));
+                Type(Page<WizOutputPage>(dlg), "txtSchemaFilename", Path.Combine(dir, "out.xsd"));
+                Click(dlg, "btnBack");
+                Click(dlg, "btnNext");
+                Click(dlg, "btnNext");
+                afterOutput = dlg.CurrentPage;
+                Click(dlg, "btnCancel");
+            }, "No");
+            Assert.IsType<WizAdvancedPage>(afterDirectives);
+            Assert.IsType<WizOutputPage>(afterOutput);
+            Assert.Equal("Error;Warning;", captions);
+            Assert.Equal("old", File.ReadAllText(Path.Combine(dir, "out.cpy")));
+            Directory.Delete(dir, true);
+        }
+
         [Fact]
         public void CopybookConvertsToSchemaCopybookAndMap()
         {

@@ -263,6 +263,7 @@ namespace QuabeVex.XML.Wizard
                             // The user wants to see the error.
                             try
                             {
+                                proc.Dispose ();
                                 startInfo.FileName = "notepad.exe";
                                 // A relative name, so the log is looked up in the working
                                 // directory notepad inherits, the same one the converter was
@@ -281,6 +282,7 @@ namespace QuabeVex.XML.Wizard
                         }
  
                     }
+                    proc.Dispose ();
 
                 }
                 catch (Exception e)

@@ -53,6 +53,7 @@ namespace QuabeVex.XML.Wizard
                 {
                     CommandBar toolsMenuBar = commandBars["Tools"];
                     Command command = null;       
+                    bool bKept = false;     // the command, and its menu item, kept from an earlier load
                              
                     //give the command a name that can appear in the macro's sheet.
                     try
@@ -77,6 +78,7 @@ namespace QuabeVex.XML.Wizard
                             if (c.Name != null && c.Name == "MFXmlWizard.Connect.MFXmlWizard")
                             {
                                 command = c;
+                                bKept = true;
                                 break;
                             }
                         }
@@ -108,9 +110,11 @@ namespace QuabeVex.XML.Wizard
 
                     try {
                         // If the command is still null here, or the control is not a popup, this
-                        // throws and the error box below is shown.
+                        // throws and the error box below is shown. A command kept from an earlier
+                        // load keeps its item.
                         CommandBarPopup commandsPopup = (CommandBarPopup) Commands; 
-                        command.AddControl (commandsPopup.CommandBar, 1);
+                        if (!bKept)
+                            command.AddControl (commandsPopup.CommandBar, 1);
                         
                         /* Can delete the empty item now */
                         try {
@@ -134,7 +138,12 @@ namespace QuabeVex.XML.Wizard
                     }
 
                 } 
-                catch (Exception) {
+                catch (Exception e) {
+                    MessageBox.Show ("An error occurred when setting up " +
+                        "the Net Express Menu Items. " +
+                        " Please call QuabeVex customer support. " +
+                        " Exception Message : " + e.Message, "Fatal Error",
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
 			}

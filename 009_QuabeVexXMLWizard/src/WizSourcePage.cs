@@ -304,28 +304,28 @@ namespace QuabeVex.XML.Wizard
 						switch (wd.Operation)
 						{
 							case SharedWizData.OP_TYPE.OP_CBL2XML:
-								this.dlgSourceFile.DefaultExt = "*.cpy";
+								this.dlgSourceFile.DefaultExt = "cpy";
 								this.dlgSourceFile.Filter = resources.GetString("IDS_CBL_FILTER", ci);
 								this.HeadingText = resources.GetString("IDS_WIZ_PAGE_2_OF_5", ci);
 								this.SubHeadingText = resources.GetString("IDS_CBL2XML_DESC", ci);
 								this.lblTextSource.Text = resources.GetString("IDS_CBL2XML_SOURCE_TEXT", ci);
 								break;
 							case SharedWizData.OP_TYPE.OP_XML2CBL:
-								this.dlgSourceFile.DefaultExt = "*.xsd";
+								this.dlgSourceFile.DefaultExt = "xsd";
 								this.dlgSourceFile.Filter = resources.GetString("IDS_XSD_FILTER", ci);
 								this.HeadingText = resources.GetString("IDS_WIZ_PAGE_2_OF_5", ci);
 								this.SubHeadingText = resources.GetString("IDS_XML2CBL_DESC", ci);
 								this.lblTextSource.Text = resources.GetString("IDS_XML2CBL_SOURCE_TEXT", ci);
 								break;
 							case SharedWizData.OP_TYPE.OP_VALXSD:
-								this.dlgSourceFile.DefaultExt = "*.xsd";
+								this.dlgSourceFile.DefaultExt = "xsd";
 								this.dlgSourceFile.Filter = resources.GetString("IDS_XSD_FILTER", ci);
 								this.HeadingText = resources.GetString("IDS_WIZ_PAGE_2_OF_3", ci);
 								this.SubHeadingText = resources.GetString("IDS_VALXSD_DESC", ci);
 								this.lblTextSource.Text = resources.GetString("IDS_VALXSD_SOURCE_TEXT", ci);
 								break;
 							case SharedWizData.OP_TYPE.OP_VALXML:
-								this.dlgSourceFile.DefaultExt = "*.xml";
+								this.dlgSourceFile.DefaultExt = "xml";
 								this.dlgSourceFile.Filter = resources.GetString("IDS_XML_FILTER", ci);
 								this.HeadingText = resources.GetString("IDS_WIZ_PAGE_2_OF_3", ci);
 								this.SubHeadingText = resources.GetString("IDS_VALXML_DESC", ci);

@@ -373,10 +373,9 @@ namespace QuabeVex.XML.Wizard
                 // unsaved.
                 return this; 
             }
-            // The existence check is skipped when the text still equals the stored directives
-            // name, so a value already accepted into the shared data is not rechecked. Any other
-            // value, including an empty box, must name an existing file or the page stays put.
-            if (this.txtDirectivesFilename.Text != wizData.SourceDIRFilename && (File.Exists(this.txtDirectivesFilename.Text) == false))
+            // An empty box means no directives file. Any other value, including one that Back
+            // stored unchecked, must name an existing file or the page stays put.
+            if (this.txtDirectivesFilename.Text != "" && (File.Exists(this.txtDirectivesFilename.Text) == false))
             {
                 System.Windows.Forms.MessageBox.Show(resources.GetString("IDS_INVALID_DIRS_FILE", ci), resources.GetString("IDS_ERROR", ci),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);

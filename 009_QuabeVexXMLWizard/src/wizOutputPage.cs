@@ -270,10 +270,8 @@ namespace QuabeVex.XML.Wizard
 				// Returning this page keeps the wizard here until the input is fixed.
 				return this;
 			}
-			// The existence check runs only when the name differs from the stored one, so a file
-			// the user already accepted is not checked again on a second Next.
-			if (this.txtCopyFilename.Text != wizData.TargetCOBOLFilename &&
-				CBL2XMLWz.FileExists(Path.GetFullPath(this.txtCopyFilename.Text), true))
+			// The existence check runs on every Next, since Back stores the name unchecked.
+			if (CBL2XMLWz.FileExists(Path.GetFullPath(this.txtCopyFilename.Text), true))
 			{
 				return this;
 			}
@@ -294,8 +292,7 @@ namespace QuabeVex.XML.Wizard
 									MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return this;
 				}
-				if (this.txtSchemaFilename.Text != wizData.TargetXSDFilename &&
-					CBL2XMLWz.FileExists(Path.GetFullPath(this.txtSchemaFilename.Text), true))
+				if (CBL2XMLWz.FileExists(Path.GetFullPath(this.txtSchemaFilename.Text), true))
 				{
 					return this;
 				}
