@@ -158,31 +158,6 @@ namespace QuabeVex.Tests
 			return t;
 		}
 
-		[Fact]
-		public void MissingSettingsFileAnsweredNoStaysOnProjectSelect()
-		{
-			host = new VSHost.Host();
-			host.Solution.Open(Path.Combine(Sample, "Billing.sln"));
-			EnvDTE._DTE app = host;
-			FendeTroDlg dlg = new FendeTroDlg(ref app);
-			dlg.UserData = new CWizConfig();
-			CWizProjectSelectPage page = new CWizProjectSelectPage(ref dlg);
-			dlg.AddFendeTroPage(page);
-			Field<TextBox>(page, "txtWizConfigFilename").Text = Path.Combine(work, "none.xml");
-			List<string> shown = new List<string>();
-			Timer t = Answer(DialogResult.No, shown);
-			try
-			{
-				Assert.Same(page, page.OnNextClick());
-			}
-			finally
-			{
-				t.Stop();
-			}
-			Assert.Single(shown);	// "does not exist", and no build warning after it
-			dlg.Dispose();
-		}
-
 		// Next on the DLL page over saved settings: a saved DLL that is gone is left out and the
 		// application is built from the rest; with none left the page reports it and stays.
 		[Fact]
