@@ -150,7 +150,7 @@ namespace QuabeVex.Tests
                 Click(dlg, "btnNext");
                 Click(dlg, "btnNext");
                 afterDirectives = dlg.CurrentPage;
-                Type(Page<WizAdvancedPage>(dlg), "txtDirectivesFilename", "");
+                Type(Page<WizAdvancedPage>(dlg), "txtDirectivesFilename", Path.Combine(dir, "out.cpy"));
                 Click(dlg, "btnNext");
                 Type(Page<WizOutputPage>(dlg), "txtCopyFilename", Path.Combine(dir, "out.cpy"));
                 Type(Page<WizOutputPage>(dlg), "txtSchemaFilename", Path.Combine(dir, "out.xsd"));

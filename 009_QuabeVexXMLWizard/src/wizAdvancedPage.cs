@@ -373,9 +373,10 @@ namespace QuabeVex.XML.Wizard
                 // unsaved.
                 return this; 
             }
-            // An empty box means no directives file. Any other value, including one that Back
-            // stored unchecked, must name an existing file or the page stays put.
-            if (this.txtDirectivesFilename.Text != "" && (File.Exists(this.txtDirectivesFilename.Text) == false))
+            // The existence check is skipped only for an empty box with no stored directives name.
+            // Any other value, including one that Back stored unchecked, must name an existing file
+            // or the page stays put.
+            if ((this.txtDirectivesFilename.Text != wizData.SourceDIRFilename || this.txtDirectivesFilename.Text != "") && (File.Exists(this.txtDirectivesFilename.Text) == false))
             {
                 System.Windows.Forms.MessageBox.Show(resources.GetString("IDS_INVALID_DIRS_FILE", ci), resources.GetString("IDS_ERROR", ci),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
