@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using cbllistdsn;
 using Microsoft.Win32;
 using OpenESQLAssistant;
 using SqlAssistCtrl;
@@ -114,7 +115,7 @@ namespace QuabeVex.Tests
             Hashtable options = Save(Registry.LocalMachine, OptionsKey);
             Hashtable assistant = Save(Registry.CurrentUser, AssistantKey);
             RegistryKey key = Registry.LocalMachine.CreateSubKey(OptionsKey);
-            object[] logon = { "Userid", "quabevex", "Use", "quabevex", "Prompt on Exit", 0, "Auto catalog", 0, "Start Docked", 1, "Case", 0, "Type generation", 0 };
+            object[] logon = { "Userid", "quabevex", "Use", listdsnClass.Protect("quabevex"), "Prompt on Exit", 0, "Auto catalog", 0, "Start Docked", 1, "Case", 0, "Type generation", 0 };
             foreach (object[] pairs in new[] { logon, nameValues })
                 for (int i = 0; i < pairs.Length; i += 2)
                     key.SetValue((string)pairs[i], pairs[i + 1]);
@@ -209,6 +210,55 @@ namespace QuabeVex.Tests
                     F<TextBox>(page, "tbMaxRows").Text = "99";
                     dlg.Close();
                     Assert.Equal(20, Registry.LocalMachine.OpenSubKey(OptionsKey).GetValue("Maximum Rows per Request"));
+                });
+            }
+            finally
+            {
+                Restore(Registry.LocalMachine, OptionsKey, options);
+                Restore(Registry.CurrentUser, AssistantKey, assistant);
+            }
+        }
+
+        [Fact]
+        public void OptionsOkKeepsThePasswordProtectedAndAMaxRowsTextOfNoNumberKeepsTheLastValue()
+        {
+            Hashtable options = Save(Registry.LocalMachine, OptionsKey);
+            Hashtable assistant = Save(Registry.CurrentUser, AssistantKey);
+            try
+            {
+                InHost((host, form) =>
+                {
+                    HostOptions dlg = new HostOptions(host);
+                    dlg.Show();
+                    SqlOptions page = (SqlOptions)dlg.Page(0);
+                    F<TextBox>(page, "tbMaxRows").Text = "20";
+                    F<TextBox>(page, "tbUserName").Text = "quabevex";
+                    F<TextBox>(page, "tbPassword").Text = "quabevex";
+                    dlg.DialogResult = DialogResult.OK;
+                    dlg.Close();
+                    Assert.NotEqual("quabevex", Registry.LocalMachine.OpenSubKey(OptionsKey).GetValue("Use"));
+                    Assert.NotEqual("quabevex", Registry.CurrentUser.OpenSubKey(AssistantKey).GetValue("Use"));
+
+                    // the page, the control and the engine read it back
+                    dlg = new HostOptions(host);
+                    dlg.Show();
+                    page = (SqlOptions)dlg.Page(0);
+                    Assert.Equal("quabevex", F<TextBox>(page, "tbPassword").Text);
+                    F<TextBox>(page, "tbMaxRows").Text = "twenty";
+                    F<TextBox>(page, "tbOwner").Text = "sales";
+                    dlg.DialogResult = DialogResult.OK;
+                    dlg.Close();
+                    RegistryKey hkcu = Registry.CurrentUser.OpenSubKey(AssistantKey);
+                    Assert.Equal(20, hkcu.GetValue("Maximum Rows per Request"));
+                    Assert.Equal("sales", hkcu.GetValue("Schema Name"));
+                    Assert.Equal(20, Registry.LocalMachine.OpenSubKey(OptionsKey).GetValue("Maximum Rows per Request"));
+
+                    new frmSqlAssistCtrl().Dispose();
+                    IlistDSN engine = new listdsnClass();
+                    string dsn = "QuabeVexSample", msg = " ", name = " ", info = " ";
+                    Assert.Equal(0, engine.ConnectDB(ref dsn, ref msg, ref name, ref info));
+                    Assert.Equal("DSN=QuabeVexSample;UID=quabevex;PWD=quabevex", info);
+                    engine.Disconnect();
                 });
             }
             finally

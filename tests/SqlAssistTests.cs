@@ -19,7 +19,7 @@ namespace QuabeVex.Tests
         {
             RegistryKey rk = Registry.LocalMachine.CreateSubKey("Software\\Microsoft\\VisualStudio\\7.1\\Addins\\OpenESQLAssistant.Connect\\Options");
             rk.SetValue("Userid", "quabevex");
-            rk.SetValue("Use", password);
+            rk.SetValue("Use", listdsnClass.Protect(password));
             rk.SetValue("Prompt on Exit", 0);
             rk.SetValue("Auto catalog", 0);
             rk.SetValue("Type generation", 0);

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Text;
 using EnvDTE;
+using cbllistdsn;
 
 namespace OpenESQLAssistant
 {
@@ -1197,11 +1198,12 @@ namespace OpenESQLAssistant
 
 			tbMaxRows.Text = MaxRows.ToString();
 			tbUserName.Text = (string)optionsKey.GetValue("Userid", "% ");
-			tbPassword.Text = (string)optionsKey.GetValue("Use", "% ");
+			tbPassword.Text = listdsnClass.Unprotect((string)optionsKey.GetValue("Use", "% "), "% ");
 			tbQualifier.Text = (string)optionsKey.GetValue("Qualifier", "% ");
 			tbOwner.Text = (string)optionsKey.GetValue("Schema Name", "% ");
 			tbTblName.Text = (string)optionsKey.GetValue("Table Name", "% ");
 			GroupName = (string)optionsKey.GetValue("Group Name", "DCL-&TBL");
+			optionsKey.Close();
 
 			switch (GroupName)
 			{
@@ -1236,6 +1238,12 @@ namespace OpenESQLAssistant
 			TypeGen = rbEXECSQL.Checked ? 0 : 1;
 			AutoCatalog = cbAutoCatalog.Checked ? 1 : 0;
 			ListTblSeq = cbListTbl.Checked ? 1 : 0;
+			// A maximum rows text that is not a number keeps the value the page loaded.
+			int rows;
+			if (int.TryParse(tbMaxRows.Text, out rows))
+			{
+				MaxRows = rows;
+			}
 
 			HvIX = cbHVName.SelectedIndex;
 			IvIX = cbIndVars.SelectedIndex;
@@ -1255,11 +1263,11 @@ namespace OpenESQLAssistant
 			}
 
 			optionsKey.SetValue("Userid", tbUserName.Text);
-			optionsKey.SetValue("Use", tbPassword.Text);
+			optionsKey.SetValue("Use", listdsnClass.Protect(tbPassword.Text));
 			optionsKey.SetValue("Qualifier", tbQualifier.Text);
 			optionsKey.SetValue("Schema Name", tbOwner.Text);
 			optionsKey.SetValue("Table Name", tbTblName.Text);
-			optionsKey.SetValue("Maximum Rows per Request", Convert.ToInt32(tbMaxRows.Text));
+			optionsKey.SetValue("Maximum Rows per Request", MaxRows);
 			optionsKey.SetValue("Qualify Tables", QualifyTbls);
 			optionsKey.SetValue("Enclose Names", EncloseNames);
 			optionsKey.SetValue("Use SQLSTATE", UseSqlstate);
@@ -1288,14 +1296,14 @@ namespace OpenESQLAssistant
 			value = TrimSpaces(tbUserName.Text);
 			assistantKey.SetValue("Userid", value);
 			value = TrimSpaces(tbPassword.Text);
-			assistantKey.SetValue("Use", value);
+			assistantKey.SetValue("Use", listdsnClass.Protect(value));
 			value = TrimSpaces(tbQualifier.Text);
 			assistantKey.SetValue("Qualifier", value);
 			value = TrimSpaces(tbOwner.Text);
 			assistantKey.SetValue("Schema Name", value);
 			value = TrimSpaces(tbTblName.Text);
 			assistantKey.SetValue("Table Name", value);
-			assistantKey.SetValue("Maximum Rows per Request", Convert.ToInt32(tbMaxRows.Text));
+			assistantKey.SetValue("Maximum Rows per Request", MaxRows);
 			assistantKey.SetValue("Qualify Tables", QualifyTbls);
 			assistantKey.SetValue("Enclose Names", EncloseNames);
 			assistantKey.SetValue("Use SQLSTATE", UseSqlstate);

@@ -197,9 +197,9 @@ namespace SqlAssistCtrl
             this.TypeGen = (int)rk.GetValue("Type generation", 0);
             this.CodeGen = (int)rk.GetValue("Case", 0);
 			// These five text options default to "% " when absent; they are trimmed before being
-			// copied to the per-user key.
+			// copied to the per-user key. The password ("Use") is kept protected in both keys.
 			string UserID = (string)rk.GetValue("Userid", "% ");
-            string UseOption = (string)rk.GetValue("Use", "% ");
+            string UseOption = listdsnClass.Unprotect((string)rk.GetValue("Use", "% "), "% ");
             string Qualifier = (string)rk.GetValue("Qualifier", "% ");
             string SchemaName = (string)rk.GetValue("Schema Name", "% ");
             string TableName = (string)rk.GetValue("Table Name", "% ");
@@ -267,7 +267,7 @@ namespace SqlAssistCtrl
             string MyUser = TrimSpaces(UserID);
             rk2.SetValue("Userid", MyUser);
             MyUser = TrimSpaces(UseOption);
-            rk2.SetValue("Use", MyUser);
+            rk2.SetValue("Use", listdsnClass.Protect(MyUser));
             MyUser = TrimSpaces(Qualifier);
             rk2.SetValue("Qualifier", MyUser);
             MyUser = TrimSpaces(SchemaName);

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.Odbc;
 using System.Globalization;
 using System.Resources;
+using System.Security.Cryptography;
 using System.Text;
 using Microsoft.Win32;
 using cblListDsn;
@@ -68,7 +69,7 @@ namespace cbllistdsn
 				return;
 			}
 			setUser = GetStr(rk, "Userid", "%");
-			setPassword = GetStr(rk, "Use", "%");
+			setPassword = Unprotect(GetStr(rk, "Use", "%"), "%").Trim();
 			setQualifier = GetStr(rk, "Qualifier", "%");
 			setSchema = GetStr(rk, "Schema Name", "%");
 			setTable = GetStr(rk, "Table Name", "%");
@@ -107,6 +108,27 @@ namespace cbllistdsn
 			try
 			{
 				return o == null ? def : Convert.ToInt32(o);
+			}
+			catch (Exception)
+			{
+				return def;
+			}
+		}
+
+		/// <summary>
+		/// The logon password ("Use") is kept in the registry protected for the current user, as
+		/// base64; Unprotect gives def for a value that is missing or that cannot be read back.
+		/// </summary>
+		public static string Protect(string text)
+		{
+			return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(text), null, DataProtectionScope.CurrentUser));
+		}
+
+		public static string Unprotect(string value, string def)
+		{
+			try
+			{
+				return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser));
 			}
 			catch (Exception)
 			{
