@@ -269,6 +269,27 @@ namespace QuabeVex.Tests
         }
 
         [Fact]
+        public void InterfaceStatementsReportAnArraySizeOfNoNumberAndStatementsRunWithoutTheOptionsKey()
+        {
+            WithOptions(() => InHost((host, form) =>
+            {
+                ArrayList messages = new ArrayList();
+                frmSqlAssistCtrl ctl = CustomerQuery(host, messages);
+                Call(ctl, "rbESQL_Click", null, EventArgs.Empty);
+                ComboBox statements = F<ComboBox>(ctl, "cbStatements");
+                F<TextBox>(ctl, "tbArraySize").Text = "ten";
+                Dialogs(null, messages, () => statements.SelectedIndex = 7);
+                Dialogs(null, messages, () => statements.SelectedIndex = 8);
+                Assert.Equal(2, messages.Count);
+                Assert.DoesNotContain("INTERFACE", F<TextBox>(ctl, "tbAux").Text);
+
+                Registry.LocalMachine.DeleteSubKeyTree(OptionsKey);
+                statements.SelectedIndex = 1;
+                Assert.Contains("INCLUDE SQLCA", F<TextBox>(ctl, "tbAux").Text);
+            }));
+        }
+
+        [Fact]
         public void DclgenWritesTheCopybookInTheTypesAskedAndTheIncludeFollows()
         {
             string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "dclgen" + Guid.NewGuid().ToString("N"))).FullName;

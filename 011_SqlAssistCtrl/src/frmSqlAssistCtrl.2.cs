@@ -466,8 +466,13 @@ namespace SqlAssistCtrl {
         private void Aux_InInterface()
         {
             int InIndVal = 1 ;
-            // Convert.ToInt32 throws on a non-numeric array size, and nothing here catches it.
-            int PerfRowCount = System.Convert.ToInt32(this.tbArraySize.Text) ;
+            int PerfRowCount = 1 ;
+            try {
+                PerfRowCount = System.Convert.ToInt32(this.tbArraySize.Text) ;
+            }catch (Exception ex) {
+                DisplayError(ex.Message);
+                return ;
+            }
             string InterfaceVars = " " ;
             InterfaceVars = objlistDSN.BuildInterfaceVars(ref InIndVal,ref PerfRowCount,ref InterfaceVars);
             this.tbAux.Text = InterfaceVars ;
@@ -478,7 +483,13 @@ namespace SqlAssistCtrl {
         {
             int OutIndVal = 2 ;
             string InterfaceVars ;
-            int PerfRowCount = System.Convert.ToInt32(this.tbArraySize.Text) ;
+            int PerfRowCount = 1 ;
+            try {
+                PerfRowCount = System.Convert.ToInt32(this.tbArraySize.Text) ;
+            }catch (Exception ex) {
+                DisplayError(ex.Message);
+                return ;
+            }
             System.Windows.Forms.SaveFileDialog saveDlg = new System.Windows.Forms.SaveFileDialog();
             saveDlg.Title = "Generate Output Interface Variables";
             saveDlg.FileName = "OutputInterfaceVariables";

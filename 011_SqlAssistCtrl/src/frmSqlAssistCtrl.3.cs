@@ -985,9 +985,11 @@ namespace SqlAssistCtrl
     {
       Microsoft.Win32.RegistryKey rkey;
 
-      // OpenSubKey returns null when the key is absent, so the GetValue calls below would then
-      // throw.
+      // As in the constructor, a missing key is created, so the reads below fall back to their
+      // defaults.
       rkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\VisualStudio\\7.1\\Addins\\OpenESQLAssistant.Connect\\Options", false);
+      if (rkey == null)
+        rkey = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("Software\\Microsoft\\VisualStudio\\7.1\\Addins\\OpenESQLAssistant.Connect\\Options");
       TypeGen = (int)rkey.GetValue("Type generation", 0);
       PromptExit = (int)rkey.GetValue("Prompt on Exit", 1);
       AutoCatalog = (int)rkey.GetValue("Auto catalog", 0);
