@@ -188,6 +188,29 @@ namespace QuabeVex.Tests
         }
 
         [Fact]
+        public void PropertiesListTheSourceInTwoColumnsAndTheLiteralFollowsAPaste()
+        {
+            SetLogon("quabevex");
+            WithControl(ctl =>
+            {
+                TreeNode dsn = Connect(ctl);
+                int columns = 0;
+                Answer<frmDSNProp>(DialogResult.OK, f => columns = F<ListView>(f, "lvProp").Columns.Count);
+                Call(ctl, "ctxProp_Click", null, EventArgs.Empty);
+                Assert.Equal(2, columns);
+                dsn.Checked = false;
+
+                // a paste through the box's context menu changes the text without a key
+                frmEditLiteral edit = new frmEditLiteral();
+                edit.Precision = "20";
+                edit.Show();
+                F<TextBox>(edit, "tbLiteral").SelectedText = "Leeds";
+                Assert.Equal("Leeds", edit.Literal);
+                edit.Close();
+            });
+        }
+
+        [Fact]
         public void WrongPasswordGivesTheDriversMessageAndAnUnknownTableNoQuery()
         {
             SetLogon("wrong");

@@ -140,15 +140,16 @@ namespace SqlAssistCtrl
 
         private void frmDSNProp_Load(object sender, System.EventArgs e)
         {
-			if (ix > 0)
+			// Turns the pair count into the last index so the loop below can be inclusive;
+			// three pairs give indices 0 to 2, and no pair gives -1 and no row.
+			ix--;
+			// A width of -2 sizes the column to fit its header text. The designer has already
+			// added the two columns, so these are added only when it has not.
+			if (this.lvProp.Columns.Count == 0)
 			{
-				// Turns the pair count into the last index so the loop below can be inclusive;
-				// three pairs give indices 0 to 2.
-				ix--;
+				this.lvProp.Columns.Add  ("Description", -2, HorizontalAlignment.Left);
+				this.lvProp.Columns.Add ("Value", -2, HorizontalAlignment.Left);
 			}
-			// A width of -2 sizes the column to fit its header text.
-			this.lvProp.Columns.Add  ("Description", -2, HorizontalAlignment.Left);
-			this.lvProp.Columns.Add ("Value", -2, HorizontalAlignment.Left);
 			this.lvProp.View = View.Details;
 
 			for (int i = 0; i <= ix; i++)

@@ -281,7 +281,7 @@ namespace SqlAssistCtrl
             tbLiteral.TextAlign = ((HorizontalAlignment) (resources.GetObject("tbLiteral.TextAlign")));
             tbLiteral.Visible = ((System.Boolean) (resources.GetObject("tbLiteral.Visible")));
             tbLiteral.WordWrap = ((System.Boolean) (resources.GetObject("tbLiteral.WordWrap")));
-            tbLiteral.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbLiteral_KeyUp);
+            tbLiteral.TextChanged += new System.EventHandler(this.tbLiteral_TextChanged);
             label6.AccessibleDescription = resources.GetString("label6.AccessibleDescription");
             label6.AccessibleName = resources.GetString("label6.AccessibleName");
             label6.Anchor = ((System.Windows.Forms.AnchorStyles) (resources.GetObject("label6.Anchor")));
@@ -488,7 +488,7 @@ namespace SqlAssistCtrl
             tbDisplay.Text = str;
         }
 
-        private void tbLiteral_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void tbLiteral_TextChanged(object sender, System.EventArgs e)
         {
             UpdateText();
         }
@@ -512,7 +512,7 @@ namespace SqlAssistCtrl
             if (x > 200) 
                 x = 200;
             tbLiteral.MaxLength = x;
-            // Fills the display once before any key is pressed.
+            // Fills the display once before the literal is changed.
             UpdateText();
         }
         public String LitSuffix
