@@ -178,6 +178,28 @@ namespace QuabeVex.Tests
         }
 
         [Fact]
+        public void DecliningAtCloseKeepsWhatSaveWroteAndAFailedSaveIsReported()
+        {
+            Edit(ed =>
+            {
+                AddSample(ed);
+                F<Button>(ed, "pbRemove").PerformClick();
+                AnswerMessage(DialogResult.No);
+            }, "pbCancel");
+            Edit(ed => Assert.Equal(new[] { Dsn }, Sources(ed)), "pbCancel");
+
+            Edit(ed =>
+            {
+                Queue<DialogResult> answers = AnswerMessage(DialogResult.OK, DialogResult.No);
+                F<Button>(ed, "pbRemove").PerformClick();
+                using (new FileStream(Catalog, FileMode.Open, FileAccess.Read, FileShare.None))
+                    F<Button>(ed, "pbSave").PerformClick();
+                Assert.Single(answers);
+                Assert.True(F<Button>(ed, "pbSave").Enabled);
+            }, "pbCancel");
+        }
+
+        [Fact]
         public void ConnectWithAutoCatalogAddsTheDataSource()
         {
             SetLogon("quabevex");

@@ -1185,12 +1185,16 @@ namespace SqlAssistCtrl {
                 // The file is written with its schema, but OpenXML reads with IgnoreSchema, so the
                 // DSNDataSet schema governs on load.
                 dsDSNInfo.WriteXml(fs, System.Data.XmlWriteMode.WriteSchema);
+                // What was written is accepted, so a later RejectChanges goes back to it.
+                dsDSNInfo.AcceptChanges();
                 // Clearing both flags makes the later call from the Closed handler after OK do
                 // nothing. A failed write leaves them set, so closing asks again.
                 CatalogUpdated = false;
                 DoRestore = false;
                 return true;
-            } catch (Exception) {
+            } catch (Exception ex) {
+                ErrorMsg eMsg = new ErrorMsg();
+                MessageBox.Show(ex.Message, eMsg.GetMessage("Lit0034"));
                 return false;
             }
         }
@@ -1253,8 +1257,9 @@ namespace SqlAssistCtrl {
 
         private void pbSave_Click(object sender, System.EventArgs e) {
             bool rejectChgs = false;
-            SaveXML(rejectChgs);
-            pbSave.Enabled = false;
+            if (SaveXML(rejectChgs)) {
+                pbSave.Enabled = false;
+            }
         }
 
         /// <summary>
