@@ -932,6 +932,7 @@ namespace SqlAssistCtrl {
 
                 try {
                     string rootDir = (string)OurKey.GetValue("RootDir", " ");
+                    OurKey.Close();
                     sourceFile = System.IO.Path.Combine(System.IO.Path.Combine(rootDir, "Packages"), "MfDSNTemp.xml");
                 } catch (Exception) {
                     pbAdd.Enabled = false;
@@ -1067,10 +1068,9 @@ namespace SqlAssistCtrl {
                 return;
             }
             newDSN = tbDSN.Text;
-            // A space stands in for a blank description; a description of a single space is left
-            // as that placeholder.
+            // A space stands in for a blank description.
             newDesc = " "; // Wasn't allowing blank to be placed in db
-            if (tbDesc.Text != " ") {
+            if (tbDesc.Text != "") {
                 newDesc = tbDesc.Text;
             }
             String classnm = dsDSNInfo.ProviderDBMS[dgProviderDBMS.CurrentRowIndex].ConnectionClass;
@@ -1109,9 +1109,8 @@ namespace SqlAssistCtrl {
                         }
                     }
                 }
-                // FindString matches by prefix, so the first name starting with newDSN is
-                // selected.
-                int index = lbDSN.FindString(newDSN, -1);
+                // The new source is selected by its whole name.
+                int index = lbDSN.FindStringExact(newDSN, -1);
                 lbDSN.SelectedIndex = index;
             } else {
                 MessageBox.Show(addErrMsg, eMsg.GetMessage("Lit0035"));
@@ -1303,7 +1302,7 @@ namespace SqlAssistCtrl {
                 return;
             }
             newDesc = " ";
-            if (tbDesc.Text != " ") {
+            if (tbDesc.Text != "") {
                 newDesc = tbDesc.Text;
             }
             String classnm = dsDSNInfo.ProviderDBMS[dgProviderDBMS.CurrentRowIndex].ConnectionClass;
@@ -1339,7 +1338,7 @@ namespace SqlAssistCtrl {
                 // and the list selection is not moved.
                 bool success = AddItems(newDSN, conn.ConnectionString);
                 if (success == true) {
-                    int index = lbDSN.FindString(newDSN, -1);
+                    int index = lbDSN.FindStringExact(newDSN, -1);
                     lbDSN.SelectedIndex = index;
                 }
             }
