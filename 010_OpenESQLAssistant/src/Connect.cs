@@ -245,9 +245,9 @@ namespace OpenESQLAssistant
 			{
                 if (commandName == "OpenESQLAssistant.Connect.OpenESQLAssistant")
 				{
-				    // The tool window is created once per add-in load; afterwards the same window
-				    // is only made visible again, so the hosted control keeps its state between
-				    // uses.
+				    // The tool window is created once per add-in load (again after a failed setup);
+				    // afterwards the same window is only made visible again, so the hosted control
+				    // keeps its state between uses.
 				    if (winToolWindow == null)
 				    {
 				        Object refobjTemp = null;
@@ -280,6 +280,8 @@ namespace OpenESQLAssistant
 				        catch (Exception ex)
 				        {
 				            MessageBox.Show(ex.ToString());
+				            // A failed setup is tried again on the next execution.
+				            winToolWindow = null;
 				        }
 				    }
 				    else
@@ -301,6 +303,8 @@ namespace OpenESQLAssistant
             // A missing key or value defaults to 1, so the window docks unless the registry sets
             // Start Docked to another value.
             StartDocked = HK_Configuration != null ? (int)HK_Configuration.GetValue("Start Docked", 1) : 1;
+            if (HK_Configuration != null)
+                HK_Configuration.Close();
             LinkedWindows linkedWindows = mainWindow.LinkedWindows;
             // Auto-hiding windows are left out of the linked group.
             if (linkedWindows != null && !win.AutoHides && StartDocked == 1)

@@ -275,6 +275,7 @@ namespace SqlAssistCtrl {
                             ArraySize = Convert.ToInt32(this.tbArraySize.Text) ;
                           }catch (Exception ex) {
                               DisplayError(ex.Message);
+                              saveDlg.Dispose();
                               // A non-numeric array size stops the whole copybook loop, so any
                               // remaining selected tables are skipped.
                               break;
@@ -288,6 +289,7 @@ namespace SqlAssistCtrl {
                               this.tbAux.Text = this.tbAux.Text + " END-EXEC" + CRLF ;
                           }
                     }
+                    saveDlg.Dispose();
                 }
             }
             return ;

@@ -75,6 +75,7 @@ namespace SqlAssistCtrl
           lvResults.Columns.Add(InfoMsg, System.Convert.ToInt16(str_size.Width) * 4, System.Windows.Forms.HorizontalAlignment.Left);
         }
       }
+      g.Dispose();
 
       int eol = 0;
       FirstTime = false;
@@ -647,9 +648,13 @@ namespace SqlAssistCtrl
       //Get a text selection object
       objSelection = (EnvDTE.TextSelection)(objActiveDocument.Selection);
 
-      // This early return skips the Close call, so an undo context opened above stays open.
+      // An undo context opened above is closed on this early return too.
       if (objSelection == null)
       {
+        if (!fBeganUndoContext)
+        {
+          m_dteObject.UndoContext.Close();
+        }
         return false;
       }
 
@@ -1008,9 +1013,9 @@ namespace SqlAssistCtrl
 
       DBMS = " ";
       string UpperWord = tmpDSN.ToUpper();
-      // Padding to 40 characters puts any match of a short description at an index above 0. The ">
-      // 0" checks therefore still find names that start with the keyword.
-      string PaddedWord = UpperWord.PadLeft(40, ' ');
+      // A leading space, and padding to 40 characters, put any match at an index above 0. The ">
+      // 0" checks therefore still find names that start with the keyword, whatever their length.
+      string PaddedWord = (" " + UpperWord).PadLeft(40, ' ');
 
       if (PaddedWord.IndexOf("ORACLE") > 0)
       {

@@ -47,6 +47,7 @@ namespace SqlAssistCtrl
 
 			sizef = g.MeasureString(Detail_col6, this.listView1.Font);
 			this.listView1.Columns.Add(Detail_col6, Convert.ToInt16(sizef.Width + 20), HorizontalAlignment.Left);
+			g.Dispose();
 		}
 
 	}
