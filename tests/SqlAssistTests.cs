@@ -200,12 +200,15 @@ namespace QuabeVex.Tests
                 Assert.Equal(2, columns);
                 dsn.Checked = false;
 
-                // a paste through the box's context menu changes the text without a key
+                // a paste through the box's context menu changes the text without a key; a
+                // character column's literal is quoted
                 frmEditLiteral edit = new frmEditLiteral();
                 edit.Precision = "20";
+                edit.LitPrefix = "'";
+                edit.LitSuffix = "'";
                 edit.Show();
                 F<TextBox>(edit, "tbLiteral").SelectedText = "Leeds";
-                Assert.Equal("Leeds", edit.Literal);
+                Assert.Equal("'Leeds'", edit.Literal);
                 edit.Close();
             });
         }

@@ -469,9 +469,9 @@ namespace SqlAssistCtrl
 
             char_delim = trimstr.ToCharArray();
 
-            // A prefix that sorts after a single space turns wrapping on; the default " " compares
-            // equal, so the bare literal is shown and the suffix is ignored too.
-            x = litprefix.CompareTo(" ");
+            // A prefix that sorts after a single space, by character code, turns wrapping on; the
+            // default " " compares equal, so the bare literal is shown and the suffix is ignored too.
+            x = String.CompareOrdinal(litprefix, " ");
             if ( x > 0 )
             {
                // Only trailing spaces are trimmed from the prefix and suffix. With prefix "'" and
