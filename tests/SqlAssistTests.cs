@@ -19,7 +19,7 @@ namespace QuabeVex.Tests
         {
             RegistryKey rk = Registry.LocalMachine.CreateSubKey("Software\\Microsoft\\VisualStudio\\7.1\\Addins\\OpenESQLAssistant.Connect\\Options");
             rk.SetValue("Userid", "quabevex");
-            rk.SetValue("Use", password);
+            rk.SetValue("Use", listdsnClass.Protect(password));
             rk.SetValue("Prompt on Exit", 0);
             rk.SetValue("Auto catalog", 0);
             rk.SetValue("Type generation", 0);
@@ -184,6 +184,32 @@ namespace QuabeVex.Tests
                 Assert.Equal(0, Call(ctl, "ProcessRunQuery", " "));
                 Assert.Equal(6, F<ListView>(ctl, "lvResults").Items.Count);
                 dsn.Checked = false;
+            });
+        }
+
+        [Fact]
+        public void PropertiesListTheSourceInTwoColumnsAndTheLiteralFollowsAPaste()
+        {
+            SetLogon("quabevex");
+            WithControl(ctl =>
+            {
+                TreeNode dsn = Connect(ctl);
+                int columns = 0;
+                Answer<frmDSNProp>(DialogResult.OK, f => columns = F<ListView>(f, "lvProp").Columns.Count);
+                Call(ctl, "ctxProp_Click", null, EventArgs.Empty);
+                Assert.Equal(2, columns);
+                dsn.Checked = false;
+
+                // a paste through the box's context menu changes the text without a key; a
+                // character column's literal is quoted
+                frmEditLiteral edit = new frmEditLiteral();
+                edit.Precision = "20";
+                edit.LitPrefix = "'";
+                edit.LitSuffix = "'";
+                edit.Show();
+                F<TextBox>(edit, "tbLiteral").SelectedText = "Leeds";
+                Assert.Equal("'Leeds'", edit.Literal);
+                edit.Close();
             });
         }
 

@@ -281,7 +281,7 @@ namespace SqlAssistCtrl
             tbLiteral.TextAlign = ((HorizontalAlignment) (resources.GetObject("tbLiteral.TextAlign")));
             tbLiteral.Visible = ((System.Boolean) (resources.GetObject("tbLiteral.Visible")));
             tbLiteral.WordWrap = ((System.Boolean) (resources.GetObject("tbLiteral.WordWrap")));
-            tbLiteral.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbLiteral_KeyUp);
+            tbLiteral.TextChanged += new System.EventHandler(this.tbLiteral_TextChanged);
             label6.AccessibleDescription = resources.GetString("label6.AccessibleDescription");
             label6.AccessibleName = resources.GetString("label6.AccessibleName");
             label6.Anchor = ((System.Windows.Forms.AnchorStyles) (resources.GetObject("label6.Anchor")));
@@ -469,9 +469,9 @@ namespace SqlAssistCtrl
 
             char_delim = trimstr.ToCharArray();
 
-            // A prefix that sorts after a single space turns wrapping on; the default " " compares
-            // equal, so the bare literal is shown and the suffix is ignored too.
-            x = litprefix.CompareTo(" ");
+            // A prefix that sorts after a single space, by character code, turns wrapping on; the
+            // default " " compares equal, so the bare literal is shown and the suffix is ignored too.
+            x = String.CompareOrdinal(litprefix, " ");
             if ( x > 0 )
             {
                // Only trailing spaces are trimmed from the prefix and suffix. With prefix "'" and
@@ -488,7 +488,7 @@ namespace SqlAssistCtrl
             tbDisplay.Text = str;
         }
 
-        private void tbLiteral_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void tbLiteral_TextChanged(object sender, System.EventArgs e)
         {
             UpdateText();
         }
@@ -512,7 +512,7 @@ namespace SqlAssistCtrl
             if (x > 200) 
                 x = 200;
             tbLiteral.MaxLength = x;
-            // Fills the display once before any key is pressed.
+            // Fills the display once before the literal is changed.
             UpdateText();
         }
         public String LitSuffix
