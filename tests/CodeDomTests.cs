@@ -18,14 +18,8 @@ namespace QuabeVex.Tests
             m.Attributes = MemberAttributes.Public;
             m.Parameters.Add(new CodeParameterDeclarationExpression(typeof(int), "amount"));
             cls.Members.Add(m);
-            CodeNamespace ns = new CodeNamespace("Bank");
-            ns.Types.Add(cls);
-            CodeCompileUnit unit = new CodeCompileUnit();
-            unit.Namespaces.Add(ns);
 
-            StringWriter w = new StringWriter();
-            new COBOLCodeProvider().CreateGenerator(w).GenerateCodeFromCompileUnit(unit, w, new CodeGeneratorOptions());
-            string cobol = w.ToString();
+            string cobol = Generate(cls);
             Assert.Contains("class-id", cobol.ToLower());
             Assert.Contains("RW-display", cobol);
             Assert.Contains("method-id. Deposit", cobol);

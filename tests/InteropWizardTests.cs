@@ -232,19 +232,11 @@ namespace QuabeVex.Tests
 			dlg.Dispose();
 		}
 
-		// A host that keeps the command and its menu over a normal shutdown, as the development
-		// environment does, starts the add-in again.
+		// Started again after a normal shutdown that kept its command and menu.
 		[Fact]
 		public void StartupAfterANormalShutdownShowsTheCommandOnce()
 		{
-			Host host = new Host();
-			host.LoadAddIns(typeof(Connect).Assembly.Location);
-			HostAddIn addIn = (HostAddIn)host.AddInList[0];
-			addIn.Disconnect(Extensibility.ext_DisconnectMode.ext_dm_HostShutdown);
-			addIn.Connect(Extensibility.ext_ConnectMode.ext_cm_Startup);
-			ToolStripMenuItem tools = (ToolStripMenuItem)new MainForm(host, null).Menu.Items[1];
-			ToolStripMenuItem popup = (ToolStripMenuItem)tools.DropDownItems[0];
-			Assert.Equal("QuabeVex COBOL>Interop Wizard", popup.Text + ">" + string.Join(",", popup.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
+			Assert.Equal("QuabeVex COBOL>Interop Wizard", XmlWizardTests.MenuAfterRestart(typeof(Connect).Assembly.Location));
 		}
 
 		static T Field<T>(object page, string name)

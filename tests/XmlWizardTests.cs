@@ -116,18 +116,23 @@ namespace QuabeVex.Tests
         }
 
         // A host that keeps the command and its menu over a normal shutdown, as the development
-        // environment does, starts the add-in again.
-        [Fact]
-        public void StartupAfterANormalShutdownShowsTheCommandOnce()
+        // environment does, starts the add-in again: its popup and the items under it.
+        internal static string MenuAfterRestart(string addInPath)
         {
             Host host = new Host();
-            host.LoadAddIns(typeof(Connect).Assembly.Location);
+            host.LoadAddIns(addInPath);
             HostAddIn addIn = (HostAddIn)host.AddInList[0];
             addIn.Disconnect(Extensibility.ext_DisconnectMode.ext_dm_HostShutdown);
             addIn.Connect(Extensibility.ext_ConnectMode.ext_cm_Startup);
             ToolStripMenuItem tools = (ToolStripMenuItem)new MainForm(host, null).Menu.Items[1];
             ToolStripMenuItem popup = (ToolStripMenuItem)tools.DropDownItems[0];
-            Assert.Equal("QuabeVex COBOL>XML Wizard", popup.Text + ">" + string.Join(",", popup.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
+            return popup.Text + ">" + string.Join(",", popup.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+        }
+
+        [Fact]
+        public void StartupAfterANormalShutdownShowsTheCommandOnce()
+        {
+            Assert.Equal("QuabeVex COBOL>XML Wizard", MenuAfterRestart(typeof(Connect).Assembly.Location));
         }
 
         // Back stores the boxes unchecked; Next after coming back checks them again: a missing
