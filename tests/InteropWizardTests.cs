@@ -139,25 +139,6 @@ namespace QuabeVex.Tests
 			Assert.Null(CWizConfig.DeSerialize(file, true));
 		}
 
-		// Answers every message box with answer while the wizard runs; the texts shown are kept.
-		static Timer Answer(DialogResult answer, List<string> shown)
-		{
-			Timer t = new Timer();
-			t.Interval = 50;
-			t.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms)
-					if (f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None)
-					{
-						shown.Add(f.Text);
-						f.DialogResult = answer;
-						return;
-					}
-			};
-			t.Start();
-			return t;
-		}
-
 		// Next on the DLL page over saved settings: a saved DLL that is gone is left out and the
 		// application is built from the rest; with none left the page reports it and stays.
 		[Fact]
@@ -175,13 +156,12 @@ namespace QuabeVex.Tests
 			dlg.AddFendeTroPage(page);
 			FendeTroPage next = new FendeTroPage();
 			dlg.AddFendeTroPage(next);
-			List<string> shown = new List<string>();
-			Timer t = Answer(DialogResult.OK, shown);
+			Queue<DialogResult> answers = ConnectionsEditorTests.AnswerMessage(DialogResult.OK);
 			try
 			{
 				dlg.Show();
 				Assert.Same(next, page.OnNextClick());
-				Assert.Empty(shown);
+				Assert.Single(answers);
 				Assert.Equal(tax, Assert.Single(config.dlls).strDLLPath);
 				Assert.Equal("taxcalc.dll", config.Application.DLL.DllName);
 				Assert.Equal(1, config.Application.DLL.NumberOfDlls);
@@ -190,11 +170,10 @@ namespace QuabeVex.Tests
 				page.Visible = false;
 				page.Visible = true;
 				Assert.Same(page, page.OnNextClick());
-				Assert.Single(shown);
+				Assert.Empty(answers);
 			}
 			finally
 			{
-				t.Stop();
 				dlg.Dispose();
 			}
 		}

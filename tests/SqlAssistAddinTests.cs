@@ -171,101 +171,81 @@ namespace QuabeVex.Tests
         [Fact]
         public void OptionsOkWritesTheTabsToTheRegistryAndTheyComeBack()
         {
-            Hashtable options = Save(Registry.LocalMachine, OptionsKey);
-            Hashtable assistant = Save(Registry.CurrentUser, AssistantKey);
-            try
+            WithOptions(() => InHost((host, form) =>
             {
-                InHost((host, form) =>
-                {
-                    HostOptions dlg = new HostOptions(host);
-                    dlg.Show();
-                    SqlOptions page = Assert.IsType<SqlOptions>(dlg.Page(0));
-                    F<CheckBox>(page, "cbPrompt").Checked = true;
-                    F<TextBox>(page, "tbMaxRows").Text = "20";
-                    F<RadioButton>(page, "rbEXECADO").Checked = true;
-                    F<ComboBox>(page, "cbStructName").SelectedIndex = 1;
-                    F<ComboBox>(page, "cbIndVars").SelectedIndex = 2;
-                    F<TextBox>(page, "tbOwner").Text = "public ";
-                    F<TextBox>(page, "tbUserName").Text = "quabevex";
-                    dlg.DialogResult = DialogResult.OK;
-                    dlg.Close();
+                HostOptions dlg = new HostOptions(host);
+                dlg.Show();
+                SqlOptions page = Assert.IsType<SqlOptions>(dlg.Page(0));
+                F<CheckBox>(page, "cbPrompt").Checked = true;
+                F<TextBox>(page, "tbMaxRows").Text = "20";
+                F<RadioButton>(page, "rbEXECADO").Checked = true;
+                F<ComboBox>(page, "cbStructName").SelectedIndex = 1;
+                F<ComboBox>(page, "cbIndVars").SelectedIndex = 2;
+                F<TextBox>(page, "tbOwner").Text = "public ";
+                F<TextBox>(page, "tbUserName").Text = "quabevex";
+                dlg.DialogResult = DialogResult.OK;
+                dlg.Close();
 
-                    RegistryKey hkcu = Registry.CurrentUser.OpenSubKey(AssistantKey);
-                    Assert.Equal(20, hkcu.GetValue("Maximum Rows per Request"));
-                    Assert.Equal(1, hkcu.GetValue("Type generation"));
-                    Assert.Equal("&TBL", hkcu.GetValue("Group Name"));
-                    Assert.Equal(2, hkcu.GetValue("Generate Indicator Vars"));
-                    Assert.Equal("public", hkcu.GetValue("Schema Name"));
-                    Assert.Equal(1, hkcu.GetValue("Reload config"));
-                    Assert.Equal(1, Registry.LocalMachine.OpenSubKey(OptionsKey).GetValue("Prompt on Exit"));
+                RegistryKey hkcu = Registry.CurrentUser.OpenSubKey(AssistantKey);
+                Assert.Equal(20, hkcu.GetValue("Maximum Rows per Request"));
+                Assert.Equal(1, hkcu.GetValue("Type generation"));
+                Assert.Equal("&TBL", hkcu.GetValue("Group Name"));
+                Assert.Equal(2, hkcu.GetValue("Generate Indicator Vars"));
+                Assert.Equal("public", hkcu.GetValue("Schema Name"));
+                Assert.Equal(1, hkcu.GetValue("Reload config"));
+                Assert.Equal(1, Registry.LocalMachine.OpenSubKey(OptionsKey).GetValue("Prompt on Exit"));
 
-                    dlg = new HostOptions(host);
-                    dlg.Show();
-                    page = (SqlOptions)dlg.Page(0);
-                    Assert.True(F<CheckBox>(page, "cbPrompt").Checked);
-                    Assert.Equal("20", F<TextBox>(page, "tbMaxRows").Text);
-                    Assert.True(F<RadioButton>(page, "rbEXECADO").Checked);
-                    Assert.Equal(1, F<ComboBox>(page, "cbStructName").SelectedIndex);
-                    Assert.Equal(2, F<ComboBox>(page, "cbIndVars").SelectedIndex);
-                    F<TextBox>(page, "tbMaxRows").Text = "99";
-                    dlg.Close();
-                    Assert.Equal(20, Registry.LocalMachine.OpenSubKey(OptionsKey).GetValue("Maximum Rows per Request"));
-                });
-            }
-            finally
-            {
-                Restore(Registry.LocalMachine, OptionsKey, options);
-                Restore(Registry.CurrentUser, AssistantKey, assistant);
-            }
+                dlg = new HostOptions(host);
+                dlg.Show();
+                page = (SqlOptions)dlg.Page(0);
+                Assert.True(F<CheckBox>(page, "cbPrompt").Checked);
+                Assert.Equal("20", F<TextBox>(page, "tbMaxRows").Text);
+                Assert.True(F<RadioButton>(page, "rbEXECADO").Checked);
+                Assert.Equal(1, F<ComboBox>(page, "cbStructName").SelectedIndex);
+                Assert.Equal(2, F<ComboBox>(page, "cbIndVars").SelectedIndex);
+                F<TextBox>(page, "tbMaxRows").Text = "99";
+                dlg.Close();
+                Assert.Equal(20, Registry.LocalMachine.OpenSubKey(OptionsKey).GetValue("Maximum Rows per Request"));
+            }));
         }
 
         [Fact]
         public void OptionsOkKeepsThePasswordProtectedAndAMaxRowsTextOfNoNumberKeepsTheLastValue()
         {
-            Hashtable options = Save(Registry.LocalMachine, OptionsKey);
-            Hashtable assistant = Save(Registry.CurrentUser, AssistantKey);
-            try
+            WithOptions(() => InHost((host, form) =>
             {
-                InHost((host, form) =>
-                {
-                    HostOptions dlg = new HostOptions(host);
-                    dlg.Show();
-                    SqlOptions page = (SqlOptions)dlg.Page(0);
-                    F<TextBox>(page, "tbMaxRows").Text = "20";
-                    F<TextBox>(page, "tbUserName").Text = "quabevex";
-                    F<TextBox>(page, "tbPassword").Text = "quabevex";
-                    dlg.DialogResult = DialogResult.OK;
-                    dlg.Close();
-                    Assert.NotEqual("quabevex", Registry.LocalMachine.OpenSubKey(OptionsKey).GetValue("Use"));
-                    Assert.NotEqual("quabevex", Registry.CurrentUser.OpenSubKey(AssistantKey).GetValue("Use"));
+                HostOptions dlg = new HostOptions(host);
+                dlg.Show();
+                SqlOptions page = (SqlOptions)dlg.Page(0);
+                F<TextBox>(page, "tbMaxRows").Text = "20";
+                F<TextBox>(page, "tbUserName").Text = "quabevex";
+                F<TextBox>(page, "tbPassword").Text = "quabevex";
+                dlg.DialogResult = DialogResult.OK;
+                dlg.Close();
+                Assert.NotEqual("quabevex", Registry.LocalMachine.OpenSubKey(OptionsKey).GetValue("Use"));
+                Assert.NotEqual("quabevex", Registry.CurrentUser.OpenSubKey(AssistantKey).GetValue("Use"));
 
-                    // the page, the control and the engine read it back
-                    dlg = new HostOptions(host);
-                    dlg.Show();
-                    page = (SqlOptions)dlg.Page(0);
-                    Assert.Equal("quabevex", F<TextBox>(page, "tbPassword").Text);
-                    F<TextBox>(page, "tbMaxRows").Text = "twenty";
-                    F<TextBox>(page, "tbOwner").Text = "sales";
-                    dlg.DialogResult = DialogResult.OK;
-                    dlg.Close();
-                    RegistryKey hkcu = Registry.CurrentUser.OpenSubKey(AssistantKey);
-                    Assert.Equal(20, hkcu.GetValue("Maximum Rows per Request"));
-                    Assert.Equal("sales", hkcu.GetValue("Schema Name"));
-                    Assert.Equal(20, Registry.LocalMachine.OpenSubKey(OptionsKey).GetValue("Maximum Rows per Request"));
+                // the page, the control and the engine read it back
+                dlg = new HostOptions(host);
+                dlg.Show();
+                page = (SqlOptions)dlg.Page(0);
+                Assert.Equal("quabevex", F<TextBox>(page, "tbPassword").Text);
+                F<TextBox>(page, "tbMaxRows").Text = "twenty";
+                F<TextBox>(page, "tbOwner").Text = "sales";
+                dlg.DialogResult = DialogResult.OK;
+                dlg.Close();
+                RegistryKey hkcu = Registry.CurrentUser.OpenSubKey(AssistantKey);
+                Assert.Equal(20, hkcu.GetValue("Maximum Rows per Request"));
+                Assert.Equal("sales", hkcu.GetValue("Schema Name"));
+                Assert.Equal(20, Registry.LocalMachine.OpenSubKey(OptionsKey).GetValue("Maximum Rows per Request"));
 
-                    new frmSqlAssistCtrl().Dispose();
-                    IlistDSN engine = new listdsnClass();
-                    string dsn = "QuabeVexSample", msg = " ", name = " ", info = " ";
-                    Assert.Equal(0, engine.ConnectDB(ref dsn, ref msg, ref name, ref info));
-                    Assert.Equal("DSN=QuabeVexSample;UID=quabevex;PWD=quabevex", info);
-                    engine.Disconnect();
-                });
-            }
-            finally
-            {
-                Restore(Registry.LocalMachine, OptionsKey, options);
-                Restore(Registry.CurrentUser, AssistantKey, assistant);
-            }
+                new frmSqlAssistCtrl().Dispose();
+                IlistDSN engine = new listdsnClass();
+                string dsn = "QuabeVexSample", msg = " ", name = " ", info = " ";
+                Assert.Equal(0, engine.ConnectDB(ref dsn, ref msg, ref name, ref info));
+                Assert.Equal("DSN=QuabeVexSample;UID=quabevex;PWD=quabevex", info);
+                engine.Disconnect();
+            }));
         }
 
         [Fact]
