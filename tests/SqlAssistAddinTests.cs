@@ -14,7 +14,7 @@ using static QuabeVex.Tests.SqlAssistTests;
 
 namespace QuabeVex.Tests
 {
-    // The SQL assistant add-in (010) in the host stand-in: its tool window and its Options page.
+    // The SQL assistant add-in (OpenESQLAssistant) in the host stand-in: its tool window and its Options page.
     [Collection("Windows")]
     public class SqlAssistAddinTests
     {

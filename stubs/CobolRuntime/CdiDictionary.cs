@@ -1,6 +1,6 @@
 // Stand-in for the COBOL dictionary interface (the CDI2 programs reached through cobcall):
 // serves the .idy files that the compiler stand-in (stubs/CobolCompiler) writes, through the
-// blocks of 001_part/src/CdiBlocks.cs.
+// blocks of CobScanner/src/CdiBlocks.cs.
 using System;
 using System.Collections;
 using System.IO;
