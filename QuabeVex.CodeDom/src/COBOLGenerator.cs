@@ -555,10 +555,10 @@ namespace QuabeVex.CodeDom
 
 		protected void genPdiv(CodeParameterDeclarationExpressionCollection expcoll, CodeTypeReference type)
 		{
-			// bBy records the passing mode currently in force, starting as reference. A mode
+			// bByReference records the passing mode currently in force, starting as reference. A mode
 			// keyword is written only when it changes. For example, (In a, Ref b, In c) yields by
 			// value a, by reference b, by value c. Out parameters count as by reference.
-			bool bBy = true;
+			bool bByReference = true;
 			outString("       procedure division");
 			if (expcoll.Count != 0) 
 			{
@@ -567,18 +567,18 @@ namespace QuabeVex.CodeDom
 				{
 					if (expr.Direction == FieldDirection.In) 
 					{
-						if (bBy) 
+						if (bByReference) 
 						{
 							outString(" by value ");
-							bBy = false;
+							bByReference = false;
 						}
 					}
 					else 
 					{
-						if (!bBy) 
+						if (!bByReference) 
 						{
 							outString(" by reference ");
-							bBy = true;
+							bByReference = true;
 						}
 					}
 					outSpace();
