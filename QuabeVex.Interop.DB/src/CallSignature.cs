@@ -277,26 +277,26 @@ namespace QuabeVex.Interop.DB
 				
 				if ( null != iter1 )
 				{
-					bRight = iter1.MoveNext() ;
-				}
-				else
-				{
-					bRight = false ;
-				}
-
-				if ( null != iter2 )
-				{
-					bLeft = iter2.MoveNext() ;
+					bLeft = iter1.MoveNext() ;
 				}
 				else
 				{
 					bLeft = false ;
 				}
-				if ( bRight )
+
+				if ( null != iter2 )
+				{
+					bRight = iter2.MoveNext() ;
+				}
+				else
+				{
+					bRight = false ;
+				}
+				if ( bLeft )
 				{
 					param1 = iter1.Current as Parameter ;
 				}
-				if ( bLeft )
+				if ( bRight )
 				{
 					param2 = iter2.Current as Parameter ;
 				}
