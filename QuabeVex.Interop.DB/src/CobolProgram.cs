@@ -182,11 +182,11 @@ namespace QuabeVex.Interop.DB
 			{
 				m_classes.Add( invoke.ClassConnector, new Hashtable() ) ;
 			}
-			Hashtable classes = m_classes[invoke.ClassConnector] as Hashtable ;
+			Hashtable methods = m_classes[invoke.ClassConnector] as Hashtable ;
 			// Static invokes never reach the name tables, so IsNameClash does not see them.
-			if ( !classes.Contains( invoke.Name ) )
+			if ( !methods.Contains( invoke.Name ) )
 			{
-				classes.Add( invoke.Name, invoke ) ;
+				methods.Add( invoke.Name, invoke ) ;
 			}
 		}
 

@@ -46,8 +46,8 @@ namespace QuabeVex.Interop.DB
 		/// </param>
 		public void Parse( string pathname )
 		{
-			CDllScanner c = new CDllScanner() ;
-			ArrayList entryNames = c.ScanDll( pathname ) ;
+			CDllScanner scanner = new CDllScanner() ;
+			ArrayList entryNames = scanner.ScanDll( pathname ) ;
 			// The list is created even when the scan returns nothing, so NumberOfDlls reads zero
 			// instead of failing.
 			if ( null == m_names )

@@ -880,8 +880,8 @@ namespace QuabeVex.Interop.DB
 		/// </returns>
 		protected bool LocateHelper(Parameter p, object o )
 		{
-			Parameter p2 = (Parameter)o ;
-			if ( p.Equals( p2 ) )
+			Parameter target = (Parameter)o ;
+			if ( p.Equals( target ) )
 			{
 				return false ;
 			}
@@ -893,7 +893,7 @@ namespace QuabeVex.Interop.DB
 			{
 				// The walk counts a group's leaves once, so a group that does not hold the item
 				// adds the rest of its length: its further occurrences, or less for a redefines.
-				Parameter up = p2.Parent ;
+				Parameter up = target.Parent ;
 				while ( null != up && !up.Equals( p ) )
 				{
 					up = up.Parent ;
