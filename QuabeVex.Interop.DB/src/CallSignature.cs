@@ -306,8 +306,7 @@ namespace QuabeVex.Interop.DB
 				}
 				if ( null != param1 && null != param2 )
 				{
-					bool bComp = param1.ObjectParamEquivalent( param2 ) ;
-					if (!bComp)
+					if ( !param1.ObjectParamEquivalent( param2 ) )
 					{
 						return false ;
 					}

@@ -462,8 +462,7 @@ namespace QuabeVex.Interop.DB
 			}
 			else
 			{
-				COBOL_TYPE type = CobType ;
-				switch( type )
+				switch( CobType )
 				{
 					case COBOL_TYPE.I2T_comp_5 :
 						sig.Append( "5" ) ;
@@ -596,9 +595,7 @@ namespace QuabeVex.Interop.DB
 		{
 			// Built from the same name and usage that Equals compares, so equal parameters hash
 			// the same.
-			string temp = this.m_name + this.GetUsage() ;
-
-			return temp.GetHashCode() ;
+			return ( this.m_name + this.GetUsage() ).GetHashCode() ;
 		}
 
 		/// <summary>
