@@ -281,8 +281,7 @@ namespace QuabeVex.Interop.Utility
         {
             // The exception carries the formatted message and the code, so a catch can branch on
             // the code without parsing text.
-            InteropException ex = new InteropException(Message, m_error);
-            throw ex;
+            throw new InteropException(Message, m_error);
         }
     }
 }
