@@ -18,27 +18,27 @@ public partial class CCobScanner
     protected int m_firstLineNo;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public bool FirstParam(ref CCobScanner._PARM_HANDLE @params)
+    public bool FirstParam(ref CCobScanner._PARM_HANDLE parms)
     {
         m_bParamReady = false;
-        bool found = this.FindNextParam(ref @params);
+        bool found = this.FindNextParam(ref parms);
         // Cleared after the search so the first parameter never reports a predecessor, whatever
         // FindNextParam stored.
-        @params.prev_dictId = 0U;
+        parms.prev_dictId = 0U;
         return found;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public unsafe bool NextParam(ref string name, ref CCobScanner._PARM_DATA data, ref CCobScanner._PARM_HANDLE nextParam)
+    public unsafe bool NextParam(ref string name, ref CCobScanner._PARM_DATA data, ref CCobScanner._PARM_HANDLE parms)
     {
         // NextParam only yields an item that FindNextParam left ready. Calling it twice without a
         // successful search returns false.
         if (m_bParamReady)
         {
             data.isReturning = false;
-            nextParam.prev_dictId = nextParam.dict_id;
-            nextParam.dict_id = nextParam.next_dictId;
-            LookupParameter(ref name, ref data, ref nextParam);
+            parms.prev_dictId = parms.dict_id;
+            parms.dict_id = parms.next_dictId;
+            LookupParameter(ref name, ref data, ref parms);
             int usage;
             // Reads the usage and returning flags from the CSI block before FindNextParam runs,
             // because that call may refresh the block for the next item.
@@ -48,9 +48,9 @@ public partial class CCobScanner
             m_bParamReady = false;
             // When no parameter follows, the item just read is the last, and only the last one can
             // be marked as the returning item.
-            if (!FindNextParam(ref nextParam))
+            if (!FindNextParam(ref parms))
             {
-                nextParam.next_dictId = 0U;
+                parms.next_dictId = 0U;
                 if (IsReturningParam(usage, returning))
                 {
                     data.isReturning = true;
