@@ -106,8 +106,8 @@ public partial class CCobScanner
 
     public unsafe void ResetChildIterator(ref CCobScanner._PARM_HANDLE parms)
     {
-        string childName = null;
-        LookupDictId(ref childName, m_pDict_block, (int)parms.dict_id);
+        string itemName = null;
+        LookupDictId(ref itemName, m_pDict_block, (int)parms.dict_id);
         // The current item becomes the parent, so later child lookups start under it.
         parms.parent_id = parms.dict_id;
     }
