@@ -129,9 +129,9 @@ namespace QuabeVex.FendeTro
  			this.Nodes.Clear();
 
 			// Drive roots come back as "C:\" (TrimEnd below gives "C:"), or "/" on Linux.
-			string[] _strArray = Directory.GetLogicalDrives();
-			string _strTemp = "";
-			foreach(string _strDrive in _strArray)
+			string[] _strDrives = Directory.GetLogicalDrives();
+			string _strTypeName = "";
+			foreach(string _strDrive in _strDrives)
 			{
  				string _strVolumeName = Win32.GetVolumeName(_strDrive);  	
 				
@@ -144,7 +144,7 @@ namespace QuabeVex.FendeTro
 					// skipped by the default branch.
 					case Win32.DRIVE_FIXED:
 		                node = new TreeNode("", 0, 0);
-						_strTemp = "Local Disc";
+						_strTypeName = "Local Disc";
 		                if (_strDrive == @"C:\")
 		                {
 	    	                // Selects the node before it is added to the tree.
@@ -154,12 +154,12 @@ namespace QuabeVex.FendeTro
 
 		            case Win32.DRIVE_REMOVABLE:
 		                node = new TreeNode("", 1, 1);
-		                _strTemp = "Floppy";
+		                _strTypeName = "Floppy";
 						break;
 
 					case Win32.DRIVE_REMOTE:
 		                node = new TreeNode("", 2, 2);
-		                _strTemp = "Remote";
+		                _strTypeName = "Remote";
 						break;
 
                     default:
@@ -171,7 +171,7 @@ namespace QuabeVex.FendeTro
  					// Empty label falls back to the type name, e.g. "Local Disc (C:)".
  					if (_strVolumeName.Length == 0)
 		            {
-    		            _strVolumeName = _strTemp;
+    		            _strVolumeName = _strTypeName;
         		    }
         		    
         		    if (node != null)
