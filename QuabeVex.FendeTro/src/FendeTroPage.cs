@@ -37,7 +37,7 @@ namespace QuabeVex.FendeTro
 			InitializeComponent();
 			if (wizard!=null)
 			{
-				this.Parent=(Control)wizard;
+				this.Parent=wizard;
 			}
 		}
 		/// <summary>Cleans up any resources being used.</summary>
