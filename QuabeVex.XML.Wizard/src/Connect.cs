@@ -232,7 +232,7 @@ namespace QuabeVex.XML.Wizard
 				{
 					// The wizard command is always reported as enabled and supported, whatever the
 					// host is doing.
-					status = (vsCommandStatus) vsCommandStatus.vsCommandStatusEnabled | vsCommandStatus.vsCommandStatusSupported;
+					status = vsCommandStatus.vsCommandStatusEnabled | vsCommandStatus.vsCommandStatusSupported;
 					return;
 				}
 			}
