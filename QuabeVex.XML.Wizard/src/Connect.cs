@@ -85,24 +85,24 @@ namespace QuabeVex.XML.Wizard
                     }
 
                     /* Determine if the submenu already exists */
-                    CommandBarControl Commands = null;
+                    CommandBarControl wizardMenu = null;
                     try {
                         // Indexing a missing control throws, and the throw is what leads to
                         // creating the popup; if the popup is found, the catch body never runs.
-                        Commands = toolsMenuBar.Controls [resources.GetString ("IDS_MENU_ITEM", ci)];
+                        wizardMenu = toolsMenuBar.Controls [resources.GetString ("IDS_MENU_ITEM", ci)];
                     }
                     catch (Exception) {
 
-                        if (Commands == null) {
-                            Commands = toolsMenuBar.Controls.Add(
+                        if (wizardMenu == null) {
+                            wizardMenu = toolsMenuBar.Controls.Add(
                                 MsoControlType.msoControlPopup, 
                                 Type.Missing, Type.Missing, Type.Missing,false);
 
-                            Commands.BeginGroup = true;
+                            wizardMenu.BeginGroup = true;
                             /* set up the popup */ 
-                            Commands.Caption = resources.GetString ("IDS_MENU_ITEM", ci);
-                            Commands.Visible = true;
-                            Commands.Priority = 1;
+                            wizardMenu.Caption = resources.GetString ("IDS_MENU_ITEM", ci);
+                            wizardMenu.Visible = true;
+                            wizardMenu.Priority = 1;
                         }
                     }
 
@@ -112,7 +112,7 @@ namespace QuabeVex.XML.Wizard
                         // If the command is still null here, or the control is not a popup, this
                         // throws and the error box below is shown. A command kept from an earlier
                         // load keeps its item.
-                        CommandBarPopup commandsPopup = (CommandBarPopup) Commands; 
+                        CommandBarPopup commandsPopup = (CommandBarPopup) wizardMenu; 
                         if (!bKept)
                             command.AddControl (commandsPopup.CommandBar, 1);
                         
@@ -162,7 +162,7 @@ namespace QuabeVex.XML.Wizard
                 /* Ref to the Net Express Project Menu and Dev Studio */
                 Commands commands = applicationObject.Commands;
                 _CommandBars commandBars = (_CommandBars) applicationObject.CommandBars;
-                CommandBar NetExpr = commandBars ["Tools"];
+                CommandBar toolsMenuBar = commandBars ["Tools"];
                 
                 // Only the first command with the matching name is deleted.
                 foreach (Command c in commands)
@@ -178,7 +178,7 @@ namespace QuabeVex.XML.Wizard
                 try
                 {
                     /* We first find the Menu */
-                    CommandBarControl CBWizardMenu = NetExpr.Controls [resources.GetString ("IDS_MENU_ITEM", ci)];
+                    CommandBarControl CBWizardMenu = toolsMenuBar.Controls [resources.GetString ("IDS_MENU_ITEM", ci)];
                     CommandBarPopup CBWizardPop = (CommandBarPopup) CBWizardMenu;
 
                     /* Make an Empty Menu Item as Net Express doesn't like empty sub menus */
