@@ -193,7 +193,7 @@ namespace QuabeVex.XML.Wizard {
             this.Name = "WizSelectPage";
             this.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("$this.RightToLeft")));
             this.Size = ((System.Drawing.Size)(resources.GetObject("$this.Size")));
-            this.VisibleChanged += new System.EventHandler(this.CWizSelectPage_VisibleChanged);
+            this.VisibleChanged += new System.EventHandler(this.WizSelectPage_VisibleChanged);
             this.Controls.SetChildIndex(this.radioCBL2XML, 0);
             this.Controls.SetChildIndex(this.radioXML2CBL, 0);
             this.Controls.SetChildIndex(this.radioVALXSD, 0);
@@ -308,7 +308,7 @@ namespace QuabeVex.XML.Wizard {
             return null;
         }
 
-        private void CWizSelectPage_VisibleChanged(object sender, System.EventArgs e) {
+        private void WizSelectPage_VisibleChanged(object sender, System.EventArgs e) {
             if (this.Visible == true) {
                 SharedWizData sd;
                 FendeTroDlg wizdlg = this.Parent as FendeTroDlg;

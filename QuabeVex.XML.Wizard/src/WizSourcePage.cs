@@ -156,7 +156,7 @@ namespace QuabeVex.XML.Wizard
 			this.Name = "WizSourcePage";
 			this.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("$this.RightToLeft")));
 			this.Size = ((System.Drawing.Size)(resources.GetObject("$this.Size")));
-			this.VisibleChanged += new System.EventHandler(this.CWizSourcePage_VisibleChanged);
+			this.VisibleChanged += new System.EventHandler(this.WizSourcePage_VisibleChanged);
 			this.Controls.SetChildIndex(this.txtEditFilename, 0);
 			this.Controls.SetChildIndex(this.btnBrowse, 0);
 			this.Controls.SetChildIndex(this.lblTextSource, 0);
@@ -275,7 +275,7 @@ namespace QuabeVex.XML.Wizard
 			}
 		}
 
-		private void CWizSourcePage_VisibleChanged(object sender, System.EventArgs e)
+		private void WizSourcePage_VisibleChanged(object sender, System.EventArgs e)
 		{
 			// call base class when this page is made visable
 			// this will, in turn, cause calls to OnSetActive and other overriden events

@@ -338,7 +338,7 @@ namespace QuabeVex.XML.Wizard
             this.Name = "WizAdvancedPage";
             this.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("$this.RightToLeft")));
             this.Size = ((System.Drawing.Size)(resources.GetObject("$this.Size")));
-            this.VisibleChanged += new System.EventHandler(this.CWizAdvancedPage_VisibleChanged);
+            this.VisibleChanged += new System.EventHandler(this.WizAdvancedPage_VisibleChanged);
             this.Controls.SetChildIndex(this.txtMappingFilename, 0);
             this.Controls.SetChildIndex(this.btnBrowseMapping, 0);
             this.Controls.SetChildIndex(this.lblMapping, 0);
@@ -528,7 +528,7 @@ namespace QuabeVex.XML.Wizard
         /// Fields are reloaded from the shared data each time the page is shown, so changes made on
         /// other pages appear here.
         /// </summary>
-        private void CWizAdvancedPage_VisibleChanged(object sender, System.EventArgs e)
+        private void WizAdvancedPage_VisibleChanged(object sender, System.EventArgs e)
         {
             if (Visible)
             {

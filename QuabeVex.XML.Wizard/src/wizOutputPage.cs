@@ -241,7 +241,7 @@ namespace QuabeVex.XML.Wizard
 			this.Name = "WizOutputPage";
 			this.RightToLeft = ((System.Windows.Forms.RightToLeft)(resources.GetObject("$this.RightToLeft")));
 			this.Size = ((System.Drawing.Size)(resources.GetObject("$this.Size")));
-			this.VisibleChanged += new System.EventHandler(this.CWizOutputPage_VisibleChanged);
+			this.VisibleChanged += new System.EventHandler(this.WizOutputPage_VisibleChanged);
 			this.Controls.SetChildIndex(this.txtSchemaFilename, 0);
 			this.Controls.SetChildIndex(this.btnBrowseSchema, 0);
 			this.Controls.SetChildIndex(this.lblSchema, 0);
@@ -356,7 +356,7 @@ namespace QuabeVex.XML.Wizard
 		}
 
 		// Copy shared data to controls on becoming visible
-		private void CWizOutputPage_VisibleChanged(object sender, System.EventArgs e)
+		private void WizOutputPage_VisibleChanged(object sender, System.EventArgs e)
 		{
 			if (this.Visible == true)
 			{
