@@ -60,7 +60,7 @@ namespace QuabeVex.XML.Wizard
         /// Returns true only when the user declines a prompt, meaning the caller should stop; false
         /// means go ahead, and the target directory has been created if it was missing.
         /// </summary>
-        public static bool FileExists (string strFilename, 
+        public static bool UserDeclinesTarget (string strFilename, 
                                         bool bPrompt)
         {
             bool fileExist = File.Exists(strFilename);

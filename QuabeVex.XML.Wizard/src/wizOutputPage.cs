@@ -271,7 +271,7 @@ namespace QuabeVex.XML.Wizard
 				return this;
 			}
 			// The existence check runs on every Next, since Back stores the name unchecked.
-			if (CBL2XMLWz.FileExists(Path.GetFullPath(this.txtCopyFilename.Text), true))
+			if (CBL2XMLWz.UserDeclinesTarget(Path.GetFullPath(this.txtCopyFilename.Text), true))
 			{
 				return this;
 			}
@@ -292,7 +292,7 @@ namespace QuabeVex.XML.Wizard
 									MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return this;
 				}
-				if (CBL2XMLWz.FileExists(Path.GetFullPath(this.txtSchemaFilename.Text), true))
+				if (CBL2XMLWz.UserDeclinesTarget(Path.GetFullPath(this.txtSchemaFilename.Text), true))
 				{
 					return this;
 				}
