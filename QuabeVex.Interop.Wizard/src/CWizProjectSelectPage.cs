@@ -602,7 +602,7 @@ namespace QuabeVex.Interop.Wizard
 			{
 				try
 				{
-					if ((o as ProjectItem).Name == strItem)
+					if (o.Name == strItem)
 					{
 						ProjectItem projItem = o as ProjectItem;
 						return projItem;
@@ -613,7 +613,7 @@ namespace QuabeVex.Interop.Wizard
 					continue;
 				}
 			}
-			return (ProjectItem)null;
+			return null;
 		}
 
 		/// <summary>
@@ -878,14 +878,14 @@ namespace QuabeVex.Interop.Wizard
 			FendeTroDlg wiz = Parent as FendeTroDlg;
 			if (wiz == null) return;
 			
-			EnvDTE._DTE applicationObject = wiz.ApplicationObject as EnvDTE._DTE;
+			EnvDTE._DTE applicationObject = wiz.ApplicationObject;
 			
 			if (applicationObject != null)
 			{
 				ArrayList arrOfProj = new ArrayList();
 				foreach (EnvDTE.Project proj in applicationObject.Solution.Projects)
 				{
-					arrOfProj.Add(proj as EnvDTE.Project);
+					arrOfProj.Add(proj);
 				}
 				
 				// By now we should have an array of projects we can restrict to CBL[PROJ] projects
@@ -948,14 +948,14 @@ namespace QuabeVex.Interop.Wizard
 		{			
 			FendeTroDlg wiz = Parent as FendeTroDlg;
 			if (wiz == null) return;
-			EnvDTE._DTE applicationObject = wiz.ApplicationObject as EnvDTE._DTE;
+			EnvDTE._DTE applicationObject = wiz.ApplicationObject;
 			
 			if (applicationObject != null)
 			{
 				ArrayList arrProj = new ArrayList();
 				foreach (EnvDTE.Project proj in applicationObject.Solution.Projects)
 				{
-					arrProj.Add(proj as EnvDTE.Project);
+					arrProj.Add(proj);
 				}
 				if (arrProj.Count == 0)
 				{

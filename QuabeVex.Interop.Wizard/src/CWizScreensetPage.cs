@@ -417,7 +417,7 @@ namespace QuabeVex.Interop.Wizard
 			if (dlgOpenGS.InitialDirectory == "")
 			{
 				FendeTroDlg parent = Parent as FendeTroDlg;
-				EnvDTE._DTE oldIde = parent.ApplicationObject as EnvDTE._DTE;
+				EnvDTE._DTE oldIde = parent.ApplicationObject;
 				dlgOpenGS.InitialDirectory = 
 					Path.GetDirectoryName(oldIde.Solution.FileName);
 			}

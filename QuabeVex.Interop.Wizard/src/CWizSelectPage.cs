@@ -267,8 +267,8 @@ namespace QuabeVex.Interop.Wizard
 					CallSignature sig = enumSigs.Current as CallSignature;
 					if(sig != null) 
 					{
-						string theProg = (sig.Parent as CompilationUnit).Name;
-						string theEntry = (sig as EntryName).Name;
+						string theProg = sig.Parent.Name;
+						string theEntry = sig.Name;
 						ListViewItem theItem = new ListViewItem(theProg, 0);
 						theItem.SubItems.Add(theEntry);
 						theItem.Tag = sig;

@@ -45,7 +45,7 @@ namespace QuabeVex.Interop.Wizard
                 try
                 {   // at top-level (the menu bar)
                     Microsoft.Office.Core.CommandBar menuBar =
-                        (Microsoft.Office.Core.CommandBar)commandBars["Tools"];
+                        commandBars["Tools"];
                     EnvDTE.Command command = null;
                     bool bKept = false;	// the command, and its menu item, kept from an earlier session
                     try
@@ -90,7 +90,7 @@ namespace QuabeVex.Interop.Wizard
                         // anything.
                         if (NetExpressMenu == null)
                         {
-                            NetExpressMenu = (Microsoft.Office.Core.CommandBarControl)
+                            NetExpressMenu =
                                 menuBar.Controls.Add(
                                     Microsoft.Office.Core.MsoControlType.msoControlPopup, 
                                     System.Type.Missing, System.Type.Missing, 
@@ -146,7 +146,7 @@ namespace QuabeVex.Interop.Wizard
 			{
 				Commands commands = applicationObject.Commands;
 			Microsoft.Office.Core._CommandBars commandBars = (Microsoft.Office.Core._CommandBars)applicationObject.CommandBars;
-			Microsoft.Office.Core.CommandBar menuBar = (Microsoft.Office.Core.CommandBar)commandBars["Tools"];
+			Microsoft.Office.Core.CommandBar menuBar = commandBars["Tools"];
 			EnvDTE.Command command = null;
 			foreach (EnvDTE.Command tempCommand in commands)
 			{
@@ -220,7 +220,7 @@ namespace QuabeVex.Interop.Wizard
 				{
 					// The command is reported as always enabled, with no check on solution state;
 					// the wizard pages deal with missing projects.
-					status = (vsCommandStatus)vsCommandStatus.vsCommandStatusSupported|vsCommandStatus.vsCommandStatusEnabled;
+					status = vsCommandStatus.vsCommandStatusSupported|vsCommandStatus.vsCommandStatusEnabled;
 				}
 			}
 		}
