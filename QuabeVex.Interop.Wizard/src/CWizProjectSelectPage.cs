@@ -92,9 +92,7 @@ namespace QuabeVex.Interop.Wizard
 
 			lblProjects.Text = this.resources.GetString("lblProjects.Text", ci);
 
-			string SQLNote = "";
-			SQLNote = this.resources.GetString("IDS_INFO", ci);
-			this.lblInfo.Text = SQLNote;
+			this.lblInfo.Text = this.resources.GetString("IDS_INFO", ci);
 
 			PopulateProjectCombo();
 		}
@@ -604,8 +602,7 @@ namespace QuabeVex.Interop.Wizard
 				{
 					if (o.Name == strItem)
 					{
-						ProjectItem projItem = o as ProjectItem;
-						return projItem;
+						return o;
 					}
 				}
 				catch (Exception)
@@ -704,9 +701,8 @@ namespace QuabeVex.Interop.Wizard
 			
 			try 
 			{
-				string str4 = strFullOutputPath;
-				if (Directory.Exists(str4) == false)
-					Directory.CreateDirectory(str4);
+				if (Directory.Exists(strFullOutputPath) == false)
+					Directory.CreateDirectory(strFullOutputPath);
 				
 				// need to create the intermediate directory for the Idy files
 				if (Directory.Exists(idyFiles.BasePath) == false)

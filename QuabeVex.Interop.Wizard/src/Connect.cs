@@ -304,9 +304,7 @@ namespace QuabeVex.Interop.Wizard
 							progDlg.Show();					// into modeless dialog
 							try
 							{
-								System.Windows.Forms.Cursor curCursor = Cursor.Current ;
-								Cursor newCursor = Cursors.WaitCursor ;
-								Cursor.Current = newCursor ;
+								Cursor.Current = Cursors.WaitCursor ;
 								// generate everything
 								CWizConfig.Generate (ref wizData, ref progDlg);
 								// and build the protoys
@@ -315,8 +313,7 @@ namespace QuabeVex.Interop.Wizard
 								// throwing.
 								MessageBox.Show (resources.GetString("IDS_SUCCESS", ci),resources.GetString("IDS_OP_COMPLETE", ci),
 								MessageBoxButtons.OK,MessageBoxIcon.Information);
-								Cursor defaultCursor = Cursors.Default;
-								Cursor.Current = defaultCursor ;
+								Cursor.Current = Cursors.Default ;
 							}
 							catch (Exception topExc)
 							{	// some other exceptions not caught by the routine below.
