@@ -559,14 +559,14 @@ namespace QuabeVex.Interop.Wizard
 				try
 				{
 					// Advance to the ProjectItem at position i
-					IEnumerator o = projItems.GetEnumerator();
+					IEnumerator iter = projItems.GetEnumerator();
 					ProjectItem pi = null;
 					// The enumerator is recreated for every index and advanced i+1 times to reach
 					// item i. For example, the third item (i = 2) needs three MoveNext calls.
 					for (int ndx = 0; ndx <= i; ++ndx)
 					{
-						o.MoveNext();
-						pi = o.Current as ProjectItem;
+						iter.MoveNext();
+						pi = iter.Current as ProjectItem;
 					}
 					
 					// Collect items without children, search into the others
@@ -596,13 +596,13 @@ namespace QuabeVex.Interop.Wizard
 		{
 			// This returns the first item whose Name matches, or null when none does. Items that
 			// throw on Name are skipped.
-			foreach (ProjectItem o in projItems)
+			foreach (ProjectItem item in projItems)
 			{
 				try
 				{
-					if (o.Name == strItem)
+					if (item.Name == strItem)
 					{
-						return o;
+						return item;
 					}
 				}
 				catch (Exception)
@@ -757,12 +757,12 @@ namespace QuabeVex.Interop.Wizard
 			// Two collections of Entry-Points
 			// One is the 'NONE' entry point and is ordered first if the user wants to use it
 			// the other is an exhaustive list of project members for reference when compiling
-			ArrayList arrOptionPoints = new ArrayList();
-			ArrayList arrOptionPointCull = new ArrayList();
+			ArrayList arrSourceFiles = new ArrayList();
+			ArrayList arrProjectItems = new ArrayList();
 			
-			FindProjectItems(proj.ProjectItems, ref arrOptionPointCull);
+			FindProjectItems(proj.ProjectItems, ref arrProjectItems);
 			
-			foreach (EnvDTE.ProjectItem optionPoint in arrOptionPointCull)
+			foreach (EnvDTE.ProjectItem projItem in arrProjectItems)
 			{
 				string strFile;
 				
@@ -773,7 +773,7 @@ namespace QuabeVex.Interop.Wizard
 				try
 				{
 					// Items without a FileName property, or whose lookup throws, are skipped.
-					if (optionPoint.Properties.Item("FileName") == null)
+					if (projItem.Properties.Item("FileName") == null)
 					{
 						continue;
 					}
@@ -783,26 +783,26 @@ namespace QuabeVex.Interop.Wizard
 					continue;
 				}
 				
-				strFile = CWizConfig.ProcessSpaceyFilename(optionPoint.Properties.Item("FileName").Value as string, true );
+				strFile = CWizConfig.ProcessSpaceyFilename(projItem.Properties.Item("FileName").Value as string, true );
 				
 				// The extension is upper-cased first so the check ignores case. For example,
 				// "main.cbl" yields ".CBL".
 				if (Path.GetExtension(strFile.ToUpper()) != ".CBL")
 					continue;
 					
-				strBuildAction = optionPoint.Properties.Item("BuildAction").Value as String;
-				fileType = optionPoint.Properties.Item("FileType").Value;
+				strBuildAction = projItem.Properties.Item("BuildAction").Value as String;
+				fileType = projItem.Properties.Item("FileType").Value;
 					
 				// Sources whose BuildAction is None are left out, matching what the project build
 				// itself compiles.
 				if (strBuildAction != "None")
 				{
-					arrOptionPoints.Add(Path.Combine(optionPoint.Properties.Item("FilePath").Value as string, strFile));
+					arrSourceFiles.Add(Path.Combine(projItem.Properties.Item("FilePath").Value as string, strFile));
 				}
 			}
 				
 			// A project with no compilable .cbl file counts as a failed build.
-			if (arrOptionPoints.Count == 0)
+			if (arrSourceFiles.Count == 0)
 			{
 				MessageBox.Show(this.resources.GetString("IDS_NOCBL", ci), this.resources.GetString("IDS_INVALID_PROJ", ci), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return false;
@@ -810,37 +810,37 @@ namespace QuabeVex.Interop.Wizard
 			
 			//--- invoke the COBOL compiler on all .CBL files in the project
 			
-			string str6 = "";
+			string strLastFile = "";
 			try
 			{
 				progressBuild.Minimum = 0;
 				// Each source file advances the bar twice, once before its compile and once after
 				// a successful compile, so the maximum is twice the file count. For example, 3
 				// files give a maximum of 6.
-				progressBuild.Maximum = arrOptionPoints.Count * 2;
+				progressBuild.Maximum = arrSourceFiles.Count * 2;
 				progressBuild.Step = 1;
 					
-				foreach (string eachOption in arrOptionPoints)
+				foreach (string strSourceFile in arrSourceFiles)
 				{
-					str6 = eachOption;
+					strLastFile = strSourceFile;
 					progressBuild.PerformStep();
-					lblBuildProgress.Text = this.resources.GetString("IDS_COMPILING", ci) + Path.GetFileName(eachOption) + "...";
+					lblBuildProgress.Text = this.resources.GetString("IDS_COMPILING", ci) + Path.GetFileName(strSourceFile) + "...";
 					lblBuildProgress.Refresh();
 					string strResult = "";
-					int exitCode = CWizConfig.CallCompiler(String.Format(strParams, CWizConfig.ProcessSpaceyFilename(eachOption, true), true), ref strResult, strCopyBookPath);
+					int exitCode = CWizConfig.CallCompiler(String.Format(strParams, CWizConfig.ProcessSpaceyFilename(strSourceFile, true), true), ref strResult, strCopyBookPath);
 					// The first non-zero exit code stops the whole build. The compiler output can
 					// then be saved to a text file chosen by the user.
 					if (exitCode != 0)
 					{
 						progressBuild.Step = 1;
-						lblBuildProgress.Text = this.resources.GetString("IDS_COMPILE_FAIL", ci) + Path.GetFileName(eachOption) + "!";
-						string strFail = String.Format(this.resources.GetString("IDS_FAIL_COMPILE_MSG", ci), Path.GetFileName(eachOption));
+						lblBuildProgress.Text = this.resources.GetString("IDS_COMPILE_FAIL", ci) + Path.GetFileName(strSourceFile) + "!";
+						string strFail = String.Format(this.resources.GetString("IDS_FAIL_COMPILE_MSG", ci), Path.GetFileName(strSourceFile));
 						if (MessageBox.Show(strFail, this.resources.GetString("IDS_COMPILER_ERROR", ci), MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.Yes)
 						{
 							SaveFileDialog sfd = new SaveFileDialog();
 							sfd.DefaultExt = "*.txt";
 							sfd.Filter = this.resources.GetString("IDS_TEXT_FILTER", ci);
-							sfd.InitialDirectory = Path.GetDirectoryName(eachOption);
+							sfd.InitialDirectory = Path.GetDirectoryName(strSourceFile);
 							sfd.OverwritePrompt = true;
 							sfd.Title = this.resources.GetString("IDS_SAVE_COMPILER_TXT", ci);
 							if (sfd.ShowDialog() == DialogResult.OK)
@@ -861,7 +861,7 @@ namespace QuabeVex.Interop.Wizard
 			{
 				// Any exception during compiling is reported against the last file that was
 				// started.
-				string strFail = String.Format(this.resources.GetString("IDS_FAIL_COMPILE_MSG", ci), Path.GetFileName(str6), exc.Message);
+				string strFail = String.Format(this.resources.GetString("IDS_FAIL_COMPILE_MSG", ci), Path.GetFileName(strLastFile), exc.Message);
 				MessageBox.Show(strFail);
 				return false;
 			}
