@@ -258,15 +258,15 @@ namespace QuabeVex.Interop.Wizard
             // check in AddDLLItem for every saved entry.
             listView.Items.Clear();
 
-            foreach (CDLLInfo project in config.dlls)
+            foreach (CDLLInfo dll in config.dlls)
             {
                 // A missing file stays listed with the not-found text as its path and Tag, and an
                 // empty date. All missing files share that text, so only the first passes the
                 // duplicate check.
-                if (File.Exists(project.strDLLPath))
-                    AddDLLItem(System.IO.Path.GetFileName(project.strDLLPath), project.strDLLPath, System.IO.File.GetLastWriteTime(project.strDLLPath).ToShortDateString());
+                if (File.Exists(dll.strDLLPath))
+                    AddDLLItem(System.IO.Path.GetFileName(dll.strDLLPath), dll.strDLLPath, System.IO.File.GetLastWriteTime(dll.strDLLPath).ToShortDateString());
                 else
-                    AddDLLItem(System.IO.Path.GetFileName(project.strDLLPath), resources.GetString("IDS_FILE_NO_FOUND", ci), "");
+                    AddDLLItem(System.IO.Path.GetFileName(dll.strDLLPath), resources.GetString("IDS_FILE_NO_FOUND", ci), "");
             }
         }
 

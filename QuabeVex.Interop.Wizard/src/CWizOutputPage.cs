@@ -31,7 +31,7 @@ namespace QuabeVex.Interop.Wizard
 			new ResourceManager(typeof(CWizOutputPage));
 		private System.Globalization.CultureInfo ci = 
 			System.Threading.Thread.CurrentThread.CurrentCulture;
-		private string strLocation = "";
+		private string strLocationFormat = "";
 
 		/// <summary>
 		/// Required designer variable.
@@ -57,7 +57,7 @@ namespace QuabeVex.Interop.Wizard
 		{
 			resources = new ResourceManager(typeof(CWizOutputPage));
 			ci = System.Threading.Thread.CurrentThread.CurrentCulture;
-			strLocation = "";
+			strLocationFormat = "";
 
 			// This call is required by the Windows Form Designer.
 			InitializeComponent();
@@ -75,8 +75,8 @@ namespace QuabeVex.Interop.Wizard
 
 			// This format string has to be loaded before line 80, because setting
 			// txtFilesPath.Text fires txtFilesPath_TextChanged, which formats the label with
-			// strLocation.
-			strLocation = resources.GetString("IDS_OUTPUT_LOCATION", ci);
+			// strLocationFormat.
+			strLocationFormat = resources.GetString("IDS_OUTPUT_LOCATION", ci);
 
 			// The default output folder is the folder of the COBOL project file. For example,
 			// "C:\Work\App\app.cblproj" gives "C:\Work\App".
@@ -445,7 +445,7 @@ namespace QuabeVex.Interop.Wizard
 				txtFilesPath.Text = System.IO.Path.GetDirectoryName(cfg.project.strCOBOLProjectPath);
 			}
 			string strText = txtFilesPath.Text;
-			lblLocation.Text = String.Format(strLocation, strText);
+			lblLocation.Text = String.Format(strLocationFormat, strText);
 			// The configuration is updated on every refresh, not only when Next is clicked.
 			cfg.project.strOutputLocation = strText;
 		}// UpdateValues
@@ -650,7 +650,7 @@ namespace QuabeVex.Interop.Wizard
 			FendeTroDlg wizard = Parent as FendeTroDlg;
 			CWizConfig cfg = wizard.UserData as CWizConfig;
 			string strText = System.IO.Path.Combine(txtFilesPath.Text, txtProjectName.Text);
-			lblLocation.Text = String.Format(strLocation, strText);
+			lblLocation.Text = String.Format(strLocationFormat, strText);
 			cfg.project.strOutputLocation = strText;
 		}// txtProjectName_TextChanged
 
@@ -664,7 +664,7 @@ namespace QuabeVex.Interop.Wizard
 			CWizConfig cfg = wizard.UserData as CWizConfig;
 			// The stored location includes txtProjectName, while the label shows only the folder.
 			string strText = System.IO.Path.Combine(txtFilesPath.Text, txtProjectName.Text);
-			lblLocation.Text = String.Format(strLocation, txtFilesPath.Text);
+			lblLocation.Text = String.Format(strLocationFormat, txtFilesPath.Text);
 			cfg.project.strOutputLocation = strText;
 		}// txtFilesPath_TextChanged
 

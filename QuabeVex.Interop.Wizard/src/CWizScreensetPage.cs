@@ -417,9 +417,9 @@ namespace QuabeVex.Interop.Wizard
 			if (dlgOpenGS.InitialDirectory == "")
 			{
 				FendeTroDlg parent = Parent as FendeTroDlg;
-				EnvDTE._DTE oldIde = parent.ApplicationObject;
+				EnvDTE._DTE applicationObject = parent.ApplicationObject;
 				dlgOpenGS.InitialDirectory = 
-					Path.GetDirectoryName(oldIde.Solution.FileName);
+					Path.GetDirectoryName(applicationObject.Solution.FileName);
 			}
 
 			dlgOpenGS.CheckFileExists = true;
