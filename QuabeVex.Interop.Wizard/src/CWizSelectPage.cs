@@ -435,7 +435,7 @@ namespace QuabeVex.Interop.Wizard
 
 		/// <summary>
 		/// Overrides the default OnNextClick behavior to search for descriminator info during calls
-		/// only. (Meet condition one requirement).  It also updates the config with the selection
+		/// only.  It also updates the config with the selection
 		/// from the page. 
 		/// </summary>
 		/// <returns>The next wizard page.</returns>
