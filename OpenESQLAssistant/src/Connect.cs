@@ -49,7 +49,7 @@ namespace OpenESQLAssistant
 			{
 			    object[] contextGUIDS = new object[]{};
 			    Commands commands = applicationObject.Commands;
-			    _CommandBars commandBarss = (_CommandBars)applicationObject.CommandBars;
+			    _CommandBars commandBars = (_CommandBars)applicationObject.CommandBars;
 			    try
 			    {
 			        // Texts are loaded before any menu work because controls are found again later
@@ -61,7 +61,7 @@ namespace OpenESQLAssistant
 			        txtEmpty = GetInfo("Lit0006");
 
                     //check if command already exists
-			        Microsoft.Office.Core.CommandBar toolBar = commandBarss["Tools"];
+			        Microsoft.Office.Core.CommandBar toolBar = commandBars["Tools"];
 			        Command oesqlCommand = null;
 			        try
 			        {
@@ -152,8 +152,8 @@ namespace OpenESQLAssistant
             if (disconnectMode == ext_DisconnectMode.ext_dm_UserClosed)
             {
                 Commands commands = applicationObject.Commands;
-                _CommandBars commandBarss = (_CommandBars)applicationObject.CommandBars;
-                Microsoft.Office.Core.CommandBar toolBar = commandBarss["Tools"];
+                _CommandBars commandBars = (_CommandBars)applicationObject.CommandBars;
+                Microsoft.Office.Core.CommandBar toolBar = commandBars["Tools"];
 
                 //delete the command
                 Command oesqlCommand = null;
@@ -250,19 +250,19 @@ namespace OpenESQLAssistant
 				    // keeps its state between uses.
 				    if (winToolWindow == null)
 				    {
-				        Object refobjTemp = null;
+				        Object hostObject = null;
 
 				        try
 				        {
                             string SqlAssistWindow = GetInfo("Lit0003");
 
                             // The window is created with a host control that loads a managed user
-                            // control; the host object comes back through refobjTemp, which must
+                            // control; the host object comes back through hostObject, which must
                             // be set before it is cast.
                             winToolWindow = (Window) applicationObject.Windows.CreateToolWindow(addInInstance,
                                 "MFUserControlHost.MFUserControlHostCtl", SqlAssistWindow,
-                                "{70C07C29-0415-40ed-8144-3DD13E6584CF}", ref refobjTemp);
-                            userControlHost = (IVSUserControlHostCtl) refobjTemp;
+                                "{70C07C29-0415-40ed-8144-3DD13E6584CF}", ref hostObject);
+                            userControlHost = (IVSUserControlHostCtl) hostObject;
                             string sAssemblyLocation = Assembly.GetExecutingAssembly().Location;
                             // The control assembly is expected beside this add-in's assembly, not
                             // on the probing path.
