@@ -121,8 +121,7 @@ namespace OpenESQLAssistant
 			            {
 			                // Removes the placeholder entry left by OnDisconnection; when no
 			                // placeholder exists the lookup throws and the empty catch ignores it.
-			                CommandBarControl temp = popup.Controls[txtEmpty];
-			                temp.Delete(Type.Missing);
+			                popup.Controls[txtEmpty].Delete(Type.Missing);
 			            }
 			            catch (Exception)
 			            {
@@ -225,7 +224,7 @@ namespace OpenESQLAssistant
 			{
                 if (commandName == "OpenESQLAssistant.Connect.OpenESQLAssistant")
                 {
-                    status = (vsCommandStatus) vsCommandStatus.vsCommandStatusEnabled |
+                    status = vsCommandStatus.vsCommandStatusEnabled |
                              vsCommandStatus.vsCommandStatusSupported;
                 }
 			}
@@ -259,7 +258,7 @@ namespace OpenESQLAssistant
                             // The window is created with a host control that loads a managed user
                             // control; the host object comes back through hostObject, which must
                             // be set before it is cast.
-                            winToolWindow = (Window) applicationObject.Windows.CreateToolWindow(addInInstance,
+                            winToolWindow = applicationObject.Windows.CreateToolWindow(addInInstance,
                                 "MFUserControlHost.MFUserControlHostCtl", SqlAssistWindow,
                                 "{70C07C29-0415-40ed-8144-3DD13E6584CF}", ref hostObject);
                             userControlHost = (IVSUserControlHostCtl) hostObject;
@@ -332,7 +331,7 @@ namespace OpenESQLAssistant
 	        }
 	        catch (Exception ex)
 	        {
-	            TempString = ex.Message.ToString();
+	            TempString = ex.Message;
 	        }
             return TempString;
 	    }

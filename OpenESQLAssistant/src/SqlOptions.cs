@@ -1315,8 +1315,7 @@ namespace OpenESQLAssistant
 			assistantKey.SetValue("Type generation", TypeGen);
 			assistantKey.SetValue("Case", GenCase);
 			assistantKey.SetValue("List Table Name sequence", ListTblSeq);
-			int reload = 1;
-			assistantKey.SetValue("Reload config", reload);
+			assistantKey.SetValue("Reload config", 1);
 
 			optionsKey.Close();
 			assistantKey.Close();
