@@ -355,29 +355,29 @@ namespace SqlAssistCtrl
     private void UpdateTree()
     {
       int ListColStatus = 0;
-      int OrigNum = 0;
+      int ColPrecision = 0;
       int Cnt = 0;
-      int Length = 0;
-      string ColName = " ";
-      string DBTableName = " ";
-      string TableName = " ";
+      int ColScale = 0;
+      string ColHVName = " ";
+      string ColIVName = " ";
+      string ColType = " ";
       int IsKey = 0;
       string ContextKey = " ";
       string ContextType = " ";
-      int ReqCol = 0;
+      int TypeClass = 0;
 
       // ListCols is walked from index 1 until it returns nonzero. Each column becomes a child of
       // the selected tree node.
       while (ListColStatus == 0)
       {
         Cnt++;
-        string SelectedTable = " ";
+        string ColName = " ";
 
-        ListColStatus = objlistDSN.ListCols(ref SelectedTable, ref TableName, ref OrigNum, ref Length,
-                                            ref ColName, ref DBTableName, ref Cnt, ref IsKey, ref ReqCol);
+        ListColStatus = objlistDSN.ListCols(ref ColName, ref ColType, ref ColPrecision, ref ColScale,
+                                            ref ColHVName, ref ColIVName, ref Cnt, ref IsKey, ref TypeClass);
         if (ListColStatus == 0)
         {
-          TreeNode NewColNode = new TreeNode(SelectedTable);
+          TreeNode NewColNode = new TreeNode(ColName);
           // The tag array is {kind, key flag, type class}. UpdateTags later reads element 2, and
           // "N" there turns on the Sum and Avg menu items.
           string[] objType = { Lit_Col, " ", " " };
@@ -391,7 +391,7 @@ namespace SqlAssistCtrl
               break;
           }
           objType[1] = ContextKey;
-          switch (ReqCol)
+          switch (TypeClass)
           {
             case 1:
               ContextType = "C";
@@ -423,7 +423,7 @@ namespace SqlAssistCtrl
           NewColNode.Tag = objType;
           tv.SelectedNode.Nodes.Add(NewColNode);
           NewColNode.ImageIndex = 3;
-          UpdateColInfo(SelectedTable, TableName, OrigNum, Length, ColName, DBTableName, Cnt);
+          UpdateColInfo(ColName, ColType, ColPrecision, ColScale, ColHVName, ColIVName, Cnt);
         }
       }
       tv.SelectedNode.Expand();
@@ -572,13 +572,13 @@ namespace SqlAssistCtrl
       NumTbls--;
       int IsMoreData = 0;
       int Cnt = 0;
-      int ColLen = 0;
-      int UseColNum = 0;
-      string DBTableName = " ";
-      string DBColName = " ";
-      string DBType = " ";
+      int ColPrecision = 0;
+      int ColScale = 0;
+      string ColType = " ";
+      string ColHVName = " ";
+      string ColIVName = " ";
       int ReqColBit = 0;
-      int ReqPrecision = 0;
+      int TypeClass = 0;
 
       listView1.BeginUpdate();
       cbColumn1.BeginUpdate();
@@ -591,14 +591,14 @@ namespace SqlAssistCtrl
       while (IsMoreData == 0)
       {
         Cnt++;
-        string SelectedTable = " ";
+        string ColName = " ";
 
-        IsMoreData = objlistDSN.ListCols(ref SelectedTable, ref DBTableName, ref ColLen, ref UseColNum,
-                                            ref DBColName, ref DBType, ref Cnt, ref ReqColBit,
-                                            ref ReqPrecision);
+        IsMoreData = objlistDSN.ListCols(ref ColName, ref ColType, ref ColPrecision, ref ColScale,
+                                            ref ColHVName, ref ColIVName, ref Cnt, ref ReqColBit,
+                                            ref TypeClass);
         if (IsMoreData == 0)
         {
-          UpdateColInfo(SelectedTable, DBTableName, ColLen, UseColNum, DBColName, DBType, Cnt);
+          UpdateColInfo(ColName, ColType, ColPrecision, ColScale, ColHVName, ColIVName, Cnt);
         }
       }
       listView1.EndUpdate();
