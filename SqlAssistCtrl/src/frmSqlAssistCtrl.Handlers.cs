@@ -91,8 +91,8 @@ namespace SqlAssistCtrl {
             string Suffix = " " ;
             // Sub-item 1 is the column type. FindPrefix returns 0 when that type has a literal
             // prefix and suffix to wrap around the value.
-            string HVName = listView1.Items[indstart].SubItems[1].Text;
-            isPrefix = objlistDSN.FindPrefix(ref HVName, ref Prefix, ref Suffix);
+            string ColType = listView1.Items[indstart].SubItems[1].Text;
+            isPrefix = objlistDSN.FindPrefix(ref ColType, ref Prefix, ref Suffix);
             if (isPrefix == 0) {
                 editDlg.LitPrefix = Prefix;
                 editDlg.LitSuffix = Suffix;
@@ -216,7 +216,7 @@ namespace SqlAssistCtrl {
         private void pbAddSort_Click(object sender, EventArgs e)
         {
             int SortOrder = 0;
-            int SortAscending = 0;
+            int UseColNumbers = 0;
             string ColumnSelected = " ";
             if (rbAsc.Checked) {
                 SortOrder = 0;
@@ -224,11 +224,11 @@ namespace SqlAssistCtrl {
                 SortOrder = 1;
             }
             if (cbUseInts.Checked) {
-                SortAscending = 1;
+                UseColNumbers = 1;
             }
             if (this.lbSelect.SelectedIndex >= 0) {
                 ColumnSelected = this.lbSelect.SelectedItem.ToString();
-                objlistDSN.AddSort(ref ColumnSelected, ref SortOrder, ref SortAscending);
+                objlistDSN.AddSort(ref ColumnSelected, ref SortOrder, ref UseColNumbers);
                 UpdateSortTab();
                 objlistDSN.BuildQuery(ref SQLQuery);
                 this.tbQuery.Text = SQLQuery;
@@ -269,7 +269,7 @@ namespace SqlAssistCtrl {
                     saveDlg.Filter = "Copybook files(*.cpy)|*.cpy|All files|*.*";
                     saveDlg.CheckFileExists = false;
                     if (saveDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
-                          string ErrMsg = saveDlg.FileName ;
+                          string CopybookPath = saveDlg.FileName ;
                           int ArraySize = 1 ;
                           try {
                             ArraySize = Convert.ToInt32(this.tbArraySize.Text) ;
@@ -280,9 +280,9 @@ namespace SqlAssistCtrl {
                               // remaining selected tables are skipped.
                               break;
                           }
-                          // The chosen file path is passed in through ErrMsg. An INCLUDE line is
+                          // The chosen file path is passed in through CopybookPath. An INCLUDE line is
                           // added only when DoDCLGEN returns 0.
-                          int NextCase = objlistDSN.DoDCLGEN(ref indstart, ref ErrMsg, ref ArraySize) ;
+                          int NextCase = objlistDSN.DoDCLGEN(ref indstart, ref CopybookPath, ref ArraySize) ;
                           if (NextCase == 0) {
                               this.tbAux.Text = this.tbAux.Text + "EXEC SQL INCLUDE ";
                               this.tbAux.Text =  this.tbAux.Text + TableSelected;
@@ -499,10 +499,10 @@ namespace SqlAssistCtrl {
             saveDlg.Filter = "Copybook files(*.cpy)|*.cpy|All files|*.*";
             saveDlg.CheckFileExists = false;
             if (saveDlg.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
-                string ErrMsg = saveDlg.FileName ;
-                // The save path goes in through the ErrMsg argument, where the input variant
+                string CopybookPath = saveDlg.FileName ;
+                // The save path goes in through the CopybookPath argument, where the input variant
                 // passes an empty buffer instead.
-                InterfaceVars = objlistDSN.BuildInterfaceVars(ref OutIndVal,ref PerfRowCount,ref ErrMsg);
+                InterfaceVars = objlistDSN.BuildInterfaceVars(ref OutIndVal,ref PerfRowCount,ref CopybookPath);
                 this.tbAux.Text = InterfaceVars ;
             }
             return ;
@@ -561,16 +561,16 @@ namespace SqlAssistCtrl {
             int indvalue2 = 0;
             frmDSNProp OpenForm = new frmDSNProp();
             string DescriptionMsg = " ";
-            string HelpMsg = " ";
+            string ValueMsg = " ";
             // DisplayProperties is called with increasing one-based indexes until it returns
             // nonzero. Each pass overwrites the form fields, so only the last property returned is
             // shown.
             while (errflag == 0) {
                 indvalue = indvalue + 1;
-                errflag = objlistDSN.DisplayProperties(ref DescriptionMsg, ref HelpMsg, ref indvalue, ref indvalue2);
+                errflag = objlistDSN.DisplayProperties(ref DescriptionMsg, ref ValueMsg, ref indvalue, ref indvalue2);
                 if (errflag == 0) {
                     OpenForm.DsnDescription = DescriptionMsg;
-                    OpenForm.DsnValue = HelpMsg;
+                    OpenForm.DsnValue = ValueMsg;
                 }
             }
             OpenForm.ShowDialog();

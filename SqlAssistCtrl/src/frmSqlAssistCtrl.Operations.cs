@@ -1004,15 +1004,15 @@ namespace SqlAssistCtrl
     public void AutoCatalogInfo(string CatalogInfo)
     {
       string DBMS;
-      string tmpDSN;
+      string DriverName;
 
       Microsoft.Win32.RegistryKey rkey;
       rkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\ODBC\\ODBC.INI\\ODBC Data Sources", false);
-      tmpDSN = (string)rkey.GetValue(SelectedDSN, " ");
+      DriverName = (string)rkey.GetValue(SelectedDSN, " ");
       rkey.Close();
 
       DBMS = " ";
-      string UpperWord = tmpDSN.ToUpper();
+      string UpperWord = DriverName.ToUpper();
       // A leading space, and padding to 40 characters, put any match at an index above 0. The ">
       // 0" checks therefore still find names that start with the keyword, whatever their length.
       string PaddedWord = (" " + UpperWord).PadLeft(40, ' ');

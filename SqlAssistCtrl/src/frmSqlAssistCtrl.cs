@@ -199,7 +199,7 @@ namespace SqlAssistCtrl
 			// These five text options default to "% " when absent; they are trimmed before being
 			// copied to the per-user key. The password ("Use") is kept protected in both keys.
 			string UserID = (string)rk.GetValue("Userid", "% ");
-            string UseOption = listdsnClass.Unprotect((string)rk.GetValue("Use", "% "), "% ");
+            string Password = listdsnClass.Unprotect((string)rk.GetValue("Use", "% "), "% ");
             string Qualifier = (string)rk.GetValue("Qualifier", "% ");
             string SchemaName = (string)rk.GetValue("Schema Name", "% ");
             string TableName = (string)rk.GetValue("Table Name", "% ");
@@ -264,16 +264,16 @@ namespace SqlAssistCtrl
             }
             // This block runs on every start, so the machine-wide options always overwrite the
             // matching per-user values, whatever the user set before.
-            string MyUser = TrimSpaces(UserID);
-            rk2.SetValue("Userid", MyUser);
-            MyUser = TrimSpaces(UseOption);
-            rk2.SetValue("Use", listdsnClass.Protect(MyUser));
-            MyUser = TrimSpaces(Qualifier);
-            rk2.SetValue("Qualifier", MyUser);
-            MyUser = TrimSpaces(SchemaName);
-            rk2.SetValue("Schema Name", MyUser);
-            MyUser = TrimSpaces(TableName);
-            rk2.SetValue("Table Name", MyUser);
+            string TrimmedValue = TrimSpaces(UserID);
+            rk2.SetValue("Userid", TrimmedValue);
+            TrimmedValue = TrimSpaces(Password);
+            rk2.SetValue("Use", listdsnClass.Protect(TrimmedValue));
+            TrimmedValue = TrimSpaces(Qualifier);
+            rk2.SetValue("Qualifier", TrimmedValue);
+            TrimmedValue = TrimSpaces(SchemaName);
+            rk2.SetValue("Schema Name", TrimmedValue);
+            TrimmedValue = TrimSpaces(TableName);
+            rk2.SetValue("Table Name", TrimmedValue);
             // Integer options are stored with SetValue's default kind, which for an int is a
             // DWORD.
             rk2.SetValue("Maximum Rows per Request", this.MaxRows);
