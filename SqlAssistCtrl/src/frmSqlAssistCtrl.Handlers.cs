@@ -46,7 +46,7 @@ namespace SqlAssistCtrl {
             }
             nodeName = e.Node.Text;
             tv.SelectedNode = e.Node;
-            SelectedDSN = nodeName;
+            SelectedName = nodeName;
             MyTag = e.Node.Tag;
             my_check = e.Node.Checked;
             // A tag that is set but is not a string[] gives MyTags null while MyTag is non-null,
@@ -634,7 +634,7 @@ namespace SqlAssistCtrl {
         private void cmSum_Click(object sender, EventArgs e)
         {
             int funcType = 1;
-            string funcArg = SelectedDSN;
+            string funcArg = SelectedName;
             string funcPrefix = "SUM_";
             AddFunction(funcType, funcArg, funcPrefix);
             return ;
@@ -643,7 +643,7 @@ namespace SqlAssistCtrl {
         private void cmAvg_Click(object sender, EventArgs e)
         {
             int funcType = 2;
-            string funcArg = SelectedDSN;
+            string funcArg = SelectedName;
             string funcPrefix = "AVG_";
             AddFunction(funcType, funcArg, funcPrefix);
             return ;
@@ -652,7 +652,7 @@ namespace SqlAssistCtrl {
         private void cmMax_Click(object sender, EventArgs e)
         {
             int funcType = 3;
-            string funcArg = SelectedDSN;
+            string funcArg = SelectedName;
             string funcPrefix = "MAX_";
             AddFunction(funcType, funcArg, funcPrefix);
             return ;
@@ -661,7 +661,7 @@ namespace SqlAssistCtrl {
         private void cmMin_Click(object sender, EventArgs e)
         {
             int funcType = 4;
-            string funcArg = SelectedDSN;
+            string funcArg = SelectedName;
             string funcPrefix = "MIN_";
             AddFunction(funcType, funcArg, funcPrefix);
             return ;
@@ -670,7 +670,7 @@ namespace SqlAssistCtrl {
         private void cmCount_Click(object sender, EventArgs e)
         {
             int funcType = 5;
-            string funcArg = SelectedDSN;
+            string funcArg = SelectedName;
             string funcPrefix = "COUNT_";
             AddFunction(funcType, funcArg, funcPrefix);
             return ;
@@ -801,7 +801,7 @@ namespace SqlAssistCtrl {
                         ConnectInfo = " ";
                         // Only one connection is allowed at a time. A second database check is
                         // refused and unchecked further down.
-                        NextCase = objlistDSN.ConnectDB(ref SelectedDSN, ref MsgBuf, ref NameBuf, ref ConnectInfo);
+                        NextCase = objlistDSN.ConnectDB(ref SelectedName, ref MsgBuf, ref NameBuf, ref ConnectInfo);
                         if (NextCase != 0) {
                             DisplayError(MsgBuf);
                             skipCheck = true;
@@ -877,7 +877,7 @@ namespace SqlAssistCtrl {
                             // TypeOfOperation 1 reads the cursor and stored procedure names, and 2
                             // writes the edited names back.
                             objlistDSN.ReturnCurName(ref OldCursorName, ref OldSPName, ref SPFlag, ref TypeOfOperation);
-                            NextCase =CreateNewQuery(SelectedDSN, MsgBuf, NumCols, QueryType);
+                            NextCase =CreateNewQuery(SelectedName, MsgBuf, NumCols, QueryType);
                             if (NextCase > 0) {
                                 CheckValue = NextCase;
                                 switch (CheckValue) {
@@ -894,7 +894,7 @@ namespace SqlAssistCtrl {
                                 skipCheck = true;
                                 tv.SelectedNode.Checked = false;
                             }else {
-                                TableSelected = SelectedDSN;
+                                TableSelected = SelectedName;
                                 objlistDSN.BuildQuery(ref SQLQuery);
                                 this.tbQuery.Text = SQLQuery;
                                 this.tbQuery.Enabled = true;
@@ -930,7 +930,7 @@ namespace SqlAssistCtrl {
                             skipCheck = true;
                             tv.SelectedNode.Checked = false;
                         }else {
-                            MsgBuf = SelectedDSN;
+                            MsgBuf = SelectedName;
                             AddTableToQuery(MsgBuf);
                         }
                     }
@@ -940,7 +940,7 @@ namespace SqlAssistCtrl {
                 case 11:
                 case 12:
                     MyIndex =IndexSelect ;
-                    DefType =objlistDSN.ProcessColumn(ref SelectedDSN, ref SelectType, ref MyIndex);
+                    DefType =objlistDSN.ProcessColumn(ref SelectedName, ref SelectType, ref MyIndex);
                     // The backend index is one-based and the list view is zero-based. A returned
                     // index of 3 therefore refers to listView1.Items[2].
                     CheckValue =MyIndex - 1 ;
@@ -969,7 +969,7 @@ namespace SqlAssistCtrl {
                     DisconnectLogic();
                     break;
                 case 10:
-                    DropTable(SelectedDSN);
+                    DropTable(SelectedName);
                     break;
             }
         }

@@ -1008,7 +1008,7 @@ namespace SqlAssistCtrl
 
       Microsoft.Win32.RegistryKey rkey;
       rkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\ODBC\\ODBC.INI\\ODBC Data Sources", false);
-      DriverName = (string)rkey.GetValue(SelectedDSN, " ");
+      DriverName = (string)rkey.GetValue(SelectedName, " ");
       rkey.Close();
 
       DBMS = " ";
@@ -1058,7 +1058,7 @@ namespace SqlAssistCtrl
         string Comment = "Auto cataloged by OpenESQL Assistant";
         char[] delimiter = new Char[] { '\0' };
         // Any text after an embedded NUL is dropped from the DSN name.
-        string[] DSNNoBlank = SelectedDSN.Split(delimiter);
+        string[] DSNNoBlank = SelectedName.Split(delimiter);
         string DSNString = DSNNoBlank[0];
 
         Success = frmEdit.AddDSN(ADOTypeStr, DBMS, DSNString, Comment);
@@ -1089,14 +1089,14 @@ namespace SqlAssistCtrl
     {
       int TestStrings;
 
-      // Reselecting a node whose text equals the current SelectedDSN does nothing.
-      TestStrings = tv.SelectedNode.Text.CompareTo(SelectedDSN);
+      // Reselecting a node whose text equals the current SelectedName does nothing.
+      TestStrings = tv.SelectedNode.Text.CompareTo(SelectedName);
       if (TestStrings == 0)
       {
         return;
       }
 
-      SelectedDSN = tv.SelectedNode.Text;
+      SelectedName = tv.SelectedNode.Text;
       string labelType = " ";
       string[] ObjTags = tv.SelectedNode.Tag as string[];
       object oTag = tv.SelectedNode.Tag;
@@ -1109,7 +1109,7 @@ namespace SqlAssistCtrl
         NumericCol = ObjTags[2];
       }
 
-      SelectType = DetermineType(SelectedDSN, labelType, objCheck);
+      SelectType = DetermineType(SelectedName, labelType, objCheck);
       tv.SelectedImageIndex = tv.SelectedNode.ImageIndex;
 
       // Types 1 and 9, 2 and 10, 3 and 11, and 4 and 12 share menus. 10 differs from 2 only in

@@ -11,7 +11,7 @@ namespace SqlAssistCtrl
 
 	public partial class frmSqlAssistCtrl : System.Windows.Forms.UserControl
 	{
-		private string SelectedDSN = " ";
+		private string SelectedName = " ";
 		private string TableSelected = " ";
 		private string ConnectInfo = " ";
         private string ToolTitle = " ";
