@@ -1099,8 +1099,7 @@ namespace SqlAssistCtrl {
                                 val = csi.LegalValues;
                                 int txtStatus = val.CompareTo(" ");
                                 if (txtStatus > 0) {
-                                    String s = PickDefaultValue(itmNm, val);
-                                    val = s;
+                                    val = PickDefaultValue(itmNm, val);
                                 }
                             } catch (Exception) {
                                 val = null;
@@ -1171,7 +1170,7 @@ namespace SqlAssistCtrl {
                 dsDSNInfo.DataSource.AddDataSourceRow(newDSN, newProvRow, newDBMSRow, newDesc);
                 return true;
             } catch (Exception ex) {
-                addErrMsg = ex.Message.ToString();
+                addErrMsg = ex.Message;
                 return false;
             }
         }

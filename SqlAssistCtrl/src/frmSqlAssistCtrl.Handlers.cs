@@ -434,8 +434,7 @@ namespace SqlAssistCtrl {
             // A CONNECT/DISCONNECT pair is emitted only for typeGen 0 and 2. Other generation
             // types rely on a connection that is bound elsewhere.
             if (typeGen == 0 || typeGen == 2) {
-                string TempBuf = this.BuildConnect();
-                sql_stmt = sql_stmt + TempBuf;
+                sql_stmt = sql_stmt + this.BuildConnect();
             }
             sql_stmt = sql_stmt + " *> Put your program logic/SQL statements here " + CRLF + CRLF ;
             if (typeGen == 0 || typeGen == 2) {
@@ -510,12 +509,10 @@ namespace SqlAssistCtrl {
 
         private int DetermineType(string SelectName, string Tagtype, bool myCheck)
         {
-            int rtnvalue = 0;
-            string my_switch = Tagtype;
             // An unknown tag type, such as the " " used for untagged nodes, matches no case.
             // SelectType then keeps its previous value, so the result depends on the last node
             // handled.
-            switch (my_switch) {
+            switch (Tagtype) {
                 case Lit_DB:
                     SelectType = 1;
                     break;
@@ -534,8 +531,7 @@ namespace SqlAssistCtrl {
             if (myCheck == false) {
                 SelectType =SelectType + 8;
             }
-            rtnvalue = SelectType;
-            return rtnvalue;
+            return SelectType;
         }
 
         private void ctxConnect_Click(object sender, EventArgs e)
@@ -685,19 +681,17 @@ namespace SqlAssistCtrl {
                 return;
             }
             if ((e.Button == this.btnInsert)) {
-                int tabIndex = this.tabControl1.SelectedIndex;
-                int TabSwitch = tabIndex;
                 // Tab 5 holds the generated auxiliary code. Every other tab inserts the query
                 // text.
-                switch (TabSwitch) {
+                switch (this.tabControl1.SelectedIndex) {
                     case 0:
-                        InsertCode(this.tbQuery.Text.ToString());
+                        InsertCode(this.tbQuery.Text);
                         break;
                     case 5:
-                        InsertCode(this.tbAux.Text.ToString());
+                        InsertCode(this.tbAux.Text);
                         break;
                     default:
-                        InsertCode(this.tbQuery.Text.ToString());
+                        InsertCode(this.tbQuery.Text);
                         break;
                 }
                 return;
@@ -879,8 +873,7 @@ namespace SqlAssistCtrl {
                             objlistDSN.ReturnCurName(ref OldCursorName, ref OldSPName, ref SPFlag, ref TypeOfOperation);
                             NextCase =CreateNewQuery(SelectedName, MsgBuf, NumCols, QueryType);
                             if (NextCase > 0) {
-                                CheckValue = NextCase;
-                                switch (CheckValue) {
+                                switch (NextCase) {
                                     case 1:
                                         DisplayMessage("Err0006");
                                         break;

@@ -794,15 +794,13 @@ namespace SqlAssistCtrl
     }
     private void ctxPaste_Click(object sender, System.EventArgs e)
     {
-      int Index = tabControl1.SelectedIndex;
-
-      switch (Index)
+      switch (tabControl1.SelectedIndex)
       {
         case 0:
-          InsertCode(tbQuery.Text.ToString());
+          InsertCode(tbQuery.Text);
           break;
         case 5:
-          InsertCode(tbAux.Text.ToString());
+          InsertCode(tbAux.Text);
           break;
       }
     }
@@ -933,7 +931,7 @@ namespace SqlAssistCtrl
           }
           break;
       }
-      aTempStr = tbAux.Text.ToString();
+      aTempStr = tbAux.Text;
       // CodeGen 1 forces the generated text to upper case and 2 to lower case; any other value
       // leaves it as generated.
       switch (CodeGen)

@@ -291,8 +291,7 @@ namespace SqlAssistCtrl
             rk2.SetValue("Case", this.CodeGen);
             // "Reload config" is always set to 1 after the copy so that a reader of the per-user
             // key can tell the settings were refreshed.
-            int iSet = 1;
-            rk2.SetValue("Reload config", iSet);
+            rk2.SetValue("Reload config", 1);
             // Both keys are closed here; an exception thrown earlier in the constructor skips
             // these calls and leaves the handles open until finalization.
             rk.Close();
