@@ -923,8 +923,7 @@ namespace SqlAssistCtrl {
                             skipCheck = true;
                             tv.SelectedNode.Checked = false;
                         }else {
-                            MsgBuf = SelectedName;
-                            AddTableToQuery(MsgBuf);
+                            AddTableToQuery(SelectedName);
                         }
                     }
                     break;
