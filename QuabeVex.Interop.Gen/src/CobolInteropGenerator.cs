@@ -367,7 +367,7 @@ namespace QuabeVex.Interop.Gen
 			}
 			set 
 			{
-				NameFactory.NameArray[(int)NameFactory.NameSymbols.DNOBProxy] = (string) value;
+				NameFactory.NameArray[(int)NameFactory.NameSymbols.DNOBProxy] = value;
 			}
 		}
 		/// <summary>
@@ -395,7 +395,7 @@ namespace QuabeVex.Interop.Gen
 			}
 			set 
 			{
-				NameFactory.NameArray[(int)NameFactory.NameSymbols.UMOutbound] = (string) value;
+				NameFactory.NameArray[(int)NameFactory.NameSymbols.UMOutbound] = value;
 			}
 		}
 		/// <summary>
