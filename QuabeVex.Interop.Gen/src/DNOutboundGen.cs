@@ -153,7 +153,7 @@ namespace QuabeVex.Interop.Gen
 			eCall.Reset();
 			while (eCall.MoveNext())
 			{
-				string sMAdd1Var = null, sMAdd2Var = null, sRealCOBJRetVar = null;
+				string sGrpItem = null, sObjRef = null, sRealCOBJRetVar = null;
 				bool bRcvrAdded = false;
 				CobolCall ci =
 					(CobolCall)eCall.Current;
@@ -178,10 +178,10 @@ namespace QuabeVex.Interop.Gen
 					// Represent single object as parameter to call and return value.
 					MakeSingleObjectStatements(ci, cm,
 						inMove, inSpecial,
-						ref sMAdd1Var, ref sMAdd2Var, ref sRealCOBJRetVar, ref bRcvrAdded);
+						ref sGrpItem, ref sObjRef, ref sRealCOBJRetVar, ref bRcvrAdded);
 					MakeGroupItemProxyStatements(ci, cm,
 						outMove, outSpecial,
-						ref sMAdd1Var, ref sMAdd2Var, ref bRcvrAdded);
+						ref sGrpItem, ref sObjRef, ref bRcvrAdded);
 					// Unlike the inbound proxy, the moves come before the call and the special
 					// statements come after it.
 					cm.Statements.AddRange(inMove);
@@ -249,7 +249,7 @@ namespace QuabeVex.Interop.Gen
 			eInv.Reset();
 			while (eInv.MoveNext())
 			{
-				string sMAdd1Var = null, sMAdd2Var = null, sRealCOBJRetVar = null;
+				string sGrpItem = null, sObjRef = null, sRealCOBJRetVar = null;
 				bool bRcvrAdded = false;
 				CobolInvoke ci =
 					(CobolInvoke)eInv.Current;
@@ -267,10 +267,10 @@ namespace QuabeVex.Interop.Gen
 					// Represent single object as parameter to call and return value.
 					MakeSingleObjectStatements(ci, cm,
 						inMove, inSpecial,
-						ref sMAdd1Var, ref sMAdd2Var, ref sRealCOBJRetVar, ref bRcvrAdded);
+						ref sGrpItem, ref sObjRef, ref sRealCOBJRetVar, ref bRcvrAdded);
 					MakeGroupItemProxyStatements(ci, cm,
 						outMove, outSpecial,
-						ref sMAdd1Var, ref sMAdd2Var, ref bRcvrAdded);
+						ref sGrpItem, ref sObjRef, ref bRcvrAdded);
 					cm.Statements.AddRange(inMove);
 					cm.Statements.AddRange(outMove);
 
