@@ -159,16 +159,16 @@ namespace QuabeVex.Interop.Gen
 					(CobolCall)eCall.Current;
 				if (ci.IsProxied)
 				{
-					bool bMethod;
-					// NEW is matched without regard to case and is built as a non-method member;
-					// every other call is a method.
+					bool bStatic;
+					// NEW is matched without regard to case and is built as an instance member;
+					// every other call is static.
 					if (ci.Name.ToUpper() == "NEW")
-						bMethod = false;
+						bStatic = false;
 					else
-						bMethod = true;
+						bStatic = true;
 					CodeMemberMethod cm = CreateManagedMethod(
 						ci,
-						bMethod,
+						bStatic,
 						true,
 						ref co);
 					CodeStatementCollection inMove = new CodeStatementCollection();
