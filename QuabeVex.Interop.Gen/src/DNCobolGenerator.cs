@@ -169,7 +169,7 @@ namespace QuabeVex.Interop.Gen
         protected string MakeCallParameters(ArrayList parameters, string pRet)
         {
             bool bHaveParam = false;
-            StringBuilder returningStmt = new StringBuilder("");
+            StringBuilder paramList = new StringBuilder("");
             if (parameters != null)
             {
                 IEnumerator pEnum = parameters.GetEnumerator();
@@ -181,29 +181,29 @@ namespace QuabeVex.Interop.Gen
                     IntData.Parameter p = (IntData.Parameter)pEnum.Current;
                     if (p.IsByValue)
                     {
-                        returningStmt.Append("          by value ");
+                        paramList.Append("          by value ");
                     }
                     else
                     {
-                        returningStmt.Append("          by reference ");
+                        paramList.Append("          by reference ");
                     }
 
-                    returningStmt.Append(p.Name + "\n");
+                    paramList.Append(p.Name + "\n");
                 }
             }
             // With no parameters the USING line still ends with a newline, so the optional
             // returning item starts on a fresh line.
             if (!bHaveParam)
             {
-                returningStmt.Append("\n");
+                paramList.Append("\n");
             }
             // The return item is always passed by reference at the end of the USING list, not
             // through a RETURNING clause.
             if (pRet != null)
             {
-                returningStmt.Append("            by reference " + pRet + "\n");
+                paramList.Append("            by reference " + pRet + "\n");
             }
-            return returningStmt.ToString();
+            return paramList.ToString();
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace QuabeVex.Interop.Gen
                             Util.Status st = new Util.Status(Util.INTEROP_ERROR_CODE.PARAMETER_COUNT_MISMATCH);
                             st.Throw();
                         }
-                        string s1 = ((IntData.Parameter)ps.Current).Name;
+                        string strLnkItem = ((IntData.Parameter)ps.Current).Name;
 
                         // move parameters which are group containing objects
                         IntData.Parameter p0 = (IntData.Parameter)p2.Current;
@@ -395,8 +395,8 @@ namespace QuabeVex.Interop.Gen
                                     // handle there is treated as 4 characters wide, so position 5
                                     // addresses item(5:4).
                                     int i = (int)objPos.Current;
-                                    MakeUnproxyGroupedObject(strGrpItem, strObjRef, s1, i, preCall);
-                                    MakeProxyGroupedObject(strGrpItem, strObjRef, s1, i, postCall);
+                                    MakeUnproxyGroupedObject(strGrpItem, strObjRef, strLnkItem, i, preCall);
+                                    MakeProxyGroupedObject(strGrpItem, strObjRef, strLnkItem, i, postCall);
                                 }
                             }
                         }  // p0.HasObjects

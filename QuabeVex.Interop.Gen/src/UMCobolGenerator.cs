@@ -62,8 +62,8 @@ namespace QuabeVex.Interop.Gen
 			} 
 			else 
 			{
-				Parameter i = (Parameter) m_linkageItems[p.Name];
-				if (!i.Equivalent(p))
+				Parameter existing = (Parameter) m_linkageItems[p.Name];
+				if (!existing.Equivalent(p))
 				{
 					Status s = new Status(INTEROP_ERROR_CODE.IDB_PARAM_MISMATCH, p.Name);
 					s.Throw();
