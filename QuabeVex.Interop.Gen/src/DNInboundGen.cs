@@ -187,8 +187,7 @@ namespace QuabeVex.Interop.Gen
 				if (null != entry.Returning)
 				{
 					// The call result is assigned to the method's return item.
-					CodeVariableReferenceExpression rhsInvoke = new CodeVariableReferenceExpression("return-item"); 
-					cm.Statements.Add(new CodeAssignStatement(rhsInvoke, inv));
+					cm.Statements.Add(new CodeAssignStatement(new CodeVariableReferenceExpression("return-item"), inv));
 				}
 				else
 				{

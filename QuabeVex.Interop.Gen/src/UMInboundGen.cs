@@ -264,7 +264,6 @@ namespace QuabeVex.Interop.Gen
 
 		protected string GenerateEntryPoint(CobolCall call) 
 		{
-			StringBuilder entryh = new StringBuilder(COBOL_ENTRY);
 			StringBuilder entry = new StringBuilder("ENTRY \"");
 			StringBuilder call_str = new StringBuilder("CALL \"");
 			// The entry name is the mapped short name while the CALL still uses the original name,
