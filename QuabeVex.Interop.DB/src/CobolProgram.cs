@@ -33,7 +33,7 @@ namespace QuabeVex.Interop.DB
 		#region Stores for Method Invokes grouped by class.
 		/// <summary>
 		/// stores Method Invokes, grouped by class they belong to.
-		/// Stores as Hashtable drixed by string class connector name
+		/// Stores as Hashtable keyed by string class connector name
 		/// value the hashtable contains CobolInvokes driven by
 		///  method name.
 		/// </summary>

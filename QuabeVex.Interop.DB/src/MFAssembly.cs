@@ -46,7 +46,7 @@ namespace QuabeVex.Interop.DB
 			m_location = location ;
 		}
 		/// <summary>
-		/// Adds a Cobol Program asto 
+		/// Adds a Cobol Program to the assembly.
 		/// </summary>
 		/// <param name="program">
 		/// The program to add to the assembly.

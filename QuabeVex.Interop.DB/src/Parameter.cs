@@ -732,7 +732,7 @@ namespace QuabeVex.Interop.DB
 
 
 		/// <summary>
-		/// Retrieves the object positions map for this electronic meccano item.
+		/// Retrieves the object positions map for this item.
 		/// </summary>
 		/// <returns>
 		/// An iterator of ints, representing the index of positions in reference to parent object ( nested groups are squashed ).
