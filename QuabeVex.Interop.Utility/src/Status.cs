@@ -94,7 +94,7 @@ namespace QuabeVex.Interop.Utility
     }
 
     /// <summary>
-    /// The class used to return status information about the action of an CALRIRO class
+    /// The class used to return status information about the action of an interop class
     /// </summary>
     public class Status
     {
