@@ -1,6 +1,6 @@
 namespace QuabeVex.Interop.Wizard
 {
-	using System.Text;			// for string community.
+	using System.Text;			// for string handling.
 	using System.Security.Cryptography;
 	using System.Xml.Xsl;
 	using System.Xml.XPath;

@@ -29,7 +29,7 @@ namespace QuabeVex.Interop.Wizard
       /// </summary>
       public bool bOverWritePersistFile = false;	// whether we overwrite the .idy (persistent) file
       public string strPersistPath = "";			// .idy full pathname
-      // temporary files list - codeDom quizies files for us
+      // temporary files list - codeDom tracks the files for us
       public TempFileCollection IdyFiles = new TempFileCollection () ;
       // location of output and proxies within it
       public string strOutputLocation = "";

@@ -250,7 +250,7 @@ namespace QuabeVex.Interop.Wizard
 						QuabeVex.FendeTro.FendeTroDlg dlgWizard = new QuabeVex.FendeTro.FendeTroDlg (ref applicationObject) ;
 						dlgWizard.ProgressBar = false;	// no progress bar - default
 						dlgWizard.UserData = wizData;	// user data - config info '
-						// and create a progress bar dialog - will be shown when protoss are building
+						// and create a progress bar dialog - will be shown when proxies are building
 						QuabeVex.FendeTro.FendeTroDlg.ProgressBarCtl progDlg = 
 							new QuabeVex.FendeTro.FendeTroDlg.ProgressBarCtl () ;
 						// assign tp wizard - to be shown in its own context - wizard takes control 
@@ -307,7 +307,7 @@ namespace QuabeVex.Interop.Wizard
 								Cursor.Current = Cursors.WaitCursor ;
 								// generate everything
 								CWizConfig.Generate (ref wizData, ref progDlg);
-								// and build the protoys
+								// and build the proxies
 								CWizConfig.BuildProxys (ref wizData,ref applicationObject, ref progDlg);
 								// Reached only if both Generate and BuildProxys return without
 								// throwing.
@@ -340,7 +340,7 @@ namespace QuabeVex.Interop.Wizard
 						}
 						else
 						{	// user cancelled - we haven't built anything, so no undo logic necessary.
-							// but we have build c66 proxy info files...
+							// but we have built the proxy info files...
 							progDlg.StartPosition = FormStartPosition.CenterParent;
 							progDlg.ProgBar.Step = 1;		// every time we finish a step post this up.
 							progDlg.ProgBar.Minimum = 0;	// preset # actions
