@@ -56,7 +56,7 @@ namespace QuabeVex.Interop.Gen
 		}
 
 		/// <summary>
-		/// Generate the contents of the papers.
+		/// Generate the contents of the proxies.
 		/// </summary>
 		public void Generate() 
 		{

@@ -96,7 +96,7 @@ namespace QuabeVex.Interop.Gen
 		/// </param>
 		internal void Generate(MFAssembly prog, TextWriter writer, string[] dllNames)
 		{
-			// Generate the inbound proxies for the srubg
+			// Generate the inbound proxies for the assembly
 			string entries = GenerateEntryPoints(prog);
 			// Entry points and invokes must be generated before GenerateLinkage, because
 			// generating them is what fills the linkage table.
